@@ -1,0 +1,664 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using GTA;
+using GTA.Math;
+using GTA.Native;
+using GTA.UI;
+using LemonUI;
+using LemonUI.Elements;
+using LemonUI.Menus;
+using Font = GTA.UI.Font;
+using Pickup = GTA.Pickup;
+
+namespace ProjectIxtatra
+{
+    public partial class Main : Script
+    {
+        /// <summary>
+        /// Takes the player character's position, not the playerpos argument. With distance 2, the
+        /// result is the point 2 m behind the character along its facing.
+        /// </summary>
+        public Vector3 GetPositionBehind(Vector3 playerpos, float distance)
+        {
+            Vector3 forwardVec = Game.Player.Character.ForwardVector;
+            this.positionBehind = Game.Player.Character.Position - forwardVec * distance;
+            return this.positionBehind;
+        }
+
+        /// <summary>
+        /// Both timers start now: the initial load runs 3 s later, and the periodic save every 10
+        /// s.
+        /// </summary>
+        private void PersistenceMain()
+        {
+            this.EnsureXMLExists();
+            bool flag = !File.Exists(this.carSavePath);
+            if (flag)
+            {
+                new XElement("Vehicles").Save(this.carSavePath);
+            }
+            this.startingTimer = Game.GameTime;
+            this.timetosavevehciles = Game.GameTime;
+        }
+
+        /// <summary>
+        /// Rewrites the whole save file on each call: load, drop the entry with the same plate,
+        /// append the new one, then save.
+        /// </summary>
+        private void SaveVehicle(Vehicle vehicle)
+        {
+            bool flag = vehicle == null;
+            if (!flag)
+            {
+                XElement xElement = File.Exists(this.carSavePath) ? XElement.Load(this.carSavePath) : new XElement("Vehicles");
+                string text = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
+                {
+                    vehicle.Handle
+                }).Trim();
+                VehicleLockStatus lockStatus = vehicle.LockStatus;
+                // Registration is the key: any earlier entry with this plate is removed before the
+                // new one is added, so saving the same car twice keeps one record. Two different
+                // cars sharing a plate overwrite each other.
+                xElement.Elements("Vehicle").Where((XElement v) => v.Element("Registration").Value == text).Remove<XElement>();
+                XElement content = new XElement("Vehicle", new object[]
+                {
+                    new XElement("Model", vehicle.Model.Hash),
+                    new XElement("DisplayName", vehicle.DisplayName),
+                    new XElement("Registration", text),
+                    new XElement("FuelLevel", vehicle.FuelLevel),
+                    new XElement("OilLevel", vehicle.OilLevel),
+                    new XElement("DirtLevel", vehicle.DirtLevel),
+                    new XElement("EngineHealth", vehicle.EngineHealth),
+                    new XElement("BodyHealth", vehicle.BodyHealth),
+                    new XElement("LockStatus", (int)vehicle.LockStatus),
+                    new XElement("Position", new object[]
+                    {
+                        new XElement("X", vehicle.Position.X),
+                        new XElement("Y", vehicle.Position.Y),
+                        new XElement("Z", vehicle.Position.Z)
+                    }),
+                    new XElement("Heading", vehicle.Heading),
+                    new XElement("PrimaryColor", (int)vehicle.Mods.PrimaryColor),
+                    new XElement("SecondaryColor", (int)vehicle.Mods.SecondaryColor),
+                    new XElement("PearlescentColor", (int)vehicle.Mods.PearlescentColor),
+                    new XElement("WheelColor", (int)vehicle.Mods.RimColor),
+                    new XElement("Livery", vehicle.Mods.Livery),
+                    new XElement("WheelType", (int)vehicle.Mods.WheelType),
+                    new XElement("WindowTint", (int)vehicle.Mods.WindowTint),
+                    new XElement("Mods", new object[]
+                    {
+                        new XElement("FrontBumper", vehicle.Mods[VehicleModType.FrontBumper].Index),
+                        new XElement("RearBumper", vehicle.Mods[VehicleModType.RearBumper].Index),
+                        new XElement("Spoiler", vehicle.Mods[VehicleModType.Spoilers].Index),
+                        new XElement("Hood", vehicle.Mods[VehicleModType.Hood].Index),
+                        new XElement("Exhaust", vehicle.Mods[VehicleModType.Exhaust].Index),
+                        new XElement("Skirts", vehicle.Mods[VehicleModType.SideSkirt].Index),
+                        new XElement("Grille", vehicle.Mods[VehicleModType.Grille].Index),
+                        new XElement("Roof", vehicle.Mods[VehicleModType.Roof].Index),
+                        new XElement("Fenders", vehicle.Mods[VehicleModType.Fender].Index),
+                        new XElement("RightFender", vehicle.Mods[VehicleModType.RightFender].Index),
+                        new XElement("Frame", vehicle.Mods[VehicleModType.Frame].Index),
+                        new XElement("Arches", vehicle.Mods[VehicleModType.ArchCover].Index),
+                        new XElement("Brakes", vehicle.Mods[VehicleModType.Brakes].Index),
+                        new XElement("Engine", vehicle.Mods[VehicleModType.Engine].Index),
+                        new XElement("Suspension", vehicle.Mods[VehicleModType.Suspension].Index),
+                        new XElement("Trans", vehicle.Mods[VehicleModType.Transmission].Index),
+                        new XElement("FrontWheels", vehicle.Mods[VehicleModType.FrontWheel]?.Index ?? -1),
+                        new XElement("RearWheels", vehicle.Mods[VehicleModType.RearWheel]?.Index ?? -1)
+                    }),
+                    new XElement("Extras", from i in Enumerable.Range(0, 15)
+                    select new XElement("Extra", new object[]
+                    {
+                        new XAttribute("Index", i),
+                        new XAttribute("Enabled", vehicle.IsExtraOn(i))
+                    }))
+                });
+                xElement.Add(content);
+                xElement.Save(this.carSavePath);
+                // Only adds a blip when none exists, so saving again never stacks blips.
+                bool flag2 = vehicle.AttachedBlip == null;
+                if (flag2)
+                {
+                    vehicle.AddBlip();
+                    // Sprite 227 and the short-range flag match the blips made by LoadAllVehicles
+                    // and the lock handler.
+                    vehicle.AttachedBlip.Sprite = (BlipSprite)227;
+                    vehicle.AttachedBlip.Color = BlipColor.Blue;
+                    vehicle.AttachedBlip.Name = (vehicle.DisplayName ?? "");
+                    vehicle.AttachedBlip.IsShortRange = true;
+                }
+                this.ShowCustomNoti(string.Concat(new string[]
+                {
+                    "Your ~y~~h~",
+                    vehicle.DisplayName,
+                    "~h~ ~s~with plate: ~b~~h~",
+                    text,
+                    "~h~ ~n~~s~has been ~g~saved"
+                }), Color.Green);
+            }
+        }
+
+        private XElement SaveMod(Vehicle vehicle, VehicleModType modType)
+        {
+            // Writes -1 when the mod slot is absent, matching the stock-part value that
+            // LoadModSafely skips.
+            return new XElement(modType.ToString(), vehicle.Mods[modType]?.Index ?? -1);
+        }
+
+        private void LoadAllVehicles()
+        {
+            bool flag = !File.Exists(this.carSavePath);
+            if (flag)
+            {
+                Screen.ShowSubtitle("No saved vehicles found!", 3000);
+            }
+            else
+            {
+                XElement xelement;
+                try
+                {
+                    xelement = XElement.Load(this.carSavePath);
+                }
+                catch (Exception ex)
+                {
+                    Screen.ShowSubtitle("Error loading XML: " + ex.Message, 5000);
+                    return;
+                }
+                int num = 0;
+                foreach (XElement xelement2 in xelement.Elements("Vehicle"))
+                {
+                    // Each record has its own try, so one bad number or value in the file only
+                    // skips that car and the rest still load.
+                    try
+                    {
+                        bool flag2 = xelement2.Element("Model") == null || xelement2.Element("Position") == null;
+                        if (flag2)
+                        {
+                            Screen.ShowSubtitle("Error: Missing model or position data!", 3000);
+                        }
+                        else
+                        {
+                            // A missing or zero Model skips the record without any message. A
+                            // non-numeric value throws and is caught below.
+                            int modelHash = int.Parse(xelement2.Element("Model")?.Value ?? "0");
+                            bool flag3 = modelHash == 0;
+                            if (!flag3)
+                            {
+                                XElement xelement3 = xelement2.Element("Position");
+                                // Coordinates are parsed with the current culture, while XElement
+                                // writes floats invariantly. A comma-decimal culture can misread
+                                // them.
+                                float x = float.Parse(xelement3.Element("X")?.Value ?? "0");
+                                float y = float.Parse(xelement3.Element("Y")?.Value ?? "0");
+                                float z = float.Parse(xelement3.Element("Z")?.Value ?? "0");
+                                float heading = float.Parse(xelement2.Element("Heading")?.Value ?? "0");
+                                string text = xelement2.Element("DisplayName")?.Value ?? "UNKNOWN";
+                                string plate = xelement2.Element("Registration")?.Value.Trim() ?? "UNKNOWN";
+                                // A saved car already present with the same model and plate is
+                                // skipped, so reloading never spawns a duplicate. The plate is
+                                // upper-cased on the world side only, so the saved plate must
+                                // already be upper-case to match.
+                                bool flag4 = World.GetAllVehicles(Array.Empty<Model>()).Any((Vehicle v) => v.Exists() && v.Model.Hash == modelHash && v.Mods.LicensePlate.Trim().ToUpperInvariant() == plate);
+                                if (!flag4)
+                                {
+                                    Model model = new Model(modelHash);
+                                    model.Request(10000);
+                                    bool isLoaded = model.IsLoaded;
+                                    if (isLoaded)
+                                    {
+                                        Vehicle vehicle = World.CreateVehicle(model, new Vector3(x, y, z), heading);
+                                        vehicle.Mods.LicensePlate = plate;
+                                        // The mod kit must be installed before any mod index is
+                                        // set. Otherwise the Mods slot writes below have no
+                                        // effect.
+                                        vehicle.Mods.InstallModKit();
+                                        bool flag5 = xelement2.Element("WindowTint") != null;
+                                        if (flag5)
+                                        {
+                                            vehicle.Mods.WindowTint = (VehicleWindowTint)int.Parse(xelement2.Element("WindowTint").Value);
+                                        }
+                                        vehicle.Mods.PrimaryColor = (VehicleColor)int.Parse(xelement2.Element("PrimaryColor")?.Value ?? "0");
+                                        vehicle.Mods.SecondaryColor = (VehicleColor)int.Parse(xelement2.Element("SecondaryColor")?.Value ?? "0");
+                                        vehicle.Mods.PearlescentColor = (VehicleColor)int.Parse(xelement2.Element("PearlescentColor")?.Value ?? "0");
+                                        vehicle.Mods.RimColor = (VehicleColor)int.Parse(xelement2.Element("WheelColor")?.Value ?? "0");
+                                        vehicle.EngineHealth = float.Parse(xelement2.Element("EngineHealth")?.Value ?? "1000");
+                                        vehicle.BodyHealth = float.Parse(xelement2.Element("BodyHealth")?.Value ?? "1000");
+                                        vehicle.FuelLevel = float.Parse(xelement2.Element("FuelLevel")?.Value ?? "100");
+                                        vehicle.OilLevel = float.Parse(xelement2.Element("OilLevel")?.Value ?? "100");
+                                        vehicle.DirtLevel = float.Parse(xelement2.Element("DirtLevel")?.Value ?? "0");
+                                        bool flag6 = xelement2.Element("Livery") != null;
+                                        if (flag6)
+                                        {
+                                            vehicle.Mods.Livery = int.Parse(xelement2.Element("Livery").Value);
+                                        }
+                                        bool flag7 = xelement2.Element("LockStatus") != null;
+                                        if (flag7)
+                                        {
+                                            vehicle.LockStatus = (VehicleLockStatus)int.Parse(xelement2.Element("LockStatus").Value);
+                                            // The raw value is applied first, then 1 and 2 are
+                                            // mapped again through the enum, so any other stored
+                                            // value stays as the raw cast.
+                                            bool flag8 = int.Parse(xelement2.Element("LockStatus").Value) == 1;
+                                            if (flag8)
+                                            {
+                                                vehicle.LockStatus = VehicleLockStatus.Unlocked;
+                                            }
+                                            bool flag9 = int.Parse(xelement2.Element("LockStatus").Value) == 2;
+                                            if (flag9)
+                                            {
+                                                vehicle.LockStatus = VehicleLockStatus.Locked;
+                                            }
+                                        }
+                                        XElement mods = xelement2.Element("Mods");
+                                        bool flag10 = mods != null;
+                                        if (flag10)
+                                        {
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.FrontBumper, "FrontBumper");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.RearBumper, "RearBumper");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Spoilers, "Spoiler");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Hood, "Hood");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Exhaust, "Exhaust");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.SideSkirt, "Skirts");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Grille, "Grille");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Roof, "Roof");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Fender, "Fenders");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.RightFender, "RightFender");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Frame, "Frame");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.ArchCover, "Arches");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Brakes, "Brakes");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Engine, "Engine");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Suspension, "Suspension");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.Transmission, "Trans");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.FrontWheel, "FrontWheels");
+                                            this.LoadModSafely(vehicle, mods, VehicleModType.RearWheel, "RearWheels");
+                                            // Wheel type is set after the per-slot mods, and the
+                                            // wheel indices are then written again below, because
+                                            // changing the wheel type can reset the wheel mod
+                                            // slots.
+                                            bool flag11 = xelement2.Element("WheelType") != null;
+                                            if (flag11)
+                                            {
+                                                vehicle.Mods.WheelType = (VehicleWheelType)int.Parse(xelement2.Element("WheelType").Value);
+                                            }
+                                            // This reads FrontWheels and RearWheels from the
+                                            // vehicle element, while SaveVehicle writes them
+                                            // inside Mods. When the tags are absent here, the
+                                            // values set by LoadModSafely stay in place.
+                                            bool flag12 = xelement2.Element("FrontWheels") != null && vehicle.Mods[VehicleModType.FrontWheel] != null;
+                                            if (flag12)
+                                            {
+                                                vehicle.Mods[VehicleModType.FrontWheel].Index = int.Parse(xelement2.Element("FrontWheels").Value);
+                                            }
+                                            bool flag13 = xelement2.Element("RearWheels") != null && vehicle.Mods[VehicleModType.RearWheel] != null;
+                                            if (flag13)
+                                            {
+                                                vehicle.Mods[VehicleModType.RearWheel].Index = int.Parse(xelement2.Element("RearWheels").Value);
+                                            }
+                                            // Blip, persistence and the wheel settings are applied
+                                            // only when a Mods element exists. A record without
+                                            // Mods spawns a car with no blip that is not marked
+                                            // persistent.
+                                            vehicle.AddBlip();
+                                            vehicle.AttachedBlip.Sprite = (BlipSprite)227;
+                                            bool flag14 = vehicle.LockStatus == VehicleLockStatus.Locked;
+                                            if (flag14)
+                                            {
+                                                vehicle.AttachedBlip.Color = BlipColor.Red;
+                                            }
+                                            else
+                                            {
+                                                vehicle.AttachedBlip.Color = BlipColor.Blue;
+                                            }
+                                            vehicle.AttachedBlip.Name = (vehicle.DisplayName ?? "");
+                                            vehicle.AttachedBlip.IsShortRange = true;
+                                            vehicle.IsPersistent = true;
+                                        }
+                                        XElement extras = xelement2.Element("Extras");
+                                        bool flag15 = extras != null;
+                                        if (flag15)
+                                        {
+                                            foreach (XElement xelement4 in extras.Elements("Extra"))
+                                            {
+                                                // Extras without an Index attribute become -1 and
+                                                // are ignored. Save writes indices 0 to 14.
+                                                int num2 = int.Parse(xelement4.Attribute("Index")?.Value ?? "-1");
+                                                bool value = bool.Parse(xelement4.Attribute("Enabled")?.Value ?? "false");
+                                                bool flag16 = num2 >= 0;
+                                                if (flag16)
+                                                {
+                                                    vehicle.ToggleExtra(num2, value);
+                                                }
+                                            }
+                                        }
+                                        // The count goes up only for cars actually spawned.
+                                        // Skipped duplicates, zero model hashes and models that
+                                        // fail to load within 10 s are not counted.
+                                        num++;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception ex2)
+                    {
+                        Screen.ShowSubtitle(" Error loading vehicle: " + ex2.Message, 3000);
+                    }
+                }
+                this.ShowCustomNoti(string.Format("Loaded {0} vehicles!", num), Color.Green);
+            }
+        }
+
+        private void LoadModSafely(Vehicle vehicle, XElement mods, VehicleModType modType, string xmlTag)
+        {
+            bool flag = mods.Element(xmlTag) != null;
+            if (flag)
+            {
+                // A stored -1 means the stock part, so it is skipped and the spawned car keeps its
+                // default for that slot.
+                int num = int.Parse(mods.Element(xmlTag)?.Value ?? "-1");
+                bool flag2 = num >= 0;
+                if (flag2)
+                {
+                    vehicle.Mods[modType].Index = num;
+                }
+            }
+        }
+
+        private void EnsureXMLExists()
+        {
+            bool flag = !File.Exists(this.carSavePath);
+            if (flag)
+            {
+                new XElement("Vehicles").Save(this.carSavePath);
+                Screen.ShowSubtitle("Vehicle save file created!", 3000);
+            }
+        }
+
+        private void PersistenceTick()
+        {
+            bool flag = this.justGotInVehicle;
+            if (flag)
+            {
+                // The wait is 10 s after entering. Both branches clear the flag, so the in-vehicle
+                // check changes nothing.
+                bool flag2 = Game.GameTime >= this.timeTillCanPullVOver + 10000;
+                if (flag2)
+                {
+                    this.justGotInVehicle = false;
+                    bool flag3 = !Game.Player.Character.IsInVehicle();
+                    if (flag3)
+                    {
+                        this.justGotInVehicle = false;
+                    }
+                }
+            }
+            this.CheckNearbySavedVehicles();
+            bool flag4 = this.doingCarFobAnim;
+            if (flag4)
+            {
+                // The fob prop is deleted 1500 ms after a lock or unlock, the same length as the
+                // animation.
+                bool flag5 = Game.GameTime >= this.carAnimtimer + 1500;
+                if (flag5)
+                {
+                    this.doingCarFobAnim = false;
+                    this.theModel?.Delete();
+                    this.theModel = null;
+                }
+            }
+            bool flag6 = this.startingBool;
+            if (flag6)
+            {
+                // Saved cars are spawned once, 3 s after startup, so they are not created while
+                // the game is still loading.
+                bool flag7 = Game.GameTime >= this.startingTimer + 3000;
+                if (flag7)
+                {
+                    this.startingBool = false;
+                    this.LoadAllVehicles();
+                }
+            }
+            bool isEnteringVehicle = Game.Player.Character.IsEnteringVehicle;
+            if (isEnteringVehicle)
+            {
+                // Script.Wait blocks this script for 1.5 s so the enter task can finish before
+                // checking whether the player is seated.
+                Script.Wait(1500);
+                bool flag8 = Game.Player.Character.IsInVehicle();
+                if (flag8)
+                {
+                    this.LoadFuel(Game.Player.Character.CurrentVehicle);
+                    this.justGotInVehicle = true;
+                    this.timeTillCanPullVOver = Game.GameTime;
+                }
+            }
+            bool isExitingVehicle = Game.Player.Character.IsExitingVehicle;
+            if (isExitingVehicle)
+            {
+                this.lastEnteredVehicle = Game.Player.Character.LastVehicle;
+                // Saving on exit records where the player left the car and its lock state.
+                this.UpdateAllSavedVehicles();
+            }
+            // Every 10 s all saved cars are written again, so positions and condition survive a
+            // crash.
+            bool flag9 = Game.GameTime >= this.timetosavevehciles + 10000;
+            if (flag9)
+            {
+                this.UpdateAllSavedVehicles();
+                this.timetosavevehciles = Game.GameTime;
+            }
+        }
+
+        /// <summary>
+        /// The argument is always replaced by the current vehicle, so a car can only be deleted
+        /// while the player is seated in it.
+        /// </summary>
+        private void DeleteVehicleInGame(Vehicle lastVehicle)
+        {
+            lastVehicle = Game.Player.Character.CurrentVehicle;
+            bool flag = lastVehicle == null;
+            if (!flag)
+            {
+                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
+                {
+                    lastVehicle.Handle
+                }).Trim();
+                int modelHash = lastVehicle.Model.Hash;
+                bool flag2 = !File.Exists(this.carSavePath);
+                if (!flag2)
+                {
+                    XElement xelement = XElement.Load(this.carSavePath);
+                    // Matches on both plate and model, so a different model with the same plate is
+                    // not removed.
+                    XElement xelement2 = xelement.Elements("Vehicle").FirstOrDefault((XElement v) => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
+                    bool flag3 = xelement2 != null;
+                    if (flag3)
+                    {
+                        xelement2.Remove();
+                        xelement.Save(this.carSavePath);
+                        bool flag4 = lastVehicle.AttachedBlip != null;
+                        if (flag4)
+                        {
+                            lastVehicle.AttachedBlip.Delete();
+                        }
+                        this.ShowCustomNoti("Vehicle [" + plate + "] deleted from world.", Color.Red);
+                    }
+                    else
+                    {
+                        this.ShowCustomNoti("Vehicle not found in save file, cannot delete!", Color.Red);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Called on every tick, and it reads the save file each time through
+        /// GetNearbySavedVehicle. The 3 m range is tighter than that method's 5 m default.
+        /// </summary>
+        private void CheckNearbySavedVehicles()
+        {
+            Vehicle nearbySavedVehicle = this.GetNearbySavedVehicle(3f);
+            bool flag = nearbySavedVehicle != null;
+            if (flag)
+            {
+                bool flag2 = Game.Player.Character.IsInVehicle();
+                if (!flag2)
+                {
+                    bool flag3 = nearbySavedVehicle.LockStatus == VehicleLockStatus.Unlocked;
+                    if (flag3)
+                    {
+                        // The prompt is hidden while the petrol can is held, so the Context key is
+                        // left for fuel use.
+                        bool flag4 = Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan;
+                        if (!flag4)
+                        {
+                            Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to lock ~y~~h~" + nearbySavedVehicle.DisplayName, false);
+                            bool flag5 = Game.IsControlJustPressed(GTA.Control.Context);
+                            if (flag5)
+                            {
+                                // The fob prop is attached to the right-hand bone. PersistenceTick
+                                // removes it after 1500 ms through doingCarFobAnim.
+                                this.RequestModel(this.theModel, "lr_prop_carkey_fob");
+                                this.theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
+                                Game.Player.Character.Task.PlayAnimation("anim@mp_player_intmenu@key_fob@", "fob_click_fp", 10f, 1500, AnimationFlags.Loop | AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
+                                this.PlaySound(this.lockSound);
+                                nearbySavedVehicle.LockStatus = VehicleLockStatus.Locked;
+                                // Saving right away means the new lock state is in the file even
+                                // if the game quits before the next 10 s save.
+                                this.UpdateAllSavedVehicles();
+                                bool flag6 = nearbySavedVehicle.AttachedBlip == null;
+                                if (flag6)
+                                {
+                                    // A car without a blip gets a red one here, which marks a
+                                    // locked car, matching LoadAllVehicles.
+                                    nearbySavedVehicle.AddBlip();
+                                    nearbySavedVehicle.AttachedBlip.Sprite = (BlipSprite)227;
+                                    nearbySavedVehicle.AttachedBlip.Color = BlipColor.Red;
+                                    nearbySavedVehicle.AttachedBlip.Name = (nearbySavedVehicle.DisplayName ?? "");
+                                }
+                                else
+                                {
+                                    bool flag7 = nearbySavedVehicle.AttachedBlip != null;
+                                    if (flag7)
+                                    {
+                                        bool flag8 = nearbySavedVehicle.AttachedBlip.Color != BlipColor.Red;
+                                        if (flag8)
+                                        {
+                                            nearbySavedVehicle.AttachedBlip.Color = BlipColor.Red;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        bool flag9 = nearbySavedVehicle.LockStatus == VehicleLockStatus.Locked;
+                        if (flag9)
+                        {
+                            bool flag10 = Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan;
+                            if (!flag10)
+                            {
+                                Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to unlock the your ~y~~h~" + nearbySavedVehicle.DisplayName, false);
+                                bool flag11 = Game.IsControlJustPressed(GTA.Control.Context);
+                                if (flag11)
+                                {
+                                    this.RequestModel(this.theModel, "lr_prop_carkey_fob");
+                                    this.theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
+                                    Game.Player.Character.Task.PlayAnimation("anim@mp_player_intmenu@key_fob@", "fob_click_fp", 10f, 1500, AnimationFlags.Loop | AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
+                                    nearbySavedVehicle.LockStatus = VehicleLockStatus.Unlocked;
+                                    this.PlaySound(this.unlockSound);
+                                    this.UpdateAllSavedVehicles();
+                                    // Unlocking only recolours an existing blip and never adds a
+                                    // missing one.
+                                    bool flag12 = nearbySavedVehicle.AttachedBlip != null;
+                                    if (flag12)
+                                    {
+                                        bool flag13 = nearbySavedVehicle.AttachedBlip.Color != BlipColor.Blue;
+                                        if (flag13)
+                                        {
+                                            nearbySavedVehicle.AttachedBlip.Color = BlipColor.Blue;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the closest world vehicle whose plate and model match a saved record and which
+        /// is strictly nearer than maxDistance. Returns null when there is no file or no match. The
+        /// cost is all world vehicles times all records.
+        /// </summary>
+        private Vehicle GetNearbySavedVehicle(float maxDistance = 5f)
+        {
+            bool flag = !File.Exists(this.carSavePath);
+            Vehicle result;
+            if (flag)
+            {
+                result = null;
+            }
+            else
+            {
+                XElement xelement = XElement.Load(this.carSavePath);
+                Vector3 position = Game.Player.Character.Position;
+                Vehicle vehicle = null;
+                float num = maxDistance;
+                foreach (Vehicle vehicle2 in World.GetAllVehicles(Array.Empty<Model>()))
+                {
+                    string right = vehicle2.Mods.LicensePlate.Trim();
+                    int hash = vehicle2.Model.Hash;
+                    foreach (XElement xelement2 in xelement.Elements("Vehicle"))
+                    {
+                        // A record with no Registration gives null here, which never equals a
+                        // plate string, so that record never matches.
+                        string left = xelement2.Element("Registration")?.Value.Trim();
+                        int num2 = int.Parse(xelement2.Element("Model")?.Value ?? "0");
+                        bool flag2 = left != right || hash != num2;
+                        if (!flag2)
+                        {
+                            float num3 = position.DistanceTo(vehicle2.Position);
+                            bool flag3 = num3 < num;
+                            if (flag3)
+                            {
+                                num = num3;
+                                vehicle = vehicle2;
+                            }
+                        }
+                    }
+                }
+                result = vehicle;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Saving is possible only while seated, so a car the player is merely standing next to
+        /// cannot be saved.
+        /// </summary>
+        private void SaveVehicleTrigger(object sender, EventArgs e)
+        {
+            bool flag = Game.Player.Character.IsSittingInVehicle();
+            if (flag)
+            {
+                this.SaveVehicle(Game.Player.Character.CurrentVehicle);
+            }
+        }
+
+        private void DeleteVehicleTrigger(object sender, EventArgs e)
+        {
+            bool flag = Game.Player.Character.IsSittingInVehicle();
+            if (flag)
+            {
+                this.DeleteVehicleInGame(Game.Player.Character.CurrentVehicle);
+            }
+        }
+    }
+}
