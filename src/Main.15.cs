@@ -12,8 +12,6 @@ using System.Drawing;
 using System.Media;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using SP_ScriptExtensions;
-using Mod_Slots_Test;
 using LemonUI.Menus;
 using LemonUI;
 using System.CodeDom;

@@ -195,7 +195,7 @@ namespace ProjectIxtatra
         /// This only acts when pedID is 1, which plays the line on the player character. Any other
         /// value does nothing.
         /// </summary>
-        void PlayAmbientSpeech(int pedID, string voiceLine, SpeechModifier speechModifier)
+        void PlayAmbientSpeech(int pedID, string voiceLine, SpeechModifier speechModifier = SpeechModifier.Standard)
         {
             if (pedID == 1)
             {

@@ -7,6 +7,7 @@ using System.Security.Policy;
 
 using GTA;
 using GTA.Native;
+using Hash = GTA.Native.Hash;
 
 using GTA.UI;
 using Font = GTA.UI.Font;

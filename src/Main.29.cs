@@ -9,8 +9,6 @@ using LemonUI;
 using LemonUI.Menus;
 using LemonUI.Scaleform;
 using LemonUI.Elements;
-using LemonUI.Effects;
-using LemonUI.Dynamic;
 using LemonUI.Extensions;
 using iFruitAddon2;
 using System.Windows.Forms;

@@ -11,6 +11,8 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
+using Control = GTA.Control;
+using Screen = GTA.UI.Screen;
 using LemonUI.Menus;
 using static LemonUI.Scaleform.LoadingPrompt;
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using iFruitAddon2;
 using GTA;
 using GTA.UI;
+using Screen = GTA.UI.Screen;
 using GTA.Math;
 using GTA.Native;
 using Control = GTA.Control;

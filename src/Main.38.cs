@@ -11,6 +11,7 @@ using GTA;
 
 using GTA.Native;
 using GTA.UI;
+using Screen = GTA.UI.Screen;
 using GTA.Math;
 using System;
 using System.Collections.Generic;

@@ -5,18 +5,15 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
+using Hash = GTA.Native.Hash;
 using GTA.UI;
 using LemonUI;
 using LemonUI.Menus;
 using LemonUI.Scaleform;
-using static iFruitAddon2.iFruit;
-using ListItem = LemonUI.Menus.ListItem;
 using System.Net.NetworkInformation;
 using System.Drawing;
 using iFruitAddon2;
 using System.Linq;
-using static ProjectIxtatra.Shop.LListStore;
-using static ProjectIxtatra.Shop.VehicleStoreStocks;
 namespace ProjectIxtatra
 {
     public partial class Main : Script

@@ -5,7 +5,6 @@ using GTA.Math;
 using GTA.UI;
 using GTA.Native;
 using LemonUI.Menus;
-using ScriptHookVDotNet;
 using LemonUI;
 using System.Xml.Linq;
 using System.Windows.Forms;
@@ -14,28 +13,14 @@ using System.Net.Http;
 using System.Reflection.Emit;
 using System.Resources;
 using Screen = GTA.UI.Screen;
-using static ProjectIxtatra.Main.TieredRank;
-using static ProjectIxtatra.Main.TaskMenus;
 using LemonUI.Elements;
-using static ProjectIxtatra.Main.CustomDrawMenuStuff;
-using static ProjectIxtatra.Main.DebugMenuStuff;
 using static GTA.Native.Function;
-using static ProjectIxtatra.Main.Menus;
-using static ProjectIxtatra.Main.DynamicSettings;
 using static GTA.Native.Hash;
-using static ProjectIxtatra.Main.NPCMemorySystem;
-using static ProjectIxtatra.Main.DynamicWeather;
-using static ProjectIxtatra.Main.FlaresAndSmoke;
 using LemonUI.Scaleform;
 using System.Windows;
-using static ProjectIxtatra.Main.FoodandDrink;
-using static ProjectIxtatra.Main.DayAndNightCcleCore;
-using static ProjectIxtatra.Main.SuperSoldierCore;
 using System.Data;
-using static ProjectIxtatra.Main.TattooMenuCore;
 using System.Web;
 using System.ComponentModel.Design;
-using static ProjectIxtatra.Main.CartelsCore;
 
 namespace ProjectIxtatra
 {

@@ -11,6 +11,7 @@ using GTA.Graphics;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
+using Screen = GTA.UI.Screen;
 using LemonUI;
 using LemonUI.Elements;
 using LemonUI.Menus;
@@ -560,7 +561,7 @@ public partial class Main : Script
         return null;
     }
 
-    public void DrawMarker(int MarkerType, Vector3 Position, float scale, int red, int green, int blue, int alpha, bool Bounces, bool FaceCamera)
+    public void DrawMarker(int MarkerType, Vector3 Position, float scale, int red, int green, int blue, int alpha = 255, bool Bounces = false, bool FaceCamera = false)
     {
         // The marker is drawn 1 unit below the given position so that a ground-level point taken
         // at ped height sits on the floor. It is rotated 180 on X and must be drawn every frame to

@@ -13,11 +13,8 @@ namespace ProjectIxtatra
     /// Script that spawns an ambulance driven by a paramedic toward the player and reads the cash
     /// stat of a playable character.
     /// </summary>
-    public class Main : Script
+    public partial class Main : Script
     {
-        GTA.Ped paramedic;
-        GTA.Vehicle ambulance;
-
         void CallParamedic()
         {
             Vector3 playerPosition = GTA.Game.Player.Character.Position;

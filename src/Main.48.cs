@@ -72,7 +72,7 @@ namespace ProjectIxtatra
 		static NativeItem propSpliffLTGChronic = new NativeItem("~y~LTG Chronic", "~g~THC: 25% ~s~| ~y~CBD: 1.0% ~s~| Effects: ~b~Long-lasting relaxation, couch-lock ~s~| Flavor: Woody, Diesel", "1");
 		static NativeItem propSpliffZoZoKush = new NativeItem("~y~ZoZo Kush", "~g~THC: 27% ~s~| ~y~CBD: 0.8% ~s~| Effects: ~b~Deep relaxation, giggles, mild hallucinations ~s~| Flavor: Berry, Floral", "1");
 		static NativeItem propSpliffKyklopes = new NativeItem("~y~Kyklopes Haze", "~g~THC: 30% ~s~| ~y~CBD: 0.6% ~s~| Effects: ~b~Intense euphoria, creative inspiration, heavy body buzz ~s~| Flavor: Herbal, Spicy", "1");
-		static NativeItem propSpliffZENRETIXReaper = new NativeItem("~y~ZENRETIX Reaper", "~g~THC: 35% ~s~| ~y~CBD: 0.2% ~s~| Effects: ~b~Knockout strength, time-warping high, not for beginners ~s~| Flavor: Pungent, Skunky, Gasoline", "1");
+		static NativeItem propSpliffJMCReaper = new NativeItem("~y~ZENRETIX Reaper", "~g~THC: 35% ~s~| ~y~CBD: 0.2% ~s~| Effects: ~b~Knockout strength, time-warping high, not for beginners ~s~| Flavor: Pungent, Skunky, Gasoline", "1");
 
 		/// <summary>
 		/// Scrap items start with the label "0", while electronics below start at "1". The starting
@@ -733,7 +733,7 @@ namespace ProjectIxtatra
 		static NativeItem BuySpliffLTG = new NativeItem("1g Spliff of LTG Chronic", "For when you are a wannabe Youtuber who loves getting high", "$12");
 		static NativeItem BuySpliffZoZo = new NativeItem("1g Spliff of ZoZoKush", "Pink bud made with fairy dust, Perfect for a passenger princess.", "$15");
 		static NativeItem BuyspliffKyklopes = new NativeItem("1g Spliff of Kyklopes", "Straight from Greece this strain is smoked by Zeus himself! One spliff and you might start throwing lightning bolts!.", "$16");
-		static NativeItem BuySpliffZenretixReaper = new NativeItem("1g Spliff of ZENRETIX Reaper", "Designed to reap its victims, This strain will fuck the living soul out of you when you pass out.", "$18");
+		static NativeItem BuySpliffJmcReaper = new NativeItem("1g Spliff of ZENRETIX Reaper", "Designed to reap its victims, This strain will fuck the living soul out of you when you pass out.", "$18");
 
 
 		static NativeMenu GroceryShopMenu = new NativeMenu("", "What do you need?", "", new ScaledTexture(PointF.Empty, new SizeF(0f, 128f), "ProjectIxtatra", "ShopBanner"));

@@ -15,7 +15,7 @@ namespace ProjectIxtatra
         /// <summary>
         /// True only for models the game classes as law enforcement.
         /// </summary>
-        internal static bool ft(Vehicle vehicle)
+        internal static bool IsVehicleAPoliceVehicle(Vehicle vehicle)
         {
             return vehicle.Model.IsLawEnforcementVehicle;
         }
@@ -47,6 +47,13 @@ namespace ProjectIxtatra
         //         STATE ENUMS
         // ==============================
 
+        /// <summary>
+        /// The side-of-road argument GetPositionOnRoadside passes to the native as an integer.
+        /// </summary>
+        public enum Direction
+        {
+        }
+
         private enum FirstTimeSetupStates
         {
             Entry,
@@ -56,6 +63,7 @@ namespace ProjectIxtatra
 
         private enum PassingOutState
         {
+            Off,
             One,
             Two,
             Three,
@@ -67,6 +75,7 @@ namespace ProjectIxtatra
 
         private enum LandingPageStates
         {
+            Off,
             LandingPage,
             CarTheory,
             BikeTheory,
@@ -78,6 +87,7 @@ namespace ProjectIxtatra
 
         private enum CarTheoryStates
         {
+            Off,
             CloseLanding,
             Page1, Page2, Page3, Page4, Page5,
             PassPage,
@@ -86,6 +96,7 @@ namespace ProjectIxtatra
 
         private enum CarPracticalTheoryStates
         {
+            Off,
             CloseLanding,
             Spawn,
             Enter,
@@ -97,6 +108,7 @@ namespace ProjectIxtatra
 
         private enum BikeTheoryStates
         {
+            Off,
             CloseLanding,
             Page1, Page2, Page3, Page4, Page5,
             PassPage,
@@ -105,6 +117,7 @@ namespace ProjectIxtatra
 
         private enum BikePracticalTheoryStates
         {
+            Off,
             CloseLanding,
             Spawn,
             Enter,
@@ -116,6 +129,7 @@ namespace ProjectIxtatra
 
         private enum TruckTheoryStates
         {
+            Off,
             CloseLanding,
             Page1, Page2, Page3, Page4, Page5,
             PassPage,
@@ -124,6 +138,7 @@ namespace ProjectIxtatra
 
         private enum TruckPracticalTheoryStates
         {
+            Off,
             CloseLanding,
             Spawn,
             Enter,
@@ -133,6 +148,7 @@ namespace ProjectIxtatra
 
         private enum PullOverStates
         {
+            Started,
             InformPullOver,
             FollowPlayer,
             GetBehindPlayer,
@@ -165,11 +181,12 @@ namespace ProjectIxtatra
 
         private enum DrugPickUpNormal
         {
-            SetUp, GoTo, speaktoplayer, end, wait60
+            Off, SetUp, GoTo, speaktoplayer, end, wait60
         }
 
         private enum GasDeliveryStates
         {
+            Off,
             AttachTrailer,
             GoToDropOff,
             Fail,
@@ -180,6 +197,7 @@ namespace ProjectIxtatra
 
         private enum DrugSaleStates
         {
+            Off,
             NearSale,
             CheckIfInVechile,
             SpeechPed,
@@ -190,6 +208,7 @@ namespace ProjectIxtatra
 
         private enum TaxiLiftStates
         {
+            Off,
             spawnTaxiAndPed,
             findPosNearPlayer,
             waitForEnter,
@@ -199,6 +218,7 @@ namespace ProjectIxtatra
 
         private enum BoltJobStates
         {
+            Off,
             SetUp,
             EnterVehicle,
             WaitForCustomer,

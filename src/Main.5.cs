@@ -14,7 +14,6 @@ using LemonUI.Menus;
 using LemonUI.TimerBars;
 using LemonUI.Elements;
 using LemonUI.Scaleform;
-using static ProjectIxtatra.Functions;
 
 namespace ProjectIxtatra
 {

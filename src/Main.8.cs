@@ -3,8 +3,6 @@ using GTA.Native;
 using GTA.Math;
 using System;
 using System.Linq;
-using Item = iFruitAddon2.iFruitItem;
-using Save = iFruitAddon2.iFruitSave;
 using System.Drawing;
 using System.Windows.Forms;
 using iFruitAddon2;

@@ -95,7 +95,6 @@ namespace ProjectIxtatra
         /// These enum values have implicit integers starting at 0 with Off. Reordering the names
         /// changes any stored or compared integer values.
         /// </summary>
-        enum GasDeliveryStates { Off, rentCar, TruckSpawned, RouteActive, Refuelling, EndRoute }
         /// <summary>
         /// This field starts at Off; the job's state machine begins there.
         /// </summary>
@@ -550,19 +549,12 @@ namespace ProjectIxtatra
         ScaledText bikePracticalText;
         ScaledText truckPracticalText;
 
-        enum CarTheoryStates { Off, SpawnPed, ChatPed, StartTest, EndTest }
         private CarTheoryStates carTheoryState = CarTheoryStates.Off;
-        enum BikeTheoryStates { Off, SpawnPed, ChatPed, StartTest, EndTest }
         private BikeTheoryStates bikeTheoryState = BikeTheoryStates.Off;
-        enum TruckTheoryStates { Off, SpawnPed, ChatPed, StartTest, EndTest }
         private TruckTheoryStates truckTheoryState = TruckTheoryStates.Off;
-        enum CarPracticalTheoryStates { Off, SpawnPed, ChatPed, ChoosVehicle, ChooseRoute, StartRoute }
         private CarPracticalTheoryStates carPracticalTheoryState = CarPracticalTheoryStates.Off;
-        enum BikePracticalTheoryStates { Off, SpawnPed, ChatPed, ChoosVehicle, ChooseRoute, StartRoute }
         private BikePracticalTheoryStates bikePracticalTheoryState = BikePracticalTheoryStates.Off;
-        enum TruckPracticalTheoryStates { Off, SpawnPed, ChatPed, ChoosVehicle, ChooseRoute, StartRoute }
         private TruckPracticalTheoryStates truckPracticalTheoryState = TruckPracticalTheoryStates.Off;
-        enum LandingPageStates { Off, DrivingType, ImpoundedType }
         /// <summary>
         /// This field starts at Off.
         /// </summary>
@@ -595,7 +587,6 @@ namespace ProjectIxtatra
         /// </summary>
         double farePrice = 0;
 
-        enum TaxiLiftStates { Off, SpawnVanIn, FindTarget, DriverOut, SpawnTaxi, TargetLocationFarePaid, TargetLocationFareNotPaid }
         /// <summary>
         /// This field starts at Off.
         /// </summary>
@@ -1089,7 +1080,6 @@ namespace ProjectIxtatra
         Ped boltPassenger2 = null;
         Ped boltPassenger3 = null;
         Vehicle boltVehicle = null;
-        enum BoltJobStates { Off, SpawnBoltVan, BustabovePassenger1, Passenger1Chat, HeadTo, DepositFare1, BustabovePassenger2, Passenger2Chat, HeadTo2, DepositFare2, BustabovePassenger3, Passenger3Chat, HeadTo3, DepositFare3}
         /// <summary>
         /// The enum lists a fixed stage order for three passengers in sequence. Stages are plain
         /// enum values, so the order depends on how the code advances the field, not on the enum
@@ -1118,7 +1108,6 @@ namespace ProjectIxtatra
         int timeToAcceptOrder = 0;
 
         #region Drug Dealing
-        enum DrugSaleStates { Off, StartWaitForPhone, ChatPed, TryingSale, EndSale };
         /// <summary>
         /// This field starts at Off.
         /// </summary>
@@ -1180,7 +1169,6 @@ namespace ProjectIxtatra
         };
 
         //Normal Drug Pickup (1 drug at a time)
-        enum DrugPickUpNormal { Off, TaskUserToPickUp, CollectingProduct, ReturnStash }
         private DrugPickUpNormal drugPickUpNormalStates = DrugPickUpNormal.Off;
         bool isPickingUpDrugs = false;
 
@@ -1451,7 +1439,6 @@ namespace ProjectIxtatra
         int fineAmount = 0;
         Vehicle impoundedVehicle;
 
-        enum PullOverStates { Started, DotCalled, IsAggresive, ReducedCharges, ChanceSave} 
         /// <summary>
         /// This field starts at Started, not an Off value like the other state enums here.
         /// </summary>
@@ -1696,7 +1683,6 @@ namespace ProjectIxtatra
         #endregion
 
         Prop theModel;
-        enum PassingOutState { Off, PassingOut, ResetPosition, ConfirmInformation, EndtActivity }
         /// <summary>
         /// This field starts at Off.
         /// </summary>
@@ -1754,11 +1740,10 @@ namespace ProjectIxtatra
         GTA.UI.TextElement DescriptionText;
         bool IsFirstEverTime = false;
         bool isEnteringName = false;
-        enum FirstTimeSetupStates { Off, Setup, Start, CreationLocation}
         /// <summary>
         /// This field starts at Off.
         /// </summary>
-        private FirstTimeSetupStates firstTimeSetupStates = FirstTimeSetupStates.Off;
+        private FirstTimeSetupStates firstTimeSetupStates = FirstTimeSetupStates.Entry;
         #endregion
 
         #region Ped Variation
