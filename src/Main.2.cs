@@ -27,6 +27,25 @@ namespace ProjectIxtatra
         /// </summary>
         private void DrivingFeaturesMain()
         {
+            SeatBelt = new InstructionalButton("Seatbelt", GTA.Control.MultiplayerInfo);
+            Engine = new InstructionalButton("Engine", GTA.Control.VehicleDuck);
+            CruiseControl = new InstructionalButton("Cruise Control", GTA.Control.SpecialAbilitySecondary);
+            RevCounterImage = new ScaledTexture(new PointF(1600f, 880f), new SizeF(300f, 150f), "ProjectIxtatra", "RevCounterImage");
+            RevBarBorder = new ScaledRectangle(new PointF(1640f, 990f), new SizeF(240f, 10f));
+            RevBar = new ScaledRectangle(new PointF(1640f, 990f), new SizeF(0f, 10f));
+            FuelBarBorder = new ScaledRectangle(new PointF(1640f, 1010f), new SizeF(100f, 12f));
+            FuelBars = new ScaledRectangle(new PointF(1640f, 1010f), new SizeF(0f, 12f));
+            FuelImage = new ScaledTexture(new PointF(1610f, 1005f), new SizeF(24f, 24f), "ProjectIxtatra", "FuelImage");
+            SpeedText = new ScaledText(new PointF(1840f, 900f), "", 1f);
+            SpeedUnit = new ScaledText(new PointF(1850f, 940f), "", 0.4f);
+            Gear = new ScaledText(new PointF(1870f, 900f), "", 0.5f);
+            Zero = new ScaledText(new PointF(1640f, 970f), "0", 0.3f);
+            One = new ScaledText(new PointF(1870f, 970f), "1", 0.3f);
+            IndiImageLeft = new ScaledTexture(new PointF(1660f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "IndiImageLeft");
+            IndiImageRight = new ScaledTexture(new PointF(1700f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "IndiImageRight");
+            SeatbeltImage = new ScaledTexture(new PointF(1740f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "SeatbeltOff");
+            LightImage = new ScaledTexture(new PointF(1780f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "LightImage");
+            cruiseControlImage = new ScaledTexture(new PointF(1820f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "CruiseOff");
             test = new InstructionalButtons(SeatBelt, Engine, CruiseControl)
             {
                 Visible = true,
@@ -442,7 +461,7 @@ namespace ProjectIxtatra
                 if (wearingSeatbelt)
                 {
                     wearingSeatbelt = false;
-                    seatbeltimage.Color = System.Drawing.Color.Red;
+                    SeatbeltImage.Color = System.Drawing.Color.Red;
                 }
             }
 

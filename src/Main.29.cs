@@ -240,6 +240,28 @@ namespace ProjectIxtatra
         /// </summary>
         private void UIMain()
         {
+            HealthIconNew = new ScaledTexture(new PointF(20f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HealthIconNew");
+            ArmorIconNew = new ScaledTexture(new PointF(65f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "ArmorIconNew");
+            HydrationIconNew = new ScaledTexture(new PointF(110f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HydrationIconNew");
+            HungerIconNew = new ScaledTexture(new PointF(155f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HungerIconNew");
+            HealthIconNewFrame = new ScaledTexture(new PointF(20f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HealthIconNewFrame");
+            ArmorIconNewFrame = new ScaledTexture(new PointF(65f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "ArmorIconNewFrame");
+            HydrationIconNewFrame = new ScaledTexture(new PointF(110f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HydrationIconNewFrame");
+            HungerIconNewFrame = new ScaledTexture(new PointF(155f, 700f), new SizeF(38f, 38f), "ProjectIxtatra", "HungerIconNewFrame");
+            HealthProgressBar = new ScaledRectangle(new PointF(20f, 700f), new SizeF(38f, 0f));
+            ArmorProgressBar = new ScaledRectangle(new PointF(65f, 700f), new SizeF(38f, 0f));
+            HydrationProgressBar = new ScaledRectangle(new PointF(110f, 700f), new SizeF(38f, 0f));
+            HungerProgressBar = new ScaledRectangle(new PointF(155f, 700f), new SizeF(38f, 0f));
+            BankBalanceBox = new ScaledTexture(new PointF(1700f, 40f), new SizeF(200f, 40f), "ProjectIxtatra", "BankBalanceBox");
+            CashBalanceBox = new ScaledTexture(new PointF(1700f, 85f), new SizeF(200f, 40f), "ProjectIxtatra", "CashBalanceBox");
+            BankValue = new ScaledText(new PointF(1890f, 45f), "", 0.5f) { Alignment = GTA.UI.Alignment.Right };
+            CashValue = new ScaledText(new PointF(1890f, 90f), "", 0.5f) { Alignment = GTA.UI.Alignment.Right };
+            WantedIcon = new ScaledTexture(new PointF(1700f, 130f), new SizeF(40f, 40f), "ProjectIxtatra", "WantedIcon");
+            WantedLevel = new ScaledText(new PointF(1750f, 135f), "", 0.5f);
+            IconInventory = new ScaledTexture(new PointF(910f, 900f), new SizeF(100f, 100f), "ProjectIxtatra", "");
+            AmountTextInventoryVisual = new ScaledText(new PointF(960f, 1005f), "", 0.4f);
+            StateInventoryVisual = new ScaledText(new PointF(960f, 1035f), "", 0.4f);
+
             HealthProgressBar.Color = Color.White;
             ArmorProgressBar.Color = Color.White;
             HydrationProgressBar.Color = Color.White;

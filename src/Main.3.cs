@@ -846,7 +846,7 @@ namespace ProjectIxtatra
                 if (wearingSeatbelt == true)
                 {
                     Game.Player.Character.CanFlyThroughWindscreen = false;
-                    seatbeltimage.Texture = "SeatbeltOn";
+                    SeatbeltImage.Texture = "SeatbeltOn";
                     ShowCustomNoti("Seatbelt Put On", System.Drawing.Color.Green);
                     // Wearing the belt also stops the player being dragged out and being thrown
                     // through the windscreen.
@@ -856,7 +856,7 @@ namespace ProjectIxtatra
                 else
                 {
                     Game.Player.Character.CanFlyThroughWindscreen = true;
-                    seatbeltimage.Texture = "SeatbeltOff";
+                    SeatbeltImage.Texture = "SeatbeltOff";
                     ShowCustomNoti("Seatbelt Taken Off", System.Drawing.Color.Red);
                     Game.Player.Character.CanBeDraggedOutOfVehicle = true;
                     CarSeatbeltState.AltTitle = "~r~OFF";

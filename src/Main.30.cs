@@ -254,16 +254,16 @@ namespace ProjectIxtatra
             buyHuntingLicense.Activated += BuyHuntingLicense;
 
             ButcherMenu.Closed += OnClosedShoppingMenu;
-            this.sellBoarMeat.Activated += this.SellMeatBoar;
-            this.sellPigMeat.Activated += this.SellMeatPig;
-            this.sellCowMeat.Activated += this.SellMeatCow;
-            this.sellChickenHawkMeat.Activated += this.SellMeatChickenHawk;
-            this.sellCoyoteMeat.Activated += this.SellMeatCoyote;
-            this.sellDeerMeat.Activated += this.SellMeatDeer;
-            this.sellRabbitMeat.Activated += this.SellMeatRabbit;
+            sellBoarMeat.Activated += this.SellMeatBoar;
+            sellPigMeat.Activated += this.SellMeatPig;
+            sellCowMeat.Activated += this.SellMeatCow;
+            sellChickenHawkMeat.Activated += this.SellMeatChickenHawk;
+            sellCoyoteMeat.Activated += this.SellMeatCoyote;
+            sellDeerMeat.Activated += this.SellMeatDeer;
+            sellRabbitMeat.Activated += this.SellMeatRabbit;
 
-            this.sellMtLionMeat.Activated += this.SellMeatMtLion;
-            this.sellCormorantMeat.Activated += this.SellMeatCormorant;
+            sellMtLionMeat.Activated += this.SellMeatMtLion;
+            sellCormorantMeat.Activated += this.SellMeatCormorant;
             PawnShopMenu.Closed += OnClosedShoppingMenu;
 
             // Both blips use the same coordinates that HuntingTick checks for the butcher and pawn
@@ -271,52 +271,52 @@ namespace ProjectIxtatra
             CreateBlipIfNotExists("Butchers", new Vector3(-42.20312f, -1474.347f, 31.84388f), BlipColor.Green, (BlipSprite)108, true, 0.8f);
             CreateBlipIfNotExists("Pawn Shop", new Vector3(182.9824f, -1319.625f, 29.31757f), BlipColor.Blue, (BlipSprite)617, true, 0.8f);
 
-            this.sellPeltBoarPoor.Activated += this.SellPeltPoorBoar;
-            this.sellPeltChickenHawkPoor.Activated += this.SellPeltPoorChickenHawk;
-            this.sellPeltCormorantPoor.Activated += this.SellPeltPoorCormorant;
-            this.sellPeltCowPoor.Activated += this.SellPeltPoorCow;
-            this.sellPeltPigPoor.Activated += this.SellPeltPoorPig;
-            this.sellPeltCrowPoor.Activated += this.SellPeltPoorCrow;
-            this.sellPeltDeerPoor.Activated += this.SellPeltPoorDeer;
-            this.sellPeltHenPoor.Activated += this.SellPeltPoorHen;
-            this.sellPeltMtLionPoor.Activated += this.SellPeltPoorMtLion;
-            this.sellPeltRabbitPoor.Activated += this.SellPeltPoorRabbit;
-            this.sellPeltCoyotePoor.Activated += this.SellPeltPoorCoyote;
+            sellPeltBoarPoor.Activated += this.SellPeltPoorBoar;
+            sellPeltChickenHawkPoor.Activated += this.SellPeltPoorChickenHawk;
+            sellPeltCormorantPoor.Activated += this.SellPeltPoorCormorant;
+            sellPeltCowPoor.Activated += this.SellPeltPoorCow;
+            sellPeltPigPoor.Activated += this.SellPeltPoorPig;
+            sellPeltCrowPoor.Activated += this.SellPeltPoorCrow;
+            sellPeltDeerPoor.Activated += this.SellPeltPoorDeer;
+            sellPeltHenPoor.Activated += this.SellPeltPoorHen;
+            sellPeltMtLionPoor.Activated += this.SellPeltPoorMtLion;
+            sellPeltRabbitPoor.Activated += this.SellPeltPoorRabbit;
+            sellPeltCoyotePoor.Activated += this.SellPeltPoorCoyote;
 
-            this.sellPeltBoarGood.Activated += this.SellPeltGoodBoar;
-            this.sellPeltChickenHawkGood.Activated += this.SellPeltGoodChickenHawk;
-            this.sellPeltCormorantGood.Activated += this.SellPeltGoodCormorant;
-            this.sellPeltCowGood.Activated += this.SellPeltGoodCow;
-            this.sellPeltPigGood.Activated += this.SellPeltGoodPig;
-            this.sellPeltCrowGood.Activated += this.SellPeltGoodCrow;
-            this.sellPeltDeerGood.Activated += this.SellPeltGoodDeer;
-            this.sellPeltHenGood.Activated += this.SellPeltGoodHen;
-            this.sellPeltMtLionGood.Activated += this.SellPeltGoodMtLion;
-            this.sellPeltRabbitGood.Activated += this.SellPeltGoodRabbit;
-            this.sellPeltCoyoteGood.Activated += this.SellPeltGoodCoyote;
+            sellPeltBoarGood.Activated += this.SellPeltGoodBoar;
+            sellPeltChickenHawkGood.Activated += this.SellPeltGoodChickenHawk;
+            sellPeltCormorantGood.Activated += this.SellPeltGoodCormorant;
+            sellPeltCowGood.Activated += this.SellPeltGoodCow;
+            sellPeltPigGood.Activated += this.SellPeltGoodPig;
+            sellPeltCrowGood.Activated += this.SellPeltGoodCrow;
+            sellPeltDeerGood.Activated += this.SellPeltGoodDeer;
+            sellPeltHenGood.Activated += this.SellPeltGoodHen;
+            sellPeltMtLionGood.Activated += this.SellPeltGoodMtLion;
+            sellPeltRabbitGood.Activated += this.SellPeltGoodRabbit;
+            sellPeltCoyoteGood.Activated += this.SellPeltGoodCoyote;
 
-            this.sellPeltBoarPerfect.Activated += this.SellPeltPerfectBoar;
-            this.sellPeltChickenHawkPerfect.Activated += this.SellPeltPerfectChickenHawk;
-            this.sellPeltCormorantPerfect.Activated += this.SellPeltPerfectCormorant;
-            this.sellPeltCowPerfect.Activated += this.SellPeltPerfectCow;
-            this.sellPeltPigPerfect.Activated += this.SellPeltPerfectPig;
-            this.sellPeltCrowPerfect.Activated += this.SellPeltPerfectCrow;
-            this.sellPeltDeerPerfect.Activated += this.SellPeltPerfectDeer;
-            this.sellPeltHenPerfect.Activated += this.SellPeltPerfectHen;
-            this.sellPeltMtLionPerfect.Activated += this.SellPeltPerfectMtLion;
-            this.sellPeltRabbitPerfect.Activated += this.SellPeltPerfectRabbit;
-            this.sellPeltCoyotePerfect.Activated += this.SellPeltPerfectCoyote;
+            sellPeltBoarPerfect.Activated += this.SellPeltPerfectBoar;
+            sellPeltChickenHawkPerfect.Activated += this.SellPeltPerfectChickenHawk;
+            sellPeltCormorantPerfect.Activated += this.SellPeltPerfectCormorant;
+            sellPeltCowPerfect.Activated += this.SellPeltPerfectCow;
+            sellPeltPigPerfect.Activated += this.SellPeltPerfectPig;
+            sellPeltCrowPerfect.Activated += this.SellPeltPerfectCrow;
+            sellPeltDeerPerfect.Activated += this.SellPeltPerfectDeer;
+            sellPeltHenPerfect.Activated += this.SellPeltPerfectHen;
+            sellPeltMtLionPerfect.Activated += this.SellPeltPerfectMtLion;
+            sellPeltRabbitPerfect.Activated += this.SellPeltPerfectRabbit;
+            sellPeltCoyotePerfect.Activated += this.SellPeltPerfectCoyote;
 
 
-            this.sellChickenHawkFeathers.Activated += this.SellCHFeathers;
-            this.sellCormorantFeathers.Activated += this.SellCormFeathers;
-            this.sellHenFeathers.Activated += this.SellHenFeathers;
-            this.sellCrowFeathers.Activated += this.SellCrowFeathers;
+            sellChickenHawkFeathers.Activated += this.SellCHFeathers;
+            sellCormorantFeathers.Activated += this.SellCormFeathers;
+            sellHenFeathers.Activated += this.SellHenFeathers;
+            sellCrowFeathers.Activated += this.SellCrowFeathers;
 
-            this.sellTigerSharkMeat.Activated += this.SellTigerMeat;
-            this.sellTigerSharkTeeth.Activated += this.SellTigerTeeth;
-            this.sellHammerheadMeat.Activated += this.SellHammerheadMeat;
-            this.sellHammerheadTeeth.Activated += this.SellHammerheadTeeth;
+            sellTigerSharkMeat.Activated += this.SellTigerMeat;
+            sellTigerSharkTeeth.Activated += this.SellTigerTeeth;
+            sellHammerheadMeat.Activated += this.SellHammerheadMeat;
+            sellHammerheadTeeth.Activated += this.SellHammerheadTeeth;
 
             // The fish counts are read again from the settings file each time the pawn shop opens.
             // Catches saved since startup then show up without a reload.

@@ -5,6 +5,7 @@ using GTA.Native;
 using GTA.UI;
 using LemonUI;
 using LemonUI.Menus;
+using LemonUI.Elements;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -284,6 +285,10 @@ namespace ProjectIxtatra
             AllowInAirControl.Activated += toggleAirControl;
             
 
+            LocationText = new ScaledText(new PointF(250f, 1000f), "", 0.4f);
+            DirectionText = new ScaledText(new PointF(210f, 995f), "", 0.7f);
+            SpeedometerText = new ScaledText(new PointF(1850f, 960f), "", 0.6f);
+            SpeedometerGearText = new ScaledText(new PointF(1870f, 960f), "", 0.6f);
             LocationText.Alignment = GTA.UI.Alignment.Left;
             LocationText.Color = Color.FromArgb(210, 255, 255, 255);
             LocationText.WordWrap = 800;

@@ -1,5 +1,6 @@
 using GTA;
 using GTA.Native;
+using UI = GTA.UI;
 using GTA.Math;
 using System;
 using System.Linq;

@@ -2,6 +2,7 @@ using GTA;
 using GTA.Chrono;
 using GTA.Math;
 using GTA.Native;
+using UI = GTA.UI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,6 +20,67 @@ namespace ProjectIxtatra
 {
     public partial class Main : Script
     {
+        /// <summary>
+        /// The start: loads the settings, runs each part's setup once and hooks the tick and key
+        /// handlers.
+        /// </summary>
+        public Main()
+        {
+            LoadSettingsFile();
+
+            CustomNotiOuter = new ScaledRectangle(new PointF(860f, 970f), new SizeF(380f, 60f));
+            CustomNotiinner = new ScaledRectangle(new PointF(860f, 1023f), new SizeF(0f, 7f));
+            CustomNotiText = new ScaledText(new PointF(1050f, 995f), "", 0.4f);
+            CustomNotiOuter2 = new ScaledRectangle(new PointF(860f, 910f), new SizeF(380f, 60f));
+            CustomNotiinner2 = new ScaledRectangle(new PointF(860f, 963f), new SizeF(0f, 7f));
+            CustomNotiText2 = new ScaledText(new PointF(1050f, 935f), "", 0.4f);
+            ProgressBorderBox = new ScaledRectangle(new PointF(850f, 900f), new SizeF(220f, 35f)) { Color = Color.FromArgb(150, Color.Black) };
+            ProgressBorderInner = new ScaledRectangle(new PointF(850f, 900f), new SizeF(0f, 35f));
+            ProgressBarText = new ScaledText(new PointF(960f, 903f), "", 0.4f);
+            DescriptionText = new GTA.UI.TextElement("", new PointF(20f, 600f), 0.4f);
+
+            contactBoltJob = new iFruitContact("Bolt Job");
+            contactLSGas = new iFruitContact("LS GAS");
+            contactDealer = new iFruitContact("Dealer");
+            BankContact = new iFruitContact("Maze Bank");
+            ArmsDealer = new iFruitContact("Arms Dealer");
+            contactDownCab = new iFruitContact("Downtown Cab");
+
+            SettingMain();
+            CustomPedMain();
+            OnStartPlayerMenu();
+            UIMain();
+            HudMain();
+            DrivingFeaturesMain();
+            CarMenuMain();
+            FuelMain();
+            GasDeliveryMain();
+            PhoneMain();
+            TaxiJobMain();
+            DrugJobMain();
+            BetterPoliceMain();
+            PersistenceMain();
+            HuntingMain();
+            FishingMain();
+            DumpsterMain();
+            DirtyCashMain();
+            ClothingShopMain();
+            BlackMarketMain();
+            CustomMain();
+            GroceryShopMain();
+            SmokeShopMain();
+            BankingMain();
+            FastFoodMain();
+            SmokeMain();
+            FoodMain();
+            DrinkMain();
+            PlasticSurgeonMain();
+            DrivingLicenseMain();
+
+            Tick += onTick;
+            KeyDown += onKeyDown;
+        }
+
         #region onTick
         private void onTick(object sender, EventArgs e)
         {      

@@ -18,6 +18,11 @@ namespace GTA
 		internal static readonly HashSet<Keys> KeysDown = new HashSet<Keys>();
 		internal static readonly Queue<string> UserInput = new Queue<string>();
 
+		static Input()
+		{
+			Reset();
+		}
+
 		internal static bool Valid(int control) => control >= 0 && control < ControlCount;
 
 		internal static bool IsDisabled(int control) => AllDisabled || Disabled[control];

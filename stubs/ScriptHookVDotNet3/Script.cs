@@ -47,6 +47,12 @@ namespace GTA
 			Aborted?.Invoke(this, EventArgs.Empty);
 		}
 
+		// Forgets the script without raising Aborted (the host resets the game).
+		internal void Stop()
+		{
+			IsRunning = false;
+		}
+
 		internal void RaiseTick()
 		{
 			if (!IsRunning)

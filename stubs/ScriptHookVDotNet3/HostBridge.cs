@@ -1,0 +1,238 @@
+// Stand-in for what ScriptHookVDotNet itself does as the host of scripts, for a console program or a test that
+// plays the game's part. Everything a host does goes through this one class:
+//
+//   Running scripts
+//     new ProjectIxtatra.Main()          a Script registers itself when constructed (no game needed).
+//     HostBridge.Tick() / Tick(n)         one frame: raises Tick on every running script, then closes the frame
+//                                         (controls pressed for one frame are let go, "just pressed" becomes
+//                                         "held", disabling ends, game time advances by FrameMs = 16 ms).
+//     HostBridge.KeyDown(keys) / KeyUp(keys) / PressKey(keys)
+//                                         raise KeyDown / KeyUp (System.Windows.Forms.KeyEventArgs) on every
+//                                         running script; Game.IsKeyPressed sees the key while it is down.
+//     HostBridge.Scripts, AbortAll()      the running scripts; abort them (raises Aborted).
+//     HostBridge.RethrowScriptErrors      false (default): an exception in a script's event is written as an
+//                                         "[error] …" line and aborts that script, as the real host does;
+//                                         true: the exception is thrown to the caller.
+//   Input
+//     PressControl(c)                     pressed for the next frame only (just pressed in it, released after).
+//     HoldControl(c) / ReleaseControl(c)  held from the next frame on / let go (just released in the next frame).
+//     SetControlValue(c, v)               the normal (0..1, or -1..1 for axes) a control reports.
+//     SetCursor(x, y)                     the cursor position as normals 0..1 (controls CursorX 239 / CursorY 240).
+//     QueueUserInput(text)                what the next Game.GetUserInput returns (queued in order).
+//   World
+//     Player                              the player (Game.Player); MovePlayer(position[, heading]).
+//     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
+//     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
+//     SetWaypoint(position) / ClearWaypoint().
+//     SetStreetName(name) / SetZoneName(name)   what World.GetStreetName / GetZoneLocalizedName answer.
+//     SetLabelText(label, text)           a game text label (GET_LABEL_TEXT / Game.GetLocalizedString).
+//     SetModCount(vehicle, type, count) / DefaultModCount   the mods a vehicle offers per type (default 4).
+//     SetVehicleExtras(vehicle, ids…)     the extras a vehicle has (DOES_EXTRA_EXIST).
+//     SetClothingCounts(drawables, textures)   drawables / textures per clothing slot (defaults 10 / 4).
+//     RegisterVehicleModel(name, type, class, seats)   game data for a vehicle model.
+//     GameTime / PassTime(ms)             game time in ms; let time pass without running frames.
+//     Reset()                             a fresh game: empties the world, new player, time 0, input cleared,
+//                                         running scripts forgotten (for starting another Main in one process).
+//
+// What a player would see (notifications, subtitles, help text, text elements) is written to Console.Out by
+// GTA.UI with the prefixes [notification], [subtitle], [help] and [text].
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using GTA.Math;
+
+namespace GTA
+{
+	public static class HostBridge
+	{
+		public const int FrameMs = GameState.FrameMs;
+
+		public static bool RethrowScriptErrors { get; set; }
+
+		public static IReadOnlyList<Script> Scripts => Script.Running.ToArray();
+
+		public static Player Player => GameState.Player;
+
+		public static int GameTime => GameState.GameTime;
+
+		public static void Reset()
+		{
+			foreach (Script script in Script.Running.ToArray())
+				script.Stop();
+			Script.Running.Clear();
+			RelationshipGroup.Reset();
+			GlobalVariable.Reset();
+			Input.Reset();
+			GTA.UI.Display.Reset();
+			Native.NativeState.Reset();
+			GameState.Reset();
+		}
+
+		public static void Tick()
+		{
+			foreach (Script script in Script.Running.ToArray())
+				Run(script, s => s.RaiseTick());
+			GameState.EndFrame();
+		}
+
+		public static void Tick(int frames)
+		{
+			for (int i = 0; i < frames; i++)
+				Tick();
+		}
+
+		public static void PassTime(int ms) => GameState.AdvanceTime(ms);
+
+		public static void KeyDown(Keys keyData)
+		{
+			Input.KeysDown.Add(keyData & Keys.KeyCode);
+			var e = new KeyEventArgs(keyData);
+			foreach (Script script in Script.Running.ToArray())
+				Run(script, s => s.RaiseKeyDown(e));
+		}
+
+		public static void KeyUp(Keys keyData)
+		{
+			Input.KeysDown.Remove(keyData & Keys.KeyCode);
+			var e = new KeyEventArgs(keyData);
+			foreach (Script script in Script.Running.ToArray())
+				Run(script, s => s.RaiseKeyUp(e));
+		}
+
+		public static void KeyDown(KeyEventArgs e) => KeyDown(e.KeyData);
+		public static void KeyUp(KeyEventArgs e) => KeyUp(e.KeyData);
+
+		public static void PressKey(Keys keyData)
+		{
+			KeyDown(keyData);
+			KeyUp(keyData);
+		}
+
+		public static void AbortAll()
+		{
+			foreach (Script script in Script.Running.ToArray())
+				Run(script, s => s.Abort());
+		}
+
+		static void Run(Script script, Action<Script> action)
+		{
+			try
+			{
+				action(script);
+			}
+			catch (Exception ex)
+			{
+				if (RethrowScriptErrors)
+					throw;
+				Console.Out.WriteLine("[error] " + script.Name + ": " + ex);
+				script.Abort();
+			}
+		}
+
+		public static void PressControl(Control control) => Input.Press((int)control, false);
+		public static void HoldControl(Control control) => Input.Press((int)control, true);
+		public static void ReleaseControl(Control control) => Input.Release((int)control);
+
+		public static void SetControlValue(Control control, float value)
+		{
+			Input.Value[(int)control] = value;
+		}
+
+		public static void SetCursor(float x, float y)
+		{
+			Input.Value[(int)Control.CursorX] = x;
+			Input.Value[(int)Control.CursorY] = y;
+		}
+
+		public static void QueueUserInput(string text) => Input.UserInput.Enqueue(text ?? "");
+
+		public static void MovePlayer(Vector3 position)
+		{
+			Ped ped = GameState.Player.Character;
+			Vehicle vehicle = ped.CurrentVehicle;
+			if (vehicle != null && ped.seat == VehicleSeat.Driver)
+				vehicle.Position = position;
+			else
+				ped.Position = position;
+		}
+
+		public static void MovePlayer(Vector3 position, float heading)
+		{
+			MovePlayer(position);
+			Ped ped = GameState.Player.Character;
+			if (ped.CurrentVehicle != null && ped.seat == VehicleSeat.Driver)
+				ped.CurrentVehicle.Heading = heading;
+			else
+				ped.Heading = heading;
+		}
+
+		public static void PutPlayerInVehicle(Vehicle vehicle, VehicleSeat seat = VehicleSeat.Driver)
+		{
+			GameState.Player.Character.SetIntoVehicle(vehicle, seat);
+		}
+
+		public static Vehicle PutPlayerInNewVehicle(Model model)
+		{
+			Ped ped = GameState.Player.Character;
+			Vehicle vehicle = World.CreateVehicle(model, ped.Position, ped.Heading);
+			ped.SetIntoVehicle(vehicle, VehicleSeat.Driver);
+			return vehicle;
+		}
+
+		public static void TakePlayerOutOfVehicle()
+		{
+			GameState.Player.Character.LeaveVehicleNow();
+		}
+
+		public static void SetVehicleSpeed(Vehicle vehicle, float speed)
+		{
+			if (vehicle != null)
+				vehicle.Speed = speed;
+		}
+
+		public static void SetWaypoint(Vector3 position)
+		{
+			GameState.Waypoint = position;
+			GameState.WaypointActive = true;
+		}
+
+		public static void ClearWaypoint()
+		{
+			GameState.WaypointActive = false;
+		}
+
+		public static void SetStreetName(string name) => GameState.StreetName = name ?? "";
+		public static void SetZoneName(string name) => GameState.ZoneName = name ?? "";
+
+		public static void SetLabelText(string label, string text) => Native.NativeState.LabelTexts[label] = text;
+
+		public static int DefaultModCount
+		{
+			get => Native.NativeState.DefaultModCount;
+			set => Native.NativeState.DefaultModCount = value;
+		}
+
+		public static void SetModCount(Vehicle vehicle, VehicleModType type, int count)
+		{
+			vehicle.Parts.ModCounts[(int)type] = count;
+		}
+
+		public static void SetVehicleExtras(Vehicle vehicle, params int[] extraIds)
+		{
+			vehicle.Parts.Extras.Clear();
+			foreach (int id in extraIds)
+				vehicle.Parts.Extras[id] = false;
+		}
+
+		public static void SetClothingCounts(int drawables, int textures)
+		{
+			Native.NativeState.DrawableCount = drawables;
+			Native.NativeState.TextureCount = textures;
+		}
+
+		public static void RegisterVehicleModel(string name, VehicleType type, VehicleClass vehicleClass, int seats, bool lawEnforcement = false)
+		{
+			ModelInfo.SetVehicle(name, type, vehicleClass, seats, lawEnforcement);
+		}
+	}
+}

@@ -1,0 +1,17 @@
+// Stand-in for ScriptHookVDotNet v3's GTA.Prop: an object placed in the in-memory world.
+using GTA.Math;
+
+namespace GTA
+{
+	public sealed class Prop : Entity
+	{
+		internal Prop(Model model, Vector3 position, float heading)
+			: base(model, position, heading)
+		{
+		}
+
+		public override EntityType EntityType => EntityType.Prop;
+
+		public static new Prop FromHandle(int handle) => GameState.Find(handle) as Prop;
+	}
+}

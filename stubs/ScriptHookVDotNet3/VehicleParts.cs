@@ -1,0 +1,518 @@
+// Stand-in for ScriptHookVDotNet v3's vehicle parts: VehicleModCollection / VehicleMod / VehicleToggleMod,
+// VehicleDoorCollection / VehicleDoor and VehicleWindowCollection / VehicleWindow. The state lives on the
+// vehicle (VehicleParts) so the natives (SET_VEHICLE_MOD, GET_VEHICLE_DOOR_ANGLE_RATIO …) see the same values.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace GTA
+{
+	// The state of one vehicle's parts.
+	internal sealed class VehicleParts
+	{
+		internal readonly Dictionary<int, int> Mods = new Dictionary<int, int>();
+		internal readonly Dictionary<int, bool> Toggles = new Dictionary<int, bool>();
+		internal readonly Dictionary<int, int> ModCounts = new Dictionary<int, int>();
+		internal readonly Dictionary<int, float> DoorAngles = new Dictionary<int, float>();
+		internal readonly HashSet<int> BrokenDoors = new HashSet<int>();
+		internal readonly HashSet<int> RolledDownWindows = new HashSet<int>();
+		internal readonly HashSet<int> SmashedWindows = new HashSet<int>();
+		internal readonly HashSet<int> Neons = new HashSet<int>();
+		internal readonly Dictionary<int, bool> Extras = new Dictionary<int, bool>();
+		internal readonly HashSet<int> BurstTyres = new HashSet<int>();
+		internal int ModKit = -1;
+		internal int PrimaryColor;
+		internal int SecondaryColor;
+		internal int PearlescentColor;
+		internal int RimColor;
+		internal int DashboardColor;
+		internal int TrimColor;
+		internal Color? CustomPrimary;
+		internal Color? CustomSecondary;
+		internal Color NeonColor = Color.White;
+		internal Color TireSmokeColor = Color.White;
+		internal int WheelType;
+		internal int Livery = -1;
+		internal int LiveryCount;
+		internal int WindowTint = -1;
+		internal int PlateStyle;
+		internal string Plate = "";
+		internal bool CustomTires;
+		internal bool DriftTyres;
+		internal int XenonColor = 255;
+		internal int PrimaryPaintType;
+		internal int SecondaryPaintType;
+
+		internal int GetMod(int type) => Mods.TryGetValue(type, out int v) ? v : -1;
+
+		internal void SetMod(int type, int index)
+		{
+			if (index < 0)
+				Mods.Remove(type);
+			else
+				Mods[type] = index;
+		}
+
+		internal int GetModCount(int type) => ModCounts.TryGetValue(type, out int v) ? v : Native.NativeState.DefaultModCount;
+
+		internal float DoorAngle(int door) => DoorAngles.TryGetValue(door, out float v) ? v : 0f;
+	}
+
+	public sealed class VehicleModCollection
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleModCollection(Vehicle vehicle)
+		{
+			this.vehicle = vehicle;
+		}
+
+		internal VehicleParts Parts => vehicle.Parts;
+
+		public VehicleMod this[VehicleModType modType] => new VehicleMod(vehicle, (int)modType);
+		public VehicleToggleMod this[VehicleToggleModType modType] => new VehicleToggleMod(vehicle, (int)modType);
+
+		public VehicleMod[] ToArray()
+		{
+			var list = new List<VehicleMod>();
+			foreach (VehicleModType t in Enum.GetValues(typeof(VehicleModType)))
+			{
+				if (Parts.GetModCount((int)t) > 0)
+					list.Add(this[t]);
+			}
+			return list.ToArray();
+		}
+
+		public bool Contains(VehicleModType type) => Parts.GetModCount((int)type) > 0;
+
+		public void InstallModKit()
+		{
+			Parts.ModKit = 0;
+		}
+
+		public void RequestAdditionTextFile(int timeout = 1000)
+		{
+		}
+
+		public VehicleColor PrimaryColor
+		{
+			get => (VehicleColor)Parts.PrimaryColor;
+			set => Parts.PrimaryColor = (int)value;
+		}
+
+		public VehicleColor SecondaryColor
+		{
+			get => (VehicleColor)Parts.SecondaryColor;
+			set => Parts.SecondaryColor = (int)value;
+		}
+
+		public VehicleColor PearlescentColor
+		{
+			get => (VehicleColor)Parts.PearlescentColor;
+			set => Parts.PearlescentColor = (int)value;
+		}
+
+		public VehicleColor RimColor
+		{
+			get => (VehicleColor)Parts.RimColor;
+			set => Parts.RimColor = (int)value;
+		}
+
+		public VehicleColor DashboardColor
+		{
+			get => (VehicleColor)Parts.DashboardColor;
+			set => Parts.DashboardColor = (int)value;
+		}
+
+		public VehicleColor TrimColor
+		{
+			get => (VehicleColor)Parts.TrimColor;
+			set => Parts.TrimColor = (int)value;
+		}
+
+		public Color CustomPrimaryColor
+		{
+			get => Parts.CustomPrimary ?? Color.Black;
+			set => Parts.CustomPrimary = value;
+		}
+
+		public Color CustomSecondaryColor
+		{
+			get => Parts.CustomSecondary ?? Color.Black;
+			set => Parts.CustomSecondary = value;
+		}
+
+		public bool IsPrimaryColorCustom => Parts.CustomPrimary.HasValue;
+		public bool IsSecondaryColorCustom => Parts.CustomSecondary.HasValue;
+
+		public void ClearCustomPrimaryColor() => Parts.CustomPrimary = null;
+		public void ClearCustomSecondaryColor() => Parts.CustomSecondary = null;
+
+		public Color NeonLightsColor
+		{
+			get => Parts.NeonColor;
+			set => Parts.NeonColor = value;
+		}
+
+		public Color TireSmokeColor
+		{
+			get => Parts.TireSmokeColor;
+			set => Parts.TireSmokeColor = value;
+		}
+
+		public bool IsNeonLightsOn(VehicleNeonLight light) => Parts.Neons.Contains((int)light);
+
+		public void SetNeonLightsOn(VehicleNeonLight light, bool on)
+		{
+			if (on)
+				Parts.Neons.Add((int)light);
+			else
+				Parts.Neons.Remove((int)light);
+		}
+
+		public bool HasNeonLights => true;
+		public bool HasNeonLight(VehicleNeonLight light) => true;
+
+		public VehicleWheelType WheelType
+		{
+			get => (VehicleWheelType)Parts.WheelType;
+			set => Parts.WheelType = (int)value;
+		}
+
+		public int Livery
+		{
+			get => Parts.Livery;
+			set => Parts.Livery = value;
+		}
+
+		public int LiveryCount => Parts.LiveryCount;
+
+		public VehicleWindowTint WindowTint
+		{
+			get => (VehicleWindowTint)Parts.WindowTint;
+			set => Parts.WindowTint = (int)value;
+		}
+
+		public string LicensePlate
+		{
+			get => Parts.Plate;
+			set => Parts.Plate = value ?? "";
+		}
+
+		public LicensePlateStyle LicensePlateStyle
+		{
+			get => (LicensePlateStyle)Parts.PlateStyle;
+			set => Parts.PlateStyle = (int)value;
+		}
+	}
+
+	public sealed class VehicleMod
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleMod(Vehicle vehicle, int type)
+		{
+			this.vehicle = vehicle;
+			Type = (VehicleModType)type;
+		}
+
+		public Vehicle Vehicle => vehicle;
+		public VehicleModType Type { get; }
+
+		public int Index
+		{
+			get => vehicle.Parts.GetMod((int)Type);
+			set => vehicle.Parts.SetMod((int)Type, value);
+		}
+
+		public bool Variation { get; set; }
+		public int Count => vehicle.Parts.GetModCount((int)Type);
+		public string LocalizedName => Type.ToString();
+		public string LocalizedTypeName => Type.ToString();
+
+		public string GetLocalizedName(int index) => Native.NativeState.ModLabel(vehicle, (int)Type, index);
+
+		public void Remove() => Index = -1;
+	}
+
+	public sealed class VehicleToggleMod
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleToggleMod(Vehicle vehicle, int type)
+		{
+			this.vehicle = vehicle;
+			Type = (VehicleToggleModType)type;
+		}
+
+		public VehicleToggleModType Type { get; }
+
+		public bool IsInstalled
+		{
+			get => vehicle.Parts.Toggles.TryGetValue((int)Type, out bool v) && v;
+			set => vehicle.Parts.Toggles[(int)Type] = value;
+		}
+
+		public void Remove() => IsInstalled = false;
+	}
+
+	public sealed class VehicleDoorCollection : IEnumerable<VehicleDoor>
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleDoorCollection(Vehicle vehicle)
+		{
+			this.vehicle = vehicle;
+		}
+
+		public VehicleDoor this[VehicleDoorIndex index] => new VehicleDoor(vehicle, index);
+		public bool HasDoor(VehicleDoorIndex index) => true;
+
+		public VehicleDoor[] ToArray()
+		{
+			var list = new List<VehicleDoor>();
+			foreach (VehicleDoorIndex i in Enum.GetValues(typeof(VehicleDoorIndex)))
+				list.Add(this[i]);
+			return list.ToArray();
+		}
+
+		public IEnumerator<VehicleDoor> GetEnumerator() => ((IEnumerable<VehicleDoor>)ToArray()).GetEnumerator();
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+
+		public void OpenAll()
+		{
+			foreach (VehicleDoor door in ToArray())
+				door.Open();
+		}
+
+		public void CloseAll()
+		{
+			foreach (VehicleDoor door in ToArray())
+				door.Close();
+		}
+	}
+
+	public sealed class VehicleDoor
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleDoor(Vehicle vehicle, VehicleDoorIndex index)
+		{
+			this.vehicle = vehicle;
+			Index = index;
+		}
+
+		public VehicleDoorIndex Index { get; }
+		public Vehicle Vehicle => vehicle;
+
+		public float AngleRatio
+		{
+			get => vehicle.Parts.DoorAngle((int)Index);
+			set => vehicle.Parts.DoorAngles[(int)Index] = value;
+		}
+
+		public bool IsOpen => AngleRatio > 0f;
+		public bool IsFullyOpen => AngleRatio >= 0.99f;
+		public bool IsBroken => vehicle.Parts.BrokenDoors.Contains((int)Index);
+		public bool CanBeBroken { get; set; } = true;
+
+		public void Open(bool loose = false, bool instantly = false) => AngleRatio = 1f;
+		public void Close(bool instantly = false) => AngleRatio = 0f;
+
+		public void Break(bool stayInTheWorld = true)
+		{
+			vehicle.Parts.BrokenDoors.Add((int)Index);
+			AngleRatio = 0f;
+		}
+	}
+
+	public sealed class VehicleWindowCollection
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleWindowCollection(Vehicle vehicle)
+		{
+			this.vehicle = vehicle;
+		}
+
+		public VehicleWindow this[VehicleWindowIndex index] => new VehicleWindow(vehicle, index);
+
+		public bool AreAllWindowsIntact => vehicle.Parts.SmashedWindows.Count == 0;
+		public bool AllWindowsIntact => AreAllWindowsIntact;
+
+		public void RollDownAllWindows()
+		{
+			foreach (VehicleWindowIndex i in Enum.GetValues(typeof(VehicleWindowIndex)))
+				vehicle.Parts.RolledDownWindows.Add((int)i);
+		}
+
+		public void RollUpAllWindows()
+		{
+			vehicle.Parts.RolledDownWindows.Clear();
+		}
+	}
+
+	public sealed class VehicleWindow
+	{
+		readonly Vehicle vehicle;
+
+		internal VehicleWindow(Vehicle vehicle, VehicleWindowIndex index)
+		{
+			this.vehicle = vehicle;
+			Index = index;
+		}
+
+		public VehicleWindowIndex Index { get; }
+		public bool IsIntact => !vehicle.Parts.SmashedWindows.Contains((int)Index);
+		public bool IsRolledDown => vehicle.Parts.RolledDownWindows.Contains((int)Index);
+
+		public void RollDown() => vehicle.Parts.RolledDownWindows.Add((int)Index);
+		public void RollUp() => vehicle.Parts.RolledDownWindows.Remove((int)Index);
+		public void Smash() => vehicle.Parts.SmashedWindows.Add((int)Index);
+		public void Repair() => vehicle.Parts.SmashedWindows.Remove((int)Index);
+		public void Remove() => Smash();
+	}
+
+	public enum VehicleModType
+	{
+		Spoilers = 0,
+		FrontBumper = 1,
+		RearBumper = 2,
+		SideSkirt = 3,
+		Exhaust = 4,
+		Frame = 5,
+		Grille = 6,
+		Hood = 7,
+		Fender = 8,
+		RightFender = 9,
+		Roof = 10,
+		Engine = 11,
+		Brakes = 12,
+		Transmission = 13,
+		Horns = 14,
+		Suspension = 15,
+		Armor = 16,
+		FrontWheel = 23,
+		RearWheel = 24,
+		PlateHolder = 25,
+		VanityPlates = 26,
+		TrimDesign = 27,
+		Ornaments = 28,
+		Dashboard = 29,
+		DialDesign = 30,
+		DoorSpeakers = 31,
+		Seats = 32,
+		SteeringWheels = 33,
+		ColumnShifterLevers = 34,
+		Plaques = 35,
+		Speakers = 36,
+		Trunk = 37,
+		Hydraulics = 38,
+		EngineBlock = 39,
+		AirFilter = 40,
+		Struts = 41,
+		ArchCover = 42,
+		Aerials = 43,
+		Trim = 44,
+		Tank = 45,
+		Windows = 46,
+		Livery = 48,
+	}
+
+	public enum VehicleToggleModType
+	{
+		Turbo = 18,
+		TireSmoke = 20,
+		XenonHeadlights = 22,
+	}
+
+	public enum VehicleNeonLight
+	{
+		Left = 0,
+		Right = 1,
+		Front = 2,
+		Back = 3,
+	}
+
+	public enum VehicleWheelType
+	{
+		Sport = 0,
+		Muscle = 1,
+		Lowrider = 2,
+		SUV = 3,
+		Offroad = 4,
+		Tuner = 5,
+		BikeWheels = 6,
+		HighEnd = 7,
+		BennysOriginals = 8,
+		BennysBespoke = 9,
+		OpenWheel = 10,
+		Street = 11,
+		Track = 12,
+	}
+
+	public enum VehicleWindowTint
+	{
+		Invalid = -1,
+		None = 0,
+		PureBlack = 1,
+		DarkSmoke = 2,
+		LightSmoke = 3,
+		Stock = 4,
+		Limo = 5,
+		Green = 6,
+	}
+
+	public enum LicensePlateStyle
+	{
+		BlueOnWhite1 = 3,
+		BlueOnWhite2 = 0,
+		BlueOnWhite3 = 4,
+		YellowOnBlack = 1,
+		YellowOnBlue = 2,
+		NorthYankton = 5,
+	}
+
+	public enum VehicleDoorIndex
+	{
+		FrontLeftDoor = 0,
+		FrontRightDoor = 1,
+		BackLeftDoor = 2,
+		BackRightDoor = 3,
+		Hood = 4,
+		Trunk = 5,
+	}
+
+	public enum VehicleWindowIndex
+	{
+		FrontLeftWindow = 0,
+		FrontRightWindow = 1,
+		BackLeftWindow = 2,
+		BackRightWindow = 3,
+	}
+
+	public enum VehicleColor
+	{
+		MetallicBlack = 0,
+		MetallicGraphiteBlack = 1,
+		MetallicBlackSteel = 2,
+		MetallicDarkSilver = 3,
+		MetallicSilver = 4,
+		MetallicBlueSilver = 5,
+		MetallicSteelGray = 6,
+		MetallicShadowSilver = 7,
+		MetallicStoneSilver = 8,
+		MetallicMidnightSilver = 9,
+		MetallicGunMetal = 10,
+		MetallicAnthraciteGray = 11,
+		MatteBlack = 12,
+		MatteGray = 13,
+		MatteLightGray = 14,
+		UtilBlack = 15,
+		MetallicRed = 27,
+		MetallicBlue = 64,
+		MetallicGreen = 50,
+		MetallicWhite = 111,
+		MetallicYellow = 88,
+	}
+}
