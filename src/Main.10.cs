@@ -518,6 +518,8 @@ namespace ProjectIxtatra
                 }
             }
 
+            CustomDoorLocation = modShops;
+            SaveTuningLocation = new NativeItem("Save Tuning Spot", "~b~Save where you stand as a tuning spot");
             GameplaySettings.Add(SaveTuningLocation);
 
             // The position is read when the item is activated, not when the handler is attached.
@@ -533,6 +535,8 @@ namespace ProjectIxtatra
             {
             }
             // Scaleform Bullshit
+            openDoors = new LemonUI.Scaleform.InstructionalButton("Open Doors", GTA.Control.Jump);
+            cameraModes = new LemonUI.Scaleform.InstructionalButton("Camera", GTA.Control.NextCamera);
             modShopButton = new LemonUI.Scaleform.InstructionalButtons(openDoors, cameraModes);
         }
     }

@@ -21,6 +21,19 @@ namespace ProjectIxtatra
         /// </summary>
         private void DrugJobMain()
         {
+            DrugsBackbar = new ScaledRectangle(new PointF(1700f, 300f), new SizeF(200f, 150f));
+            WeedLabel = new ScaledText(new PointF(1710f, 305f), "Weed", 0.4f);
+            CokeLabel = new ScaledText(new PointF(1710f, 335f), "Coke", 0.4f);
+            PillsLabel = new ScaledText(new PointF(1710f, 365f), "Pills", 0.4f);
+            WeedAmountVisual = new ScaledText(new PointF(1850f, 305f), "", 0.4f);
+            CokeAmountVisual = new ScaledText(new PointF(1850f, 335f), "", 0.4f);
+            PillsAmountVisual = new ScaledText(new PointF(1850f, 365f), "", 0.4f);
+            DrugRepBarBack = new ScaledRectangle(new PointF(1710f, 400f), new SizeF(180f, 10f));
+            DrugRepBar = new ScaledRectangle(new PointF(1710f, 400f), new SizeF(0f, 10f));
+            RepAmountText = new ScaledText(new PointF(1800f, 385f), "", 0.3f);
+            HeatLevelBack = new ScaledRectangle(new PointF(1710f, 430f), new SizeF(180f, 10f));
+            HeatLevelBar = new ScaledRectangle(new PointF(1710f, 430f), new SizeF(0f, 10f));
+            HeatAmountText = new ScaledText(new PointF(1800f, 415f), "", 0.3f);
             // Every menu must be in the pool to be processed and drawn; adding a submenu below
             // only links it into its parent.
             MenuPool.Add(DealerMenu);

@@ -335,6 +335,42 @@ namespace ProjectIxtatra
 
         private void DrivingLicenseMain()
         {
+            // The pages fill the screen; the tiles and answer marks sit over the boxes the clicks are tested against.
+            LicensePage = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "LicensePage");
+            CarPage1 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPage1");
+            CarPage2 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPage2");
+            CarPage3 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPage3");
+            CarPage4 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPage4");
+            CarPage5 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPage5");
+            BikePage = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePage1");
+            BikePage2 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePage2");
+            BikePage3 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePage3");
+            BikePage4 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePage4");
+            BikePage5 = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePage5");
+            TruckPage = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "TruckPage1");
+            PassPage = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "PassPage");
+            FailPage = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "FailPage");
+            CarPassCertificate = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "CarPassCertificate");
+            BikePassCertificate = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BikePassCertificate");
+            TruckPassCertificate = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "TruckPassCertificate");
+            Fill = new ScaledTexture(new PointF(183f, 404f), new SizeF(234f, 89f), "ProjectIxtatra", "Fill");
+            Fill2 = new ScaledTexture(new PointF(844f, 402f), new SizeF(235f, 86f), "ProjectIxtatra", "Fill");
+            Fill3 = new ScaledTexture(new PointF(183f, 533f), new SizeF(235f, 87f), "ProjectIxtatra", "Fill");
+            Fill4 = new ScaledTexture(new PointF(845f, 532f), new SizeF(236f, 88f), "ProjectIxtatra", "Fill");
+            Fill5 = new ScaledTexture(new PointF(1502f, 405f), new SizeF(238f, 84f), "ProjectIxtatra", "Fill");
+            Fill6 = new ScaledTexture(new PointF(1502f, 532f), new SizeF(240f, 84f), "ProjectIxtatra", "Fill");
+            FillSmall1 = new ScaledTexture(PointF.Empty, new SizeF(30f, 30f), "ProjectIxtatra", "FillSmall");
+            FillSmall2 = new ScaledTexture(PointF.Empty, new SizeF(30f, 30f), "ProjectIxtatra", "FillSmall");
+            FillSmall3 = new ScaledTexture(PointF.Empty, new SizeF(30f, 30f), "ProjectIxtatra", "FillSmall");
+            ScoreTextTheory = new ScaledText(new PointF(960f, 700f), "", 0.6f);
+            PassCertificateName = new ScaledText(new PointF(960f, 540f), "", 0.6f);
+            carTheoryText = new ScaledText(new PointF(300f, 433f), "", 0.5f);
+            bikeTheoryText = new ScaledText(new PointF(963f, 433f), "", 0.5f);
+            truckTheoryText = new ScaledText(new PointF(1618f, 433f), "", 0.5f);
+            carPracticalText = new ScaledText(new PointF(300f, 557f), "", 0.5f);
+            bikePracticalText = new ScaledText(new PointF(963f, 557f), "", 0.5f);
+            truckPracticalText = new ScaledText(new PointF(1618f, 557f), "", 0.5f);
+            vectors = ScriptSettings.Load("./scripts/ProjectIxtatra/Settings/Vectors.ini");
             // An alpha of 100 out of 255 makes the panels partly see-through.
             Fill.Color = Color.FromArgb(100, Color.White);
             Fill2.Color = Color.FromArgb(100, Color.White);

@@ -708,6 +708,28 @@ namespace ProjectIxtatra
             PlasticSurgeonMenu.Add(FeaturesP);
             PlasticSurgeonMenu.Add(SaveAndExit);
 
+            // Each face slider runs from -1 to 1 in steps of 0.1.
+            float[] faceValues = Enumerable.Range(-10, 21).Select(i => i / 10f).ToArray();
+            NoseWitdth = new NativeListItem<float>("Nose Width", "", faceValues);
+            NosePeak = new NativeListItem<float>("Nose Peak", "", faceValues);
+            NoseLength = new NativeListItem<float>("Nose Length", "", faceValues);
+            NoseBone = new NativeListItem<float>("Nose Bone", "", faceValues);
+            NoseTip = new NativeListItem<float>("Nose Tip", "", faceValues);
+            NoseBoneTwist = new NativeListItem<float>("Nose Twist", "", faceValues);
+            EyebrowHeight = new NativeListItem<float>("Eyebrow Height", "", faceValues);
+            EyebrowInOut = new NativeListItem<float>("Eyebrow In/Out", "", faceValues);
+            CheekUpDown = new NativeListItem<float>("Cheekbone Height", "", faceValues);
+            CheekSide = new NativeListItem<float>("Cheekbone Size", "", faceValues);
+            CheekWidth = new NativeListItem<float>("Cheek Width", "", faceValues);
+            EyeOpening = new NativeListItem<float>("Eye Opening", "", faceValues);
+            LipThickness = new NativeListItem<float>("Lip Thickness", "", faceValues);
+            JawBoneWidth = new NativeListItem<float>("Jaw Width", "", faceValues);
+            JawBoneShape = new NativeListItem<float>("Jaw Shape", "", faceValues);
+            ChinBoneHeight = new NativeListItem<float>("Chin Height", "", faceValues);
+            ChinBoneLength = new NativeListItem<float>("Chin Length", "", faceValues);
+            ChinBoneShape = new NativeListItem<float>("Chin Shape", "", faceValues);
+            ChinBoneHole = new NativeListItem<float>("Chin Hole", "", faceValues);
+            NeckThickness = new NativeListItem<float>("Neck Thickness", "", faceValues);
             FeaturesP.Add(NoseWitdth);
             FeaturesP.Add(NosePeak);
             FeaturesP.Add(NoseLength);

@@ -259,6 +259,7 @@ namespace ProjectIxtatra
         /// </summary>
         private void SettingMain()
         {
+            autoRepair = new NativeCheckboxItem("Auto Repair", "~b~Repair your vehicle every few seconds");
             CarMenu.Add(autoRepair);
         }
 
@@ -491,9 +492,15 @@ namespace ProjectIxtatra
             MenuPool.Add(BarbersMenu);
             MenuPool.Add(Clothing);
             MenuPool.Add(Accessories);
+            MenuPool.Add(SwapSkinMenu);
+            MenuPool.Add(FaceMenu);
 
             // Skin swapping, the custom menu and the save item are reached from the swap skin
             // menu; Heritage, Features and Appearance hang off the custom menu.
+            listitem = new NativeListItem<string>("Character", "", "Franklin", "Michael", "Trevor", "Male", "Female");
+            speechVoiceNames = new NativeListItem<string>("Voice", "", "A_M_M_SOUCENT_01_BLACK_FULL_01", "A_M_M_EASTSA_01_LATINO_FULL_01", "A_M_Y_BEACHVESP_01_WHITE_FULL_01", "A_M_M_BEVHILLS_01_WHITE_FULL_01", "A_M_M_SALTON_01_WHITE_FULL_01", "A_M_M_KTOWN_01_KOREAN_FULL_01", "A_M_M_SKATER_01_WHITE_FULL_01", "A_M_O_GENSTREET_01_WHITE_FULL_01", "A_M_M_SOUCENT_02_BLACK_FULL_01", "A_M_M_BEACH_01_WHITE_FULL_01", "A_F_M_SOUCENT_01_BLACK_FULL_01", "A_F_M_EASTSA_01_LATINO_FULL_01", "A_F_M_BEVHILLS_01_WHITE_FULL_01", "A_F_M_BEVHILLS_02_WHITE_FULL_01", "A_F_M_KTOWN_01_KOREAN_FULL_01", "A_F_Y_FITNESS_02_BLACK_FULL_01", "A_F_M_FATWHITE_01_WHITE_FULL_01", "A_F_Y_HIPSTER_03_WHITE_FULL_01", "A_F_M_TRAMP_01_WHITE_FULL_01", "A_F_Y_TOURIST_01_LATINO_FULL_01");
+            PedPlayerName = new NativeItem("Name", "Type your character's name");
+            SaveAndExit = new NativeItem("Save & Exit", "Save your character");
             SwapSkinMenu.Add(listitem);
             SwapSkinMenu.Add(CustomMenu);
             CustomMenu.Add(Heritage);
@@ -575,6 +582,11 @@ namespace ProjectIxtatra
             CustomMenu.Shown += OpenedCustomMenu;
             BarbersMenu.Opening += OpenedBarberMenu;
             BarbersMenu.Closed += OnClosedShoppingMenu;
+            listBarberCuts = new NativeListItem<int>("Hair", "", 0);
+            listBarberFacialHair = new NativeListItem<int>("Facial Hair", "", -1);
+            listBarberFacialHairColor = new NativeListItem<int>("Facial Hair Color", "", 0);
+            ListBarberEyebrows = new NativeListItem<int>("Eyebrows", "", -1);
+            listtBarberEyebrowsHairColor = new NativeListItem<int>("Eyebrow Color", "", 0);
             BarbersMenu.Add(listBarberCuts);
 
             // initialize and add NativeListItem instance into BarberMenu

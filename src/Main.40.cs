@@ -316,6 +316,7 @@ namespace ProjectIxtatra
             // The scratchcard count is loaded before the badge text is set, so the item shows the
             // stored count when the menu opens.
             amountOfScratchcards = UltimateConfig.GetValue("INVENTORY", "Scratchcards", 0);
+            MenuPool.Add(GroceryShopMenu);
             MenuPool.Add(ShopMenuDrinks);
             MenuPool.Add(ShopMenuFood);
             MenuPool.Add(ShopMenuSmokes);

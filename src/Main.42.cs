@@ -129,6 +129,10 @@ namespace ProjectIxtatra
 
 
 
+            FoodBar = new ScaledRectangle(new PointF(210f, 1040f), new SizeF(0f, 10f));
+            OuterBoxFood = new ScaledRectangle(PointF.Empty, new SizeF(116f, 15f));
+            hungerRect = new ScaledRectangle(new PointF(210f, 1040f), new SizeF(0f, 10f));
+            HungerIcon = new ScaledTexture(new PointF(185f, 1035f), new SizeF(20f, 20f), "ProjectIxtatra", "HungerIcon");
             FoodBar.Color = Color.Orange;
             OuterBoxFood.Color = Color.FromArgb(155, Color.Black);
             // The outer box is placed 8 units left and 2.5 units above the bar, so it frames the
@@ -137,9 +141,8 @@ namespace ProjectIxtatra
             hungerRect.Color = Color.Orange;
 
 
-            // With no saved value, hunger starts at 0, and the first DepleteHunger call then
-            // begins the pass-out sequence.
-            SavedHunger = UltimateConfig.GetValue<int>("Persistent Settings", "SavedHunger", 0);
+            // With no saved value, hunger starts full.
+            SavedHunger = UltimateConfig.GetValue<int>("Persistent Settings", "SavedHunger", 100);
 
             FoodAmount = SavedHunger;
         }
@@ -814,14 +817,18 @@ namespace ProjectIxtatra
             propRumBottle.Activated += DrinkRum;
             propVodkaBottle.Activated += DrinkVodka;
 
+            DrinkBar = new ScaledRectangle(new PointF(210f, 1060f), new SizeF(0f, 10f));
+            OuterBoxWater = new ScaledRectangle(PointF.Empty, new SizeF(116f, 15f));
+            hydrationRect = new ScaledRectangle(new PointF(210f, 1060f), new SizeF(0f, 10f));
+            HydrationIcon = new ScaledTexture(new PointF(185f, 1055f), new SizeF(20f, 20f), "ProjectIxtatra", "HydrationIcon");
             DrinkBar.Color = Color.SkyBlue;
             OuterBoxWater.Color = Color.FromArgb(155, Color.Black);
             // Uses the same 8 and 2.5 offsets as the food bar so both frames line up.
             OuterBoxWater.Position = new PointF(DrinkBar.Position.X - 8, DrinkBar.Position.Y - 2.5f);
             hydrationRect.Color = Color.FromArgb(255, 30, 140, 255);
 
-            // With no saved value, hydration starts at 0.
-            SavedHydration = UltimateConfig.GetValue<int>("Persistent Settings", "SavedHydration", 0);
+            // With no saved value, hydration starts full.
+            SavedHydration = UltimateConfig.GetValue<int>("Persistent Settings", "SavedHydration", 100);
 
             DrinkAmount = SavedHydration;
         }

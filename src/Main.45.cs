@@ -19,6 +19,7 @@ namespace ProjectIxtatra
     {
         public void OnStartPlayerMenu()
         {
+            MenuPool.Add(TheMainMenu);
             MenuPool.Add(PlayerInfoMenu);
             MenuPool.Add(TheInventoryMenu);
             MenuPool.Add(TheHealingMenu);
@@ -47,6 +48,7 @@ namespace ProjectIxtatra
             TheArmorMenuShop.Add(BuyArmorPlatesLarge);
 
 
+            TheMainMenu.Add(PlayerInfoMenu);
             TheMainMenu.Add(CarMenu);
             TheMainMenu.Add(SettingsMenu);
 

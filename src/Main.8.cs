@@ -175,6 +175,36 @@ namespace ProjectIxtatra
 
         private void ClothingShopMain()
         {
+            saveOutfitCloths = new NativeItem("Save Outfit", "Save what you are wearing as an outfit");
+            playerOutfits = new NativeListItem<string>("Outfits", "");
+            ListHatsShop = new NativeListItem<int>("Hats", "", 0);
+            ListHatsColors = new NativeListItem<int>("Hat Color", "", 0);
+            ListMasksShop = new NativeListItem<int>("Masks", "", 0);
+            ListMaskColors = new NativeListItem<int>("Mask Color", "", 0);
+            ListGlassesShop = new NativeListItem<int>("Glasses", "", 0);
+            ListGlassesColor = new NativeListItem<int>("Glasses Color", "", 0);
+            ListEarsShop = new NativeListItem<int>("Ears", "", 0);
+            ListEarsColor = new NativeListItem<int>("Ears Color", "", 0);
+            ListWatchesShop = new NativeListItem<int>("Watches", "", 0);
+            ListWatchesColor = new NativeListItem<int>("Watch Color", "", 0);
+            ListBanglesShop = new NativeListItem<int>("Bangles", "", 0);
+            ListBanglesColor = new NativeListItem<int>("Bangles Color", "", 0);
+            ListJewelryShop = new NativeListItem<int>("Jewelry", "", 0);
+            ListJewelryColor = new NativeListItem<int>("Jewelry Color", "", 0);
+            ListShoesShop = new NativeListItem<int>("Shoes", "", 0);
+            ListShoesColor = new NativeListItem<int>("Shoes Color", "", 0);
+            ListPantsShop = new NativeListItem<int>("Pants", "", 0);
+            ListPantsColor = new NativeListItem<int>("Pants Color", "", 0);
+            ListBagsShop = new NativeListItem<int>("Bags", "", 0);
+            ListBagsColor = new NativeListItem<int>("Bags Color", "", 0);
+            ListVestShop = new NativeListItem<int>("Vests", "", 0);
+            ListVestColors = new NativeListItem<int>("Vest Color", "", 0);
+            listUndeshirtShops = new NativeListItem<int>("Undershirts", "", 0);
+            listUndeshirtColors = new NativeListItem<int>("Undershirt Color", "", 0);
+            ListTopsShop = new NativeListItem<int>("Tops", "", 0);
+            ListTopsColor = new NativeListItem<int>("Top Color", "", 0);
+            ListTops2Shop = new NativeListItem<int>("Jackets", "", 0);
+            ListTopsColor2 = new NativeListItem<int>("Jacket Color", "", 0);
 
             MenuPool.Add(ClothingShopMenu);
 

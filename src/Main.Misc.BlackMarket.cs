@@ -161,6 +161,19 @@ namespace ProjectIxtatra
         #region Black Market Misc
         private void BlackMarketMain()
         {
+            weaponPrices = new Dictionary<WeaponHash, int>();
+            ammoPrices = new Dictionary<WeaponHash, int>();
+            categorizedMenus = new Dictionary<string, NativeMenu>();
+            DrumMagAR = new NativeItem("Drum Mag", "", "$300");
+            ExtendedMagAR = new NativeItem("Extended Mag", "", "$200");
+            RegularMagAR = new NativeItem("Regular Mag", "", "$100");
+            ExtendedMagARMK2 = new NativeItem("Extended Mag", "", "$200");
+            RegularMagARMK2 = new NativeItem("Regular Mag", "", "$100");
+            SmallSiteARMK2 = new NativeItem("Small Scope");
+            HoloSiteARMK2 = new NativeItem("Holographic Sight");
+            ScopedSiteARMK2 = new NativeItem("Medium Scope");
+            Grip1ARMk2 = new NativeItem("Grip");
+            Grip2ARMk2 = new NativeItem("Heavy Barrel");
             // Every menu is registered with the pool before any submenus are nested.
             // MenuPool.AreAnyVisible in the tick only sees menus that are in the pool.
             MenuPool.Add(BlackMarketMenu);

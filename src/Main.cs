@@ -214,7 +214,7 @@ namespace ProjectIxtatra
           };
 
         //diving (scrapyard)
-        string dumpsterSeachSound = "";
+        string dumpsterSeachSound = "./scripts/ProjectIxtatra/Sounds/DumpsterSearch.wav";
         bool justDived = false;
         /// <summary>
         /// This list starts empty.
@@ -442,7 +442,7 @@ namespace ProjectIxtatra
 
         private BadgeSet newbadge;
         private NativeListItem<int> redValue, greenValue, blueValue;
-        string tuningShopPath = "";
+        string tuningShopPath = "./scripts/ProjectIxtatra/Settings/TuningShops.xml";
 
         NativeItem SaveTuningLocation;
         NativeSeparatorItem WheelMenuSep;
@@ -597,7 +597,7 @@ namespace ProjectIxtatra
         #region Menu Stuff
 
         //Switch Controller Stuff
-        string statsSavePath = "";
+        string statsSavePath = "./scripts/ProjectIxtatra/Settings/DrivingLicense.xml";
 
         bool plasticOpen = false;
 
@@ -770,16 +770,15 @@ namespace ProjectIxtatra
         bool hasHuntingLicence = false;
 
         /// <summary>
-        /// These fixed labels are kept separate from poorPelt, goodPelt and perfectPelt, which
-        /// start as empty strings.
+        /// These fixed labels are kept separate from poorPelt, goodPelt and perfectPelt.
         /// </summary>
         string PeltsPoor = "Poor";
         string PeltGood = "Good";
         string PeltsPerfect = "Perfect";
 
-        string poorPelt = "";
-        string goodPelt = "";
-        string perfectPelt = "";
+        string poorPelt = "Poor";
+        string goodPelt = "Good";
+        string perfectPelt = "Perfect";
 
         string typeOfPelt = "";
 
@@ -967,7 +966,7 @@ namespace ProjectIxtatra
         Vector3 GS25 = new Vector3(-2554.928f, 2316.384f, 32.62104f);
         Vector3 GS26 = new Vector3(246.7134f, 6655.608f, 30.25722f);
         Vector3 GS27 = new Vector3(2538.532f, -391.4028f, 92.99342f);
-        private string electricSavePath = "";
+        private string electricSavePath = "./scripts/ProjectIxtatra/Settings/ExcludedVehicles.xml";
 
         /// <summary>
         /// Entries are upper-case model names. A List allows repeats, and several names (CUBAN800,
@@ -1460,9 +1459,9 @@ namespace ProjectIxtatra
 
         #region Get In Vehicle frame work and things like that
 
-        string carSavePath;
-        string unlockSound = "";
-        string lockSound = "";
+        string carSavePath = "./scripts/ProjectIxtatra/Settings/SavedVehicles.xml";
+        string unlockSound = "./scripts/ProjectIxtatra/Sounds/Unlock.wav";
+        string lockSound = "./scripts/ProjectIxtatra/Sounds/Lock.wav";
 
         bool doingCarFobAnim = false;
         int carAnimtimer = 0;

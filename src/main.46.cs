@@ -26,6 +26,7 @@ namespace ProjectIxtatra
         /// </summary>
         public Main()
         {
+            System.IO.Directory.CreateDirectory("./scripts/ProjectIxtatra/Settings");
             LoadSettingsFile();
 
             CustomNotiOuter = new ScaledRectangle(new PointF(860f, 970f), new SizeF(380f, 60f));

@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+namespace ProjectIxtatra.Tests
+{
+    /// <summary>
+    /// Plays the mod the way a player does: starts stubs/Host (which creates Main) in a game folder of its own,
+    /// types the commands into it and returns what it printed.
+    /// </summary>
+    public class HostRun
+    {
+        public string GameFolder { get; } = Path.Combine(Path.GetTempPath(), "ixtatra-" + Guid.NewGuid().ToString("N"));
+
+        public string Settings => Path.Combine(GameFolder, "scripts", "ProjectIxtatra", "Settings");
+
+        public HostRun()
+        {
+            Directory.CreateDirectory(Settings);
+        }
+
+        /// <summary>Writes PS.ini (or another settings file) before the mod starts.</summary>
+        public HostRun WithIni(string text, string file = "PS.ini")
+        {
+            File.WriteAllText(Path.Combine(Settings, file), text);
+            return this;
+        }
+
+        /// <summary>A game folder whose PS.ini says first run is done.</summary>
+        public static HostRun Started(string moreIni = "") =>
+            new HostRun().WithIni("[Persistent Settings]\nIs First Time = False\nPlayer Name = Tester\n" + moreIni);
+
+        public string Ini(string file = "PS.ini") => File.ReadAllText(Path.Combine(Settings, file));
+
+        public string Play(params string[] commands)
+        {
+            string host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Host.exe");
+            bool mono = Environment.OSVersion.Platform == PlatformID.Unix;
+            var start = new ProcessStartInfo(mono ? "mono" : host, mono ? "--debug \"" + host + "\"" : "")
+            {
+                WorkingDirectory = GameFolder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                foreach (string command in commands)
+                {
+                    process.StandardInput.WriteLine(command);
+                }
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output + error.Result;
+            }
+        }
+    }
+}
