@@ -264,6 +264,7 @@ namespace ProjectIxtatra
             BuySpliffZoZo.Activated += BuySpliffZoZos;
             BuySpliffJmcReaper.Activated += BuySpliffJMC;
             BuyspliffKyklopes.Activated += BuySpliffKyklopes;
+            WeedShopMenu.Closed += OnClosedShoppingMenu;
             CreateBlipIfNotExists("Smoke Shop", new Vector3(-1172.102f, -1571.895f, 4.664f), BlipColor.Green, BlipSprite.Cannabis, true, 0.8f);
 
         }
@@ -324,6 +325,13 @@ namespace ProjectIxtatra
             MenuPool.Add(FruitShopMenu);
             propScratchCard.AltTitle = $"{amountOfScratchcards}";
             propScratchCard.Activated += ToggleScratch;
+            ScratchcardPNG = new ScaledTexture(new PointF(760f, 290f), new SizeF(400f, 500f), "ProjectIxtatra", "Scratchcard");
+            Slot1Icon = new ScaledTexture(new PointF(790f, 420f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
+            Slot2Icon = new ScaledTexture(new PointF(910f, 420f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
+            Slot3Icon = new ScaledTexture(new PointF(1030f, 420f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
+            Slot4Icon = new ScaledTexture(new PointF(790f, 560f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
+            Slot5Icon = new ScaledTexture(new PointF(910f, 560f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
+            Slot6Icon = new ScaledTexture(new PointF(1030f, 560f), new SizeF(100f, 100f), "ProjectIxtatra", "ErrorLogo");
             FruitShopMenu.Add(BuyApple);
             FruitShopMenu.Add(BuyLime);
             FruitShopMenu.Add(BuyOrange);
@@ -383,6 +391,7 @@ namespace ProjectIxtatra
             // propScratchCard now has two Activated handlers, ToggleScratch and UseScratchcard,
             // and both run on every activation.
             propScratchCard.Activated += UseScratchcard;
+            vendingmachine1 = new Vector3(-472.4251f, -10.16435f, 45.31074f); // Fruit Machine
             FruitStandLocations.Add(vendingmachine1);
             FruitStandLocations.Add(vendingmachine2);
             FruitStandLocations.Add(vendingmachine3);
@@ -407,6 +416,7 @@ namespace ProjectIxtatra
         }
         private void LoadGroceryShop()
         {
+            shop1 = new Vector3(29.93695f, -1356.641f, 29.20197f); // Strawberry 24/7
             ShopLocations.Add(shop1);
             ShopLocations.Add(shop2);
             ShopLocations.Add(shop3);
@@ -646,6 +656,7 @@ namespace ProjectIxtatra
             WithdrawList.Items[6] = BankBalance;
             DepositList.Items[6] = dirtyCash;
             LoadBankInventory();
+            MazeBank = new GTA.Graphics.TextureAsset("CHAR_BANK_MAZE", "CHAR_BANK_MAZE");
 
         }
         private void BankingTick()

@@ -226,6 +226,7 @@ namespace ProjectIxtatra
 
         private void LoadStands()
         {
+            burgerstand_1 = new Vector3(-1586.12f, -1193.07f, 1.81f); // Vespucci Beach
             BurgerStands.Add(burgerstand_1);
             BurgerStands.Add(burgerstand_2);
             BurgerStands.Add(burgerstand_3);
@@ -236,6 +237,7 @@ namespace ProjectIxtatra
             BurgerStands.Add(burgerstand_8);
             BurgerStands.Add(burgerstand_9);
 
+            hotdogstand_1 = new Vector3(-1613.505f, -959.5275f, 12.92637f); // Del Perro Pier
             HotdogStands.Add(hotdogstand_1);
             HotdogStands.Add(hotdogstand_2);
             HotdogStands.Add(hotdogstand_3);
@@ -461,7 +463,7 @@ namespace ProjectIxtatra
                 // Armour is added to the current value without a cap in this code.
                 Game.Player.Character.Armor += 15;
                 StonedAmount += 13;
-                DecreaseSmokesInInventory(propSpliffHeadcrusherHaze, 1, AmountOfSpliffHeadcrusher, "SETTINGS", "SPLIFFHC");
+                DecreaseSmokesInInventory(propSpliffHeadcrusherHaze, 1, AmountOfSpliffHeadcrusher, "INVENTORY", "SPLIFFHC");
                 // SmokingAnimTimer and SmokingAnimBool are what SmokeTick uses to time the smoke
                 // puff and the end of the animation.
                 SmokingAnimTimer = Game.GameTime;
@@ -510,7 +512,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 15;
                 Game.Player.Character.Armor += 21;
-                DecreaseSmokesInInventory(propSpliffCandyCaneKush, 1, AmountOfSpliffCandyCane, "SETTINGS", "SPLIFFCCK");
+                DecreaseSmokesInInventory(propSpliffCandyCaneKush, 1, AmountOfSpliffCandyCane, "INVENTORY", "SPLIFFCCK");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -553,7 +555,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 17;
                 Game.Player.Character.Armor += 25;
-                DecreaseSmokesInInventory(propSpliffExocticFruits, 1, AmountOfSpliffExocticFruits, "SETTINGS", "SPLIFFEF");
+                DecreaseSmokesInInventory(propSpliffExocticFruits, 1, AmountOfSpliffExocticFruits, "INVENTORY", "SPLIFFEF");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -594,7 +596,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 30;
                 Game.Player.Character.Armor += 32;
-                DecreaseSmokesInInventory(propSpliffLTGChronic, 1, AmountOfSpliffLTGChronic, "SETTINGS", "SPLIFFLTG");
+                DecreaseSmokesInInventory(propSpliffLTGChronic, 1, AmountOfSpliffLTGChronic, "INVENTORY", "SPLIFFLTG");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -635,7 +637,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 40;
                 Game.Player.Character.Armor += 38;
-                DecreaseSmokesInInventory(propSpliffZoZoKush, 1, AmountOfSpliffZoZo, "SETTINGS", "SPLIFFZOZO");
+                DecreaseSmokesInInventory(propSpliffZoZoKush, 1, AmountOfSpliffZoZo, "INVENTORY", "SPLIFFZOZO");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -677,7 +679,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 45;
                 Game.Player.Character.Armor += 45;
-                DecreaseSmokesInInventory(propSpliffKyklopes, 1, AmountOfSpliffKyklopes, "SETTINGS", "SPLIFFKYKLOPES");
+                DecreaseSmokesInInventory(propSpliffKyklopes, 1, AmountOfSpliffKyklopes, "INVENTORY", "SPLIFFKYKLOPES");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -719,7 +721,7 @@ namespace ProjectIxtatra
 
                 StonedAmount += 55;
                 Game.Player.Character.Armor += 45;
-                DecreaseSmokesInInventory(propSpliffJMCReaper, 1, AmountOfSpliffReaper, "SETTINGS", "SPLIFFJMC");
+                DecreaseSmokesInInventory(propSpliffJMCReaper, 1, AmountOfSpliffReaper, "INVENTORY", "SPLIFFJMC");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");
@@ -762,7 +764,7 @@ namespace ProjectIxtatra
                     FoodAmount = 5;
                 }
 
-                DecreaseSmokesInInventory(propCigarette, 1, AmountOfCigs, "SETTINGS", "Cigs");
+                DecreaseSmokesInInventory(propCigarette, 1, AmountOfCigs, "INVENTORY", "Cigs");
                 SmokingAnimTimer = Game.GameTime;
                 SmokingAnimBool = true;
                 PlayPedAnimationUpperBody(Game.Player.Character, "timetable@gardener@smoking_joint", "smoke_idle");

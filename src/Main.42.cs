@@ -274,7 +274,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propBurger, 1, AmountOfBurger, "SETTINGS", "BURGER");
+                DecreaseFoodInInventory(propBurger, 1, AmountOfBurger, "INVENTORY", "BURGER");
 
                 // Records when eating started. FoodTick compares against this plus 5500 ms.
                 FoodAnimTime = Game.GameTime;
@@ -311,7 +311,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(proplime, 1, AmountOfLime, "SETTINGS", "Lime");
+                DecreaseFoodInInventory(proplime, 1, AmountOfLime, "INVENTORY", "Lime");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -347,7 +347,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propApple, 1, AmountOfApple, "SETTINGS", "Apple");
+                DecreaseFoodInInventory(propApple, 1, AmountOfApple, "INVENTORY", "Apple");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -382,7 +382,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propOrange, 1, AmountOfOrange, "SETTINGS", "Orange");
+                DecreaseFoodInInventory(propOrange, 1, AmountOfOrange, "INVENTORY", "Orange");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -419,7 +419,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propChickenLeg, 1, AmountOfChickenLeg, "SETTINGS", "ChickenLeg");
+                DecreaseFoodInInventory(propChickenLeg, 1, AmountOfChickenLeg, "INVENTORY", "ChickenLeg");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -455,7 +455,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propSandwich, 1, AmountOfSandwich, "SETTINGS", "SANDWICH");
+                DecreaseFoodInInventory(propSandwich, 1, AmountOfSandwich, "INVENTORY", "SANDWICH");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -491,7 +491,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propTaco, 1, AmountOfTaco, "SETTINGS", "TACO");
+                DecreaseFoodInInventory(propTaco, 1, AmountOfTaco, "INVENTORY", "TACO");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -526,7 +526,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propChocoBar, 1, AmountOfChocoBar, "SETTINGS", "CHOCOBAR");
+                DecreaseFoodInInventory(propChocoBar, 1, AmountOfChocoBar, "INVENTORY", "CHOCOBAR");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -563,7 +563,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propFries, 1, AmountOfFries, "SETTINGS", "FRIES");
+                DecreaseFoodInInventory(propFries, 1, AmountOfFries, "INVENTORY", "FRIES");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -598,7 +598,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propDonut, 1, AmountOfDonut, "SETTINGS", "DONUT");
+                DecreaseFoodInInventory(propDonut, 1, AmountOfDonut, "INVENTORY", "DONUT");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -634,7 +634,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propBagel, 1, AmountOfBagel, "SETTINGS", "Bagel");
+                DecreaseFoodInInventory(propBagel, 1, AmountOfBagel, "INVENTORY", "Bagel");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -669,7 +669,7 @@ namespace ProjectIxtatra
                 if (FoodAmount > 100) FoodAmount = 100;
 
 
-                DecreaseFoodInInventory(propHotdog, 1, AmountOfHotdog, "SETTINGS", "HOTDOG");
+                DecreaseFoodInInventory(propHotdog, 1, AmountOfHotdog, "INVENTORY", "HOTDOG");
 
                 FoodAnimTime = Game.GameTime;
                 FoodTimerBool = true;
@@ -781,7 +781,7 @@ namespace ProjectIxtatra
         {
             LoadSettingsFile();
 
-            foodDrainRate = UltimateConfig.GetValue<int>("Persistent Settings", "Hunger Drain Rate", 40000);
+            foodDrainRate = UltimateConfig.GetValue<int>("Persistent Settings", "FoodDrainRate", 40000);
             // Both drain rates default to 40000 ms when missing from the config.
             drinkDrainRate = UltimateConfig.GetValue<int>("Persistent Settings", "DrinkDrainRate", 40000);
 

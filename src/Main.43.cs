@@ -650,7 +650,7 @@ namespace ProjectIxtatra
         {
             AmountOfWhat -= amountToDecrease;
             UltimateConfig.SetValue<int>(iniSection, nameInIni, AmountOfWhat);
-            UltimateConfig.SetValue<int>("UltimateConfig", "SavedHydration", DrinkAmount);
+            UltimateConfig.SetValue<int>("Persistent Settings", "SavedHydration", DrinkAmount);
             UltimateConfig.Save();
             // The menu item's side text shows the new remaining count.
             theNativeItem.AltTitle = $"{AmountOfWhat}";
@@ -667,7 +667,7 @@ namespace ProjectIxtatra
         {
             AmountOfWhat -= amountToDecrease;
             UltimateConfig.SetValue<int>(iniSection, nameInIni, AmountOfWhat);
-            UltimateConfig.SetValue<int>("UltimateConfig", "SavedHunger", FoodAmount);
+            UltimateConfig.SetValue<int>("Persistent Settings", "SavedHunger", FoodAmount);
             UltimateConfig.Save();
             theNativeItem.AltTitle = $"{AmountOfWhat}";
         }

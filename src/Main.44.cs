@@ -27,7 +27,7 @@ public partial class Main : Script
         // funds are tried only when cash alone cannot cover the full price. A purchase is never
         // split between the two.
         LoadCash();
-        if (dirtyCash >= totalPrice)
+        if ((pedHandle == 0 || pedHandle == 1 || pedHandle == 2 ? Game.Player.Money : dirtyCash) >= totalPrice)
         {
             // The inventory count is read from the config, and the value passed in as AmountOfWhat
             // is overwritten. The 20-item cap applies to the stored count plus the amount being
@@ -115,7 +115,7 @@ public partial class Main : Script
         // 20 of each stored item.
         int totalPrice = amountToIncrease * price;
         LoadCash();
-        if (dirtyCash >= totalPrice)
+        if ((pedHandle == 0 || pedHandle == 1 || pedHandle == 2 ? Game.Player.Money : dirtyCash) >= totalPrice)
         {
             if (pedHandle == 0 || pedHandle == 1 || pedHandle == 2)
             {
@@ -192,7 +192,7 @@ public partial class Main : Script
         // 20 of each stored item.
         int totalPrice = amountToIncrease * price;
         LoadCash();
-        if (dirtyCash >= totalPrice)
+        if ((pedHandle == 0 || pedHandle == 1 || pedHandle == 2 ? Game.Player.Money : dirtyCash) >= totalPrice)
         {
             if (pedHandle == 0 || pedHandle == 1 || pedHandle == 2)
             {

@@ -87,6 +87,7 @@ namespace ProjectIxtatra
                 Game.Player.Character.Health = 300;
             }
 
+            armorBuySpots.Add(new Vector3(16.19316f, -1125.222f, 28.7045f)); // Ammu Nation
             BuyArmorPlatesSmall.Activated+=BuyArmorSmall;
             BuyArmorPlatesMedium.Activated += BuyArmorMedium;
             BuyArmorPlatesLarge.Activated += BuyArmorLarge;

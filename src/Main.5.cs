@@ -713,7 +713,7 @@ namespace ProjectIxtatra
         /// </summary>
         private void BuyFishingBaitShop(object sender, EventArgs e)
         {
-            fishingBaitInventory = UltimateConfig.GetValue<int>("FISHING", "Bait In Inventory", 100);
+            fishingBaitInventory = UltimateConfig.GetValue<int>("FISHING", "Bait In Inventory", 0);
 
             if (BankBalance >= 2)
             {

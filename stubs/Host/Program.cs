@@ -27,6 +27,8 @@ goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
 speed S               set the current vehicle's speed (m/s)
+money N               set the player's cash
+time HH:MM            set the game clock's time of day
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
@@ -85,6 +87,8 @@ blips                 list the blips on the map
                         return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
+                    case "money": Game.Player.Money = int.Parse(words[1]); return;
+                    case "time": World.CurrentTimeOfDay = TimeSpan.Parse(words[1], CultureInfo.InvariantCulture); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
