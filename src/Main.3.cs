@@ -776,6 +776,10 @@ namespace ProjectIxtatra
             SpeedoUiMenu.Add(ToggleSpeedoMenu);
             SpeedoUiMenu.Add(ToggleHelperCarMenu);
             SpeedoUiMenu.Add(UseImperailUnit);
+            UsingSpeedo = !ToggleSpeedoVisualINI;
+            ImperialVersionSpeedo = !UseSpeedoKPHINI;
+            ToggleSpeedoMenu.Checked = UsingSpeedo;
+            UseImperailUnit.Checked = ImperialVersionSpeedo;
 
             CarWindowsMenu.Add(OpenWindowsMenu);
             CarWindowsMenu.Add(CloseWindowsMenu);

@@ -283,6 +283,19 @@ namespace ProjectIxtatra
             GameplaySettings.Add(UsingLSPDFR);
             GameplaySettings.Add(UsingAzertyKeyboard);
             AllowInAirControl.Activated += toggleAirControl;
+
+            // The settings read from PS.ini by LoadSettingsFile are the starting state of the
+            // flags and of their check boxes.
+            AllowedAirControl = AllowVehicleAirControlINI;
+            usingLSPDFR = playingLSPDFRINI;
+            usingAzerty = UsingAzertyINI;
+            RadarShownOnFoot = ShowRadarOnFootIni;
+            ReticleShown = !HideReticleINI;
+            AllowInAirControl.Checked = AllowedAirControl;
+            UsingLSPDFR.Checked = usingLSPDFR;
+            UsingAzertyKeyboard.Checked = usingAzerty;
+            ShowRadarOnFoot.Checked = RadarShownOnFoot;
+            DisableReticle.Checked = ReticleShown;
             
 
             LocationText = new ScaledText(new PointF(250f, 1000f), "", 0.4f);

@@ -407,6 +407,7 @@ namespace ProjectIxtatra
         }
         private void LoadGroceryShop()
         {
+            shop1 = new Vector3(29.93695f, -1356.641f, 29.20197f); // Strawberry 24/7
             ShopLocations.Add(shop1);
             ShopLocations.Add(shop2);
             ShopLocations.Add(shop3);
@@ -427,6 +428,7 @@ namespace ProjectIxtatra
             ShopLocations.Add(shop18);
             ShopLocations.Add(shop19);
             ShopLocations.Add(shop20);
+            ShopsDoorsLocation.AddRange(ShopLocations);
         }
 
         private void BuyWater(object sender, EventArgs e)

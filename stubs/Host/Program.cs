@@ -26,7 +26,15 @@ type TEXT             the text typed into the next on-screen keyboard
 goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
+ped MODEL             place a new ped of that model 1 m in front of the player
+arm WEAPON            give the nearest ped a weapon and have it in hand
+shoot BONE            the player hits the nearest ped on that bone (e.g. SkelRightHand) with the weapon in hand
+door MODEL            place a locked (frozen) door prop of that model (name or hash) 1 m in front of the player
+peds / props          list the peds / props near the player
 speed S               set the current vehicle's speed (m/s)
+health N              set the player's health (0 dies)
+wanted N              set the player's wanted level
+street NAME           the street the game names where the player is
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
@@ -84,7 +92,35 @@ blips                 list the blips on the map
                         HostBridge.Tick();
                         return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
+                    case "ped": World.CreatePed(new Model(words[1]), player.FrontPosition, player.Heading); HostBridge.Tick(); return;
+                    case "arm":
+                    case "shoot":
+                        Ped target = World.GetNearbyPeds(player, 10f).OrderBy(p => p.Position.DistanceTo(player.Position)).FirstOrDefault();
+                        if (target == null) { Console.WriteLine("[host] no ped nearby"); return; }
+                        if (words[0] == "arm") target.Weapons.Give(Parse<WeaponHash>(words[1]), 100, true, true);
+                        else HostBridge.Damage(target, player.Weapons.Current.Hash, Parse<Bone>(words[1]), 10);
+                        HostBridge.Tick();
+                        return;
+                    case "door":
+                        World.CreateProp(int.TryParse(words[1], out int hash) ? new Model(hash) : new Model(words[1]), player.FrontPosition, false, false).IsPositionFrozen = true;
+                        HostBridge.Tick();
+                        return;
+                    case "peds":
+                        foreach (Ped near in World.GetNearbyPeds(player, 50f))
+                        {
+                            Console.WriteLine($"[ped] {near.Model.Hash} at {near.Position} health {near.Health} weapon {near.Weapons.Current.Hash}");
+                        }
+                        return;
+                    case "props":
+                        foreach (Prop near in World.GetNearbyProps(player.Position, 50f))
+                        {
+                            Console.WriteLine($"[prop] {near.Model.Hash} at {near.Position} {(near.IsPositionFrozen ? "frozen" : "free")}");
+                        }
+                        return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
+                    case "health": player.Health = int.Parse(words[1]); HostBridge.Tick(); return;
+                    case "wanted": Game.Player.WantedLevel = int.Parse(words[1]); HostBridge.Tick(); return;
+                    case "street": HostBridge.SetStreetName(rest); HostBridge.Tick(); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
@@ -114,6 +150,7 @@ blips                 list the blips on the map
             Console.WriteLine($"[state] position {player.Position} heading {player.Heading:F1}");
             Console.WriteLine($"[state] cash {Game.Player.Money} bank {settings.GetValue("MONEY", "Bank Balance", 0)} debt {settings.GetValue("MONEY", "Bank Debt", 0)}");
             Console.WriteLine($"[state] health {player.Health} armor {player.Armor} wanted {Game.Player.WantedLevel} control {Game.Player.CanControlCharacter}");
+            Console.WriteLine($"[state] radar {(GTA.UI.Hud.IsRadarVisible ? "shown" : "hidden")} hair {player.Style[PedComponentType.Hair].Index}");
             Vehicle vehicle = player.CurrentVehicle;
             Console.WriteLine(vehicle == null ? "[state] on foot" : $"[state] in vehicle {vehicle.Model.Hash} speed {vehicle.Speed:F1} engine {(vehicle.IsEngineRunning ? "on" : "off")}");
         }

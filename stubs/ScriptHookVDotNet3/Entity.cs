@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Entity: a thing in the in-memory world. It keeps what is set on it
-// (position, rotation, heading, health, model, flags …) and lives in the world until deleted.
+// (position, rotation, heading, health, model, flags …) and lives in the world until deleted. It remembers the
+// weapon and the bone of the last hit it took (HostBridge.Damage) until the script clears them.
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -22,6 +23,8 @@ namespace GTA
 		internal Entity attachedTo;
 		internal Vector3 attachOffset;
 		internal Blip blip;
+		internal WeaponHash? lastDamageWeapon;
+		internal int lastDamagedBone = -1;
 
 		protected Entity(Model model, Vector3 position, float heading)
 			: base(GameState.NewHandle())
@@ -203,11 +206,12 @@ namespace GTA
 
 		public bool IsTouching(Entity entity) => entity != null && entity.Position.DistanceTo(Position) < 1.5f;
 		public bool HasBeenDamagedBy(Entity entity) => false;
-		public bool HasBeenDamagedBy(WeaponHash weapon) => false;
-		public bool HasBeenDamagedByAnyWeapon() => false;
+		public bool HasBeenDamagedBy(WeaponHash weapon) => lastDamageWeapon == weapon;
+		public bool HasBeenDamagedByAnyWeapon() => lastDamageWeapon != null;
 		public bool HasClearLineOfSightTo(Entity entity) => entity != null && entity.Exists();
 		public void ClearLastWeaponDamage()
 		{
+			lastDamageWeapon = null;
 		}
 
 		public void ApplyForce(Vector3 direction, Vector3 rotation = default, ForceType forceType = ForceType.MaxForceRot2)
@@ -317,10 +321,11 @@ namespace GTA
 		public EntityBone this[Bone boneId] => new EntityBone(owner, (int)boneId);
 		public EntityBone Core => new EntityBone(owner, 0);
 		public bool Contains(string boneName) => true;
-		public EntityBone LastDamaged => new EntityBone(owner, -1);
+		public EntityBone LastDamaged => new EntityBone(owner, owner.lastDamagedBone);
 
 		public void ClearLastDamaged()
 		{
+			owner.lastDamagedBone = -1;
 		}
 	}
 }

@@ -23,6 +23,7 @@
 //     Player                              the player (Game.Player); MovePlayer(position[, heading]).
 //     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
 //     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
+//     Damage(entity, weapon, bone, amount)   a hit: takes health, and the entity remembers weapon and bone.
 //     SetWaypoint(position) / ClearWaypoint().
 //     SetStreetName(name) / SetZoneName(name)   what World.GetStreetName / GetZoneLocalizedName answer.
 //     SetLabelText(label, text)           a game text label (GET_LABEL_TEXT / Game.GetLocalizedString).
@@ -188,6 +189,13 @@ namespace GTA
 		{
 			if (vehicle != null)
 				vehicle.Speed = speed;
+		}
+
+		public static void Damage(Entity entity, WeaponHash weapon, Bone bone, int amount)
+		{
+			entity.Health -= amount;
+			entity.lastDamageWeapon = weapon;
+			entity.lastDamagedBone = (int)bone;
 		}
 
 		public static void SetWaypoint(Vector3 position)

@@ -305,6 +305,8 @@ namespace GTA.Native
 			Add(Hash.SET_ENTITY_HEALTH, a => Do(a.Entity(0), e => e.Health = a.Int(1)));
 			Add(Hash.SET_ENTITY_VELOCITY, a => Do(a.Entity(0), e => e.Velocity = a.Vec(1)));
 			Add(Hash.FREEZE_ENTITY_POSITION, a => Do(a.Entity(0), e => e.IsPositionFrozen = a.Bool(1)));
+			// A door prop is locked when held frozen in place; the closest one of the model within 10 m is set.
+			Add(Hash.SET_STATE_OF_CLOSEST_DOOR_OF_TYPE, a => Do(World.GetClosestProp(a.Vec(1), 10f, new Model(a.Int(0))), e => e.IsPositionFrozen = a.Bool(4)));
 			Add(Hash.SET_ENTITY_AS_MISSION_ENTITY, a => Do(a.Entity(0), e => e.IsPersistent = true));
 			Add(Hash.IS_ENTITY_ATTACHED_TO_ENTITY, a => a.Entity(0) != null && a.Entity(1) != null && (a.Entity(0).IsAttachedTo(a.Entity(1)) || a.Entity(1).IsAttachedTo(a.Entity(0))));
 			Add(Hash.IS_ENTITY_PLAYING_ANIM, a => a.Ped(0) != null && a.Ped(0).Animations.Contains(a.String(1) + "/" + a.String(2)));

@@ -185,7 +185,7 @@ namespace GTA
 			IsWearingHelmet = false;
 		}
 
-		public bool HasBeenDamagedByAnyMeleeWeapon() => false;
+		public bool HasBeenDamagedByAnyMeleeWeapon() => lastDamageWeapon != null && (WeaponGroups.Of(lastDamageWeapon.Value) == WeaponGroup.Melee || lastDamageWeapon == WeaponHash.Unarmed);
 
 		public void PlayAnimation(CrClipAsset clip, AnimationBlendDelta blendInDelta, bool unknown1, bool unknown2, bool unknown3, float startPhase, AnimationFlags flags)
 		{

@@ -1,5 +1,6 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text; Draw shows nothing here (there is no screen).
+// their position, size, colour, texture and text; Draw shows nothing here (there is no screen), except that a ScaledText
+// writes `[text] <text>` to Console.Out when the text it draws changes (tokens such as ~r~ left out, as in a menu).
 using System.Drawing;
 using GTA.UI;
 using Font = GTA.UI.Font;
@@ -90,8 +91,15 @@ namespace LemonUI.Elements
             Font = font;
         }
 
+        string lastDrawn;
+
         public void Draw()
         {
+            if (Text == lastDrawn)
+                return;
+            lastDrawn = Text;
+            if (!string.IsNullOrEmpty(Text))
+                System.Console.Out.WriteLine(Menus.NativeMenu.Clean("[text] " + Text));
         }
     }
 }
