@@ -437,6 +437,7 @@ namespace ProjectIxtatra
             ShopLocations.Add(shop18);
             ShopLocations.Add(shop19);
             ShopLocations.Add(shop20);
+            ShopsDoorsLocation.AddRange(ShopLocations);
         }
 
         private void BuyWater(object sender, EventArgs e)
