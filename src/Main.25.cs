@@ -212,7 +212,7 @@ namespace ProjectIxtatra
         {
 
 
-            string xmlPath = @"scripts\ProjectIxtatra\Settings\Weapons.xml";
+            string xmlPath = "./scripts/ProjectIxtatra/Settings/Weapons.xml";
 
             if (!System.IO.File.Exists(xmlPath)) return;
 

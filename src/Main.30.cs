@@ -270,6 +270,9 @@ namespace ProjectIxtatra
             // shop markers. If a shop moves, both places must change together.
             CreateBlipIfNotExists("Butchers", new Vector3(-42.20312f, -1474.347f, 31.84388f), BlipColor.Green, (BlipSprite)108, true, 0.8f);
             CreateBlipIfNotExists("Pawn Shop", new Vector3(182.9824f, -1319.625f, 29.31757f), BlipColor.Blue, (BlipSprite)617, true, 0.8f);
+            // The two counters whose prompt HuntingTick checks.
+            WeaponLicenseBuySpots.Add(new Vector3(819.6061f, -2155.598f, 29.61902f));
+            WeaponLicenseBuySpots.Add(new Vector3(12.73841f, -1105.66f, 29.797f));
 
             sellPeltBoarPoor.Activated += this.SellPeltPoorBoar;
             sellPeltChickenHawkPoor.Activated += this.SellPeltPoorChickenHawk;

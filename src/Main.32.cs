@@ -98,7 +98,7 @@ namespace ProjectIxtatra
                 {
                     IncreaseInventoryPelt(typeOfPelt, propBoarPoor, 1, amountOfBoarPeltsPoor, "BOAR", "Pelts Poor", animalModel);
                 }
-                IncreaseInventoryMeatAnimals(propBoarMeat, 2, amountOfBoarMeat, "BOARD", "Meat", animalModel);
+                IncreaseInventoryMeatAnimals(propBoarMeat, 2, amountOfBoarMeat, "BOAR", "Meat", animalModel);
 
             }
             if (animalHash == unchecked((int)PedHash.ChickenHawk)) //Chicken Hawk Loot Drops
@@ -280,7 +280,7 @@ namespace ProjectIxtatra
                 {
                     IncreaseInventoryPelt(typeOfPelt, propMtLionPoor, 1, amountOfLionPeltsPoor, "MTLION", "Pelts Poor", animalModel);
                 }
-                IncreaseInventoryMeatAnimals(propMtLionMeat, 1, amountOfLionMeat, "LION", "Meat", animalModel);
+                IncreaseInventoryMeatAnimals(propMtLionMeat, 1, amountOfLionMeat, "MTLION", "Meat", animalModel);
 
 
             }

@@ -288,6 +288,10 @@ namespace ProjectIxtatra
             ButcherMenu.Add(sellAnchovy);
             ButcherMenu.Add(sellStingray);
 
+            // GenerateCatch groups the catches by position: fish 0-20, junk 21-23, sharks from 24.
+            PossibleCatches.AddRange(new[] { "Tuna", "Salmon", "Barracuda", "Marlin", "Halibut", "White Seabass", "Rockfish", "Mahi-Mahi", "Bonito", "Sheepshead", "Yellowtail", "Swordfish", "Lingcod", "Opah", "Black Seabass", "Sculpin", "Calico Bass", "Sand Bass", "Flying Fish", "Anchovy", "Stingray",
+                "Old Rusted Bike", "Cone", "Rubber Tire", "Tiger Shark", "Hammerhead Shark" });
+
             #region FISHING CONFIG VARIABLES LOAD
             // The settings file is loaded before any value is read, so these reads see the saved
             // state.

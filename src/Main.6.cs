@@ -116,6 +116,8 @@ namespace ProjectIxtatra
 			sellRubberPipe.Description = $"You have ~y~{amountOfRubberPipe} ~s~in inventory~n~Sell Price Per 1: ~g~$3";
 			sellRadio.Description = $"You have ~y~{amountOfRadio} ~s~in inventory~n~Sell Price Per 1: ~g~$15";
 			sellOldPhone.Description = $"You have ~y~{amountOfOldPhone} ~s~in inventory~n~Sell Price Per 1: ~g~$30";
+			// The scrap center stands in the Sandy Shores scrapyard.
+			scrapspot = new Vector3(2397.42f, 3089.44f, 49.92f);
 			CreateBlipIfNotExists("Scrap Center", scrapspot, BlipColor.Yellow, (BlipSprite)431, true, 0.8f);
 		}
 

@@ -42,7 +42,7 @@ namespace ProjectIxtatra
                 // The value is written under the "INVENTORY" section and saved before the settings
                 // file is reloaded. Reloading first would read back the count from before this
                 // sale.
-                UltimateConfig.SetValue("INVENTORY", "Rubber Pipe", amountOfCopperPipe);
+                UltimateConfig.SetValue("INVENTORY", "Copper Pipe", amountOfCopperPipe);
                 UltimateConfig.Save();
 
                 // The reload comes after the inventory save and before the balance is read. This
@@ -190,6 +190,10 @@ namespace ProjectIxtatra
             MenuPool.Add(Misc);
 
             BlackMarketMenu.Add(BMWeaponsMenu);
+            BlackMarketMenu.Add(AmmunationMenu);
+            AssaultRifle.Add(RegularMagAR);
+            AssaultRifle.Add(ExtendedMagAR);
+            AssaultRifle.Add(DrumMagAR);
             AmmunationMenu.Add(AssaultRifle);
             AmmunationMenu.Add(Rifles);
             AmmunationMenu.Add(Shotguns);
@@ -206,6 +210,13 @@ namespace ProjectIxtatra
             var categorizedWeapons = CategorizeAllWeapons();
             foreach (var category in categorizedWeapons.Keys.OrderBy(k => k))
             {
+                // Each weapon on sale is priced at the fallbacks the code names: $2500 a weapon
+                // and $250 an ammo box.
+                foreach (var weapon in categorizedWeapons[category])
+                {
+                    weaponPrices[weapon] = GetWeaponPrice(weapon);
+                    ammoPrices[weapon] = 250;
+                }
                 var categoryMenu = CreateCategoryMenu(category, categorizedWeapons[category]);
                 MenuPool.Add(categoryMenu);
                 // categorizedMenus.Add throws on a duplicate key. This method must run only once

@@ -194,7 +194,7 @@ namespace ProjectIxtatra
 
         int number;
         /// <summary>
-        /// Both lists start empty.
+        /// FishingMain fills PossibleCatches; JunkProps starts empty.
         /// </summary>
         List<string> PossibleCatches = new List<string>();
         List<Prop> JunkProps = new List<Prop>();
@@ -770,11 +770,12 @@ namespace ProjectIxtatra
         bool hasHuntingLicence = false;
 
         /// <summary>
-        /// These fixed labels are kept separate from poorPelt, goodPelt and perfectPelt.
+        /// The keys pelt sales write in an animal's section, as the loaders read them; kept
+        /// separate from the grade words poorPelt, goodPelt and perfectPelt.
         /// </summary>
-        string PeltsPoor = "Poor";
-        string PeltGood = "Good";
-        string PeltsPerfect = "Perfect";
+        string PeltsPoor = "Pelts Poor";
+        string PeltGood = "Pelts Good";
+        string PeltsPerfect = "Pelts Perfect";
 
         string poorPelt = "Poor";
         string goodPelt = "Good";
@@ -847,7 +848,7 @@ namespace ProjectIxtatra
         Blip HuntLicenseBlip;
 
         /// <summary>
-        /// This list starts empty.
+        /// HuntingMain fills it with the licence counters.
         /// </summary>
         List<Vector3> WeaponLicenseBuySpots = new List<Vector3>();
 

@@ -26,6 +26,9 @@ type TEXT             the text typed into the next on-screen keyboard
 goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
+ped MODEL / prop MODEL   place a new ped / prop of that model 1 m in front of the player
+weapon NAME [AMMO]    give the player a weapon (e.g. weapon Knife) and hold it
+kill                  kill the nearest ped with the weapon the player holds
 speed S               set the current vehicle's speed (m/s)
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
@@ -84,6 +87,15 @@ blips                 list the blips on the map
                         HostBridge.Tick();
                         return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
+                    case "ped": World.CreatePed(new Model(words[1]), player.FrontPosition, player.Heading); HostBridge.Tick(); return;
+                    case "prop": World.CreateProp(new Model(words[1]), player.FrontPosition, false, false); HostBridge.Tick(); return;
+                    case "weapon": player.Weapons.Give(Parse<WeaponHash>(words[1]), words.Length > 2 ? int.Parse(words[2]) : 0, true, true); HostBridge.Tick(); return;
+                    case "kill":
+                        Ped victim = World.GetNearbyPeds(player, 10f).FirstOrDefault();
+                        if (victim == null) { Console.WriteLine("[host] no ped nearby"); return; }
+                        HostBridge.KillPed(victim, player.Weapons.Current.Hash);
+                        HostBridge.Tick();
+                        return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":

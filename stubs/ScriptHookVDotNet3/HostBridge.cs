@@ -23,6 +23,7 @@
 //     Player                              the player (Game.Player); MovePlayer(position[, heading]).
 //     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
 //     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
+//     KillPed(ped, weapon)                kills a ped; the weapon becomes its cause of death.
 //     SetWaypoint(position) / ClearWaypoint().
 //     SetStreetName(name) / SetZoneName(name)   what World.GetStreetName / GetZoneLocalizedName answer.
 //     SetLabelText(label, text)           a game text label (GET_LABEL_TEXT / Game.GetLocalizedString).
@@ -188,6 +189,12 @@ namespace GTA
 		{
 			if (vehicle != null)
 				vehicle.Speed = speed;
+		}
+
+		public static void KillPed(Ped ped, WeaponHash weapon)
+		{
+			ped.Health = 0;
+			ped.CauseOfDeath = weapon;
 		}
 
 		public static void SetWaypoint(Vector3 position)

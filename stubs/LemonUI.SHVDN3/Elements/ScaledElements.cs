@@ -1,5 +1,6 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text; Draw shows nothing here (there is no screen).
+// their position, size, colour, texture and text; there is no screen, so textures and rectangles draw nothing and a
+// ScaledText is written as a [text] line (like GTA.UI.TextElement) when it is drawn with a text it did not show last.
 using System.Drawing;
 using GTA.UI;
 using Font = GTA.UI.Font;
@@ -90,8 +91,12 @@ namespace LemonUI.Elements
             Font = font;
         }
 
+        private readonly TextElement shown = new TextElement("", PointF.Empty, 1f);
+
         public void Draw()
         {
+            shown.Caption = Text;
+            shown.Draw();
         }
     }
 }
