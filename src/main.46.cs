@@ -493,9 +493,8 @@ namespace ProjectIxtatra
                 {
                     // Check if the ped's right hand was hit last or if our ped has been hit by a stun gun
                     var boneResult = ped.Bones.LastDamaged.Tag;
-                    // Both sides of the first comparison test the same right-hand bone. In
-                    // practice, a hit on that bone or any stun-gun hit disarms the ped.
-                    if (boneResult == Bone.SkelRightHand || boneResult == Bone.SkelRightHand || ped.HasBeenDamagedBy(WeaponHash.StunGun))
+                    // A hit on either hand or any stun-gun hit disarms the ped.
+                    if (boneResult == Bone.SkelRightHand || boneResult == Bone.SkelLeftHand || ped.HasBeenDamagedBy(WeaponHash.StunGun))
                     {
                         // This makes them drop their equipped gun and clears all the last damaged and weapon types out
                         ped.Weapons.Drop();

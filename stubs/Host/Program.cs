@@ -26,11 +26,13 @@ type TEXT             the text typed into the next on-screen keyboard
 goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
-ped MODEL             place a new ped of that model 1 m in front of the player
 arm WEAPON            give the nearest ped a weapon and have it in hand
 shoot BONE            the player hits the nearest ped on that bone (e.g. SkelRightHand) with the weapon in hand
 door MODEL            place a locked (frozen) door prop of that model (name or hash) 1 m in front of the player
 peds / props          list the peds / props near the player
+ped MODEL / prop MODEL   place a new ped / prop of that model 1 m in front of the player
+weapon NAME [AMMO]    give the player a weapon (e.g. weapon Knife) and hold it
+kill                  kill the nearest ped with the weapon the player holds
 speed S               set the current vehicle's speed (m/s)
 money N               set the player's cash
 time HH:MM            set the game clock's time of day
@@ -118,6 +120,14 @@ blips                 list the blips on the map
                         {
                             Console.WriteLine($"[prop] {near.Model.Hash} at {near.Position} {(near.IsPositionFrozen ? "frozen" : "free")}");
                         }
+                        return;
+                    case "prop": World.CreateProp(new Model(words[1]), player.FrontPosition, false, false); HostBridge.Tick(); return;
+                    case "weapon": player.Weapons.Give(Parse<WeaponHash>(words[1]), words.Length > 2 ? int.Parse(words[2]) : 0, true, true); HostBridge.Tick(); return;
+                    case "kill":
+                        Ped victim = World.GetNearbyPeds(player, 10f).FirstOrDefault();
+                        if (victim == null) { Console.WriteLine("[host] no ped nearby"); return; }
+                        HostBridge.KillPed(victim, player.Weapons.Current.Hash);
+                        HostBridge.Tick();
                         return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
                     case "money": Game.Player.Money = int.Parse(words[1]); return;

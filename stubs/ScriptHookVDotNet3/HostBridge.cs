@@ -24,6 +24,7 @@
 //     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
 //     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
 //     Damage(entity, weapon, bone, amount)   a hit: takes health, and the entity remembers weapon and bone.
+//     KillPed(ped, weapon)                kills a ped; the weapon becomes its cause of death.
 //     SetWaypoint(position) / ClearWaypoint().
 //     SetStreetName(name) / SetZoneName(name)   what World.GetStreetName / GetZoneLocalizedName answer.
 //     SetLabelText(label, text)           a game text label (GET_LABEL_TEXT / Game.GetLocalizedString).
@@ -196,6 +197,13 @@ namespace GTA
 			entity.Health -= amount;
 			entity.lastDamageWeapon = weapon;
 			entity.lastDamagedBone = (int)bone;
+		}
+
+		public static void KillPed(Ped ped, WeaponHash weapon)
+		{
+			ped.Health = 0;
+			ped.CauseOfDeath = weapon;
+>>>>>>> area-activities
 		}
 
 		public static void SetWaypoint(Vector3 position)

@@ -133,7 +133,7 @@ namespace ProjectIxtatra.Tests
         public void PedsHitInTheHandDropTheirWeapon()
         {
             string output = HostRun.Started().Play(Away, "frames 2", "ped g_m_y_ballaeast_01", "arm Pistol",
-                "shoot SkelLeftHand", "peds", "shoot SkelRightHand", "peds");
+                "shoot SkelHead", "peds", "shoot SkelLeftHand", "peds");
 
             Assert.Contains("health 190 weapon Pistol", output);
             Assert.Contains("health 180 weapon Unarmed", output);
