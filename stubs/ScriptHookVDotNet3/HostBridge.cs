@@ -203,7 +203,6 @@ namespace GTA
 		{
 			ped.Health = 0;
 			ped.CauseOfDeath = weapon;
->>>>>>> area-activities
 		}
 
 		public static void SetWaypoint(Vector3 position)
