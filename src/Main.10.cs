@@ -23,7 +23,7 @@ namespace ProjectIxtatra
     {
         private void LoadOutFitFromXml(string outfitName)
         {
-            string xmlPath = "scripts\\ProjectIxtatra\\Settings\\PedOutfits.xml";
+            string xmlPath = "scripts/ProjectIxtatra/Settings/PedOutfits.xml";
 
             if (!File.Exists(xmlPath))
             {
@@ -310,7 +310,7 @@ namespace ProjectIxtatra
         /// </summary>
         public void LoadOutfitNames(NativeListItem<string> playerOutfits)
         {
-            string xmlPath = "scripts\\ProjectIxtatra\\Settings\\PedOutfits.xml";
+            string xmlPath = "scripts/ProjectIxtatra/Settings/PedOutfits.xml";
 
             // Clearing first keeps repeated calls from stacking the same names.
             playerOutfits.Items.Clear();

@@ -149,7 +149,7 @@ namespace ProjectIxtatra
         {
 
 
-            string xmlPath = @"scripts\ProjectIxtatra\Settings\Weapons.xml";
+            string xmlPath = @"scripts/ProjectIxtatra/Settings/Weapons.xml";
 
             // Ensure directory exists
             string folderPath = System.IO.Path.GetDirectoryName(xmlPath);
@@ -212,7 +212,7 @@ namespace ProjectIxtatra
         {
 
 
-            string xmlPath = @"scripts\ProjectIxtatra\Settings\Weapons.xml";
+            string xmlPath = @"scripts/ProjectIxtatra/Settings/Weapons.xml";
 
             if (!System.IO.File.Exists(xmlPath)) return;
 

@@ -436,6 +436,7 @@ namespace ProjectIxtatra
             // Component 2 is the hair drawable. The texture is fixed at 0 and the palette at 2.
             GTA.Native.Function.Call(GTA.Native.Hash.SET_PED_COMPONENT_VARIATION, Game.Player.Character, 2, hairSelectedNumber, 0, 2);
             barberHairNumber = hairSelectedNumber;
+            hairNumberData = barberHairNumber;
 
             CustomPedConfig.SetValue("DATA", "Hair Number", barberHairNumber);
             CustomPedConfig.Save();
@@ -546,6 +547,7 @@ namespace ProjectIxtatra
             // Face feature indices 0 to 9 are assigned one per handler, from nose width through
             // cheekbone size. The selected float is passed as it stands.
             SetPedFaceFeature(0, noseWidthData);
+            this.noseWidthData = noseWidthData;
         }
 
         public void NosePeakChanged(object sender, ItemChangedEventArgs<float> e)
@@ -553,6 +555,7 @@ namespace ProjectIxtatra
             float nosePeakData = NosePeak.SelectedItem;
 
             SetPedFaceFeature(1, nosePeakData);
+            this.nosePeakData = nosePeakData;
         }
 
         public void NoseLengthChanged(object sender, ItemChangedEventArgs<float> e)
@@ -560,8 +563,7 @@ namespace ProjectIxtatra
             float noseLength = NoseLength.SelectedItem;
 
             SetPedFaceFeature(2, noseLength);
-            // The value is kept in a field after it is applied. The nose width and nose peak
-            // handlers above only apply their value.
+            // The value is kept in a field after it is applied.
             noseLengthData = noseLength;
         }
 

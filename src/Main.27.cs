@@ -210,9 +210,10 @@ namespace ProjectIxtatra
                 Function.Call((Hash)0x9414E18B9434C2FE, Game.Player.Character, facePresetData, facePresetData, 0, facePresetData, facePresetData, 0, 0.0, 0.0, 0.0, false);
 
                 // These run after the face preset call, so the preset does not overwrite the saved
-                // feature values. Indices 1–19 match the per-feature menu handlers, and index 10's
+                // feature values. Indices 0–19 match the per-feature menu handlers, and index 10's
                 // slot uses the DrugDealingRepIncreaseLevel field.
-                SetPedFaceFeature(1, noseWidthData);
+                SetPedFaceFeature(0, noseWidthData);
+                SetPedFaceFeature(1, nosePeakData);
                 SetPedFaceFeature(2, noseLengthData);
                 SetPedFaceFeature(3, noseCrookData);
                 SetPedFaceFeature(4, noseTipData);
@@ -317,6 +318,8 @@ namespace ProjectIxtatra
                 // ==============================
                 // 🔹 MOVEMENT STYLE
                 // ==============================
+                // The model swap above gave the player a new ped, so the walk goes on that one.
+                entity = Game.Player.Character;
                 if (movementStyleNumber == 0)
                 {
                     Function.Call((Hash)0xAA74EC0CB0AAEA2C, entity);
@@ -354,7 +357,8 @@ namespace ProjectIxtatra
                 SetPedComponent(0, facePresetData, 0);
                 Function.Call((Hash)0x9414E18B9434C2FE, Game.Player.Character, facePresetData, facePresetData, 0, facePresetData, facePresetData, 0, 0.0, 0.0, 0.0, false);
 
-                SetPedFaceFeature(1, noseWidthData);
+                SetPedFaceFeature(0, noseWidthData);
+                SetPedFaceFeature(1, nosePeakData);
                 SetPedFaceFeature(2, noseLengthData);
                 SetPedFaceFeature(3, noseCrookData);
                 SetPedFaceFeature(4, noseTipData);

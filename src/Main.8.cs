@@ -177,34 +177,38 @@ namespace ProjectIxtatra
         {
             saveOutfitCloths = new NativeItem("Save Outfit", "Save what you are wearing as an outfit");
             playerOutfits = new NativeListItem<string>("Outfits", "");
-            ListHatsShop = new NativeListItem<int>("Hats", "", 0);
+            ListHatsShop = new NativeListItem<int>("Hats", "");
             ListHatsColors = new NativeListItem<int>("Hat Color", "", 0);
-            ListMasksShop = new NativeListItem<int>("Masks", "", 0);
+            ListMasksShop = new NativeListItem<int>("Masks", "");
             ListMaskColors = new NativeListItem<int>("Mask Color", "", 0);
-            ListGlassesShop = new NativeListItem<int>("Glasses", "", 0);
+            ListGlassesShop = new NativeListItem<int>("Glasses", "");
             ListGlassesColor = new NativeListItem<int>("Glasses Color", "", 0);
-            ListEarsShop = new NativeListItem<int>("Ears", "", 0);
+            ListEarsShop = new NativeListItem<int>("Ears", "");
             ListEarsColor = new NativeListItem<int>("Ears Color", "", 0);
-            ListWatchesShop = new NativeListItem<int>("Watches", "", 0);
+            ListWatchesShop = new NativeListItem<int>("Watches", "");
             ListWatchesColor = new NativeListItem<int>("Watch Color", "", 0);
-            ListBanglesShop = new NativeListItem<int>("Bangles", "", 0);
+            ListBanglesShop = new NativeListItem<int>("Bangles", "");
             ListBanglesColor = new NativeListItem<int>("Bangles Color", "", 0);
-            ListJewelryShop = new NativeListItem<int>("Jewelry", "", 0);
+            ListJewelryShop = new NativeListItem<int>("Jewelry", "");
             ListJewelryColor = new NativeListItem<int>("Jewelry Color", "", 0);
-            ListShoesShop = new NativeListItem<int>("Shoes", "", 0);
+            ListShoesShop = new NativeListItem<int>("Shoes", "");
             ListShoesColor = new NativeListItem<int>("Shoes Color", "", 0);
-            ListPantsShop = new NativeListItem<int>("Pants", "", 0);
+            ListPantsShop = new NativeListItem<int>("Pants", "");
             ListPantsColor = new NativeListItem<int>("Pants Color", "", 0);
-            ListBagsShop = new NativeListItem<int>("Bags", "", 0);
+            ListBagsShop = new NativeListItem<int>("Bags", "");
             ListBagsColor = new NativeListItem<int>("Bags Color", "", 0);
-            ListVestShop = new NativeListItem<int>("Vests", "", 0);
+            ListVestShop = new NativeListItem<int>("Vests", "");
             ListVestColors = new NativeListItem<int>("Vest Color", "", 0);
-            listUndeshirtShops = new NativeListItem<int>("Undershirts", "", 0);
+            listUndeshirtShops = new NativeListItem<int>("Undershirts", "");
             listUndeshirtColors = new NativeListItem<int>("Undershirt Color", "", 0);
-            ListTopsShop = new NativeListItem<int>("Tops", "", 0);
+            ListTopsShop = new NativeListItem<int>("Tops", "");
             ListTopsColor = new NativeListItem<int>("Top Color", "", 0);
-            ListTops2Shop = new NativeListItem<int>("Jackets", "", 0);
+            ListTops2Shop = new NativeListItem<int>("Jackets", "");
             ListTopsColor2 = new NativeListItem<int>("Jacket Color", "", 0);
+            // The clothing shops are Binco and Ponsonbys (the cab drop-offs name them); the barber is Herr Kutz in Davis.
+            BuyClothesMarkers.Add(new Vector3(411.3398f, -807.0402f, 29.15782f));
+            BuyClothesMarkers.Add(new Vector3(-723.8438f, -159.672f, 36.90239f));
+            BarberMarkers.Add(new Vector3(136.826f, -1708.373f, 29.291f));
 
             MenuPool.Add(ClothingShopMenu);
 

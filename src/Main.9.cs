@@ -446,7 +446,7 @@ namespace ProjectIxtatra
             int topDrawable2, int topTexture2)
         {
             // The path is relative, so it resolves against the process working directory.
-            string filePath = "scripts\\ProjectIxtatra\\Settings\\PedOutfits.xml";
+            string filePath = "scripts/ProjectIxtatra/Settings/PedOutfits.xml";
             string directoryPath = Path.GetDirectoryName(filePath);
             if (!Directory.Exists(directoryPath)) Directory.CreateDirectory(directoryPath);
             // Creates an empty Outfits root the first time, so the Load below always has a file to

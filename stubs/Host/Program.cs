@@ -30,6 +30,7 @@ speed S               set the current vehicle's speed (m/s)
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
+ped                   show the player's model, walk, clothing and face, and the camera
 blips                 list the blips on the map
 # ...                 a comment";
 
@@ -91,6 +92,12 @@ blips                 list the blips on the map
                         HostBridge.Tick();
                         return;
                     case "state": State(); return;
+                    case "ped":
+                        foreach (string look in HostBridge.PlayerLook().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            Console.WriteLine("[ped] " + look);
+                        }
+                        return;
                     case "blips":
                         foreach (Blip blip in World.GetAllBlips())
                         {

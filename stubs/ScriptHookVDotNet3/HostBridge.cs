@@ -30,6 +30,7 @@
 //     SetVehicleExtras(vehicle, ids…)     the extras a vehicle has (DOES_EXTRA_EXIST).
 //     SetClothingCounts(drawables, textures)   drawables / textures per clothing slot (defaults 10 / 4).
 //     RegisterVehicleModel(name, type, class, seats)   game data for a vehicle model.
+//     PlayerLook()                        the player ped's model, walk, clothing and face, and the camera seen through, as text lines.
 //     GameTime / PassTime(ms)             game time in ms; let time pass without running frames.
 //     Reset()                             a fresh game: empties the world, new player, time 0, input cleared,
 //                                         running scripts forgotten (for starting another Main in one process).
@@ -228,6 +229,27 @@ namespace GTA
 		{
 			Native.NativeState.DrawableCount = drawables;
 			Native.NativeState.TextureCount = textures;
+		}
+
+		public static string PlayerLook()
+		{
+			Ped ped = GameState.Player.Character;
+			var text = new System.Text.StringBuilder();
+			text.Append("model ").Append(ModelInfo.Get(ped.Model.Hash)?.Name ?? ped.Model.ToString()).Append(" walk ").Append(ped.Walk == "" ? "default" : ped.Walk);
+			text.Append(" camera ").Append(GameState.ScriptCamerasRendering ? "script" : "gameplay").AppendLine();
+			text.Append("clothes");
+			foreach (var c in ped.components)
+				text.Append(" c").Append(c.Key).Append('=').Append(c.Value[0]).Append('/').Append(c.Value[1]);
+			foreach (var p in ped.props)
+				text.Append(" p").Append(p.Key).Append('=').Append(p.Value[0]).Append('/').Append(p.Value[1]);
+			text.AppendLine();
+			text.Append("face blend ").Append(ped.HeadBlend).Append(" hair colour ").Append(ped.HairColor).Append(" eye colour ").Append(ped.EyeColor);
+			foreach (var f in ped.FaceFeatures)
+				if (f.Value != 0f)
+					text.Append(" f").Append(f.Key).Append('=').Append(f.Value.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
+			foreach (var o in ped.Overlays)
+				text.Append(" o").Append(o.Key).Append('=').Append(o.Value[0]).Append('/').Append(o.Value[1]);
+			return text.ToString();
 		}
 
 		public static void RegisterVehicleModel(string name, VehicleType type, VehicleClass vehicleClass, int seats, bool lawEnforcement = false)

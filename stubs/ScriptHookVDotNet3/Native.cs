@@ -302,6 +302,7 @@ namespace GTA.Native
 			Add(Hash.IS_ENTITY_DEAD, a => a.Entity(0)?.IsDead ?? true);
 			Add(Hash.SET_ENTITY_COORDS, a => Do(a.Entity(0), e => e.Position = a.Vec(1)));
 			Add(Hash.SET_ENTITY_HEADING, a => Do(a.Entity(0), e => e.Heading = a.Float(1)));
+			Add((Hash)0xAD15F075A4DA0FDE, a => Do(a.Entity(0), e => { e.Position = a.Vec(1); e.Heading = a.Float(4); })); // START_PLAYER_TELEPORT
 			Add(Hash.SET_ENTITY_HEALTH, a => Do(a.Entity(0), e => e.Health = a.Int(1)));
 			Add(Hash.SET_ENTITY_VELOCITY, a => Do(a.Entity(0), e => e.Velocity = a.Vec(1)));
 			Add(Hash.FREEZE_ENTITY_POSITION, a => Do(a.Entity(0), e => e.IsPositionFrozen = a.Bool(1)));
@@ -349,6 +350,16 @@ namespace GTA.Native
 			Add(Hash.GET_NUMBER_OF_PED_PROP_TEXTURE_VARIATIONS, a => a.Ped(0) != null ? TextureCount : 0);
 			Add(Hash.SET_PED_DEFAULT_COMPONENT_VARIATION, a => Do(a.Ped(0), p => p.components.Clear()));
 			Add(Hash.GET_NUM_HAIR_COLORS, a => HairColorCount);
+
+			// Face and walk.
+			Add(Hash.SET_PED_HEAD_BLEND_DATA, a => Do(a.Ped(0), p => p.HeadBlend = a.Int(1)));
+			Add((Hash)0x71A5C1DBA060049E, a => Do(a.Ped(0), p => p.FaceFeatures[a.Int(1)] = a.Float(2))); // SET_PED_FACE_FEATURE
+			Add(Hash.SET_PED_HEAD_OVERLAY, a => Do(a.Ped(0), p => p.SetOverlay(a.Int(1), a.Int(2), null)));
+			Add(Hash.SET_PED_HEAD_OVERLAY_COLOR, a => Do(a.Ped(0), p => p.SetOverlay(a.Int(1), 0, a.Int(3))));
+			Add(Hash.SET_PED_HAIR_TINT, a => Do(a.Ped(0), p => p.HairColor = a.Int(1)));
+			Add(Hash.SET_HEAD_BLEND_EYE_COLOR, a => Do(a.Ped(0), p => p.EyeColor = a.Int(1)));
+			Add(Hash.SET_PED_MOVEMENT_CLIPSET, a => Do(a.Ped(0), p => p.Walk = a.String(1)));
+			Add(Hash.RESET_PED_MOVEMENT_CLIPSET, a => Do(a.Ped(0), p => p.Walk = ""));
 
 			// Vehicles.
 			Add(Hash.IS_VEHICLE_SEAT_FREE, a => a.Vehicle(0)?.IsSeatFree((VehicleSeat)a.Int(1)) ?? false);

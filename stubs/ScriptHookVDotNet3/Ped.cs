@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Ped: a person in the in-memory world. It keeps what is set on it
-// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables) and its tasks end at once.
+// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables, face and walk) and its tasks
+// end at once.
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -279,6 +280,21 @@ namespace GTA
 				props.Remove(anchor);
 			else
 				props[anchor] = new[] { index, texture };
+		}
+
+		// The face and walk: head blend parent, face features (index -> scale), head overlays (slot -> index, colour),
+		// hair and eye colour, movement clip set ("" for the default walk).
+		internal int HeadBlend;
+		internal readonly Dictionary<int, float> FaceFeatures = new Dictionary<int, float>();
+		internal readonly Dictionary<int, int[]> Overlays = new Dictionary<int, int[]>();
+		internal int HairColor;
+		internal int EyeColor;
+		internal string Walk = "";
+
+		internal void SetOverlay(int slot, int index, int? color)
+		{
+			int[] v = Overlays.TryGetValue(slot, out int[] old) ? old : new[] { 255, 0 };
+			Overlays[slot] = new[] { color.HasValue ? v[0] : index, color ?? v[1] };
 		}
 
 		public static new Ped FromHandle(int handle) => GameState.Find(handle) as Ped;

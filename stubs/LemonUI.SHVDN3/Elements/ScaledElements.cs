@@ -1,5 +1,6 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text; Draw shows nothing here (there is no screen).
+// their position, size, colour, texture and text. Drawing a ScaledText writes "[text] <text>" to Console.Out when it
+// appears or changes (the game's ~…~ tokens left out, ~n~ as a space); the others draw nothing (there is no screen).
 using System.Drawing;
 using GTA.UI;
 using Font = GTA.UI.Font;
@@ -90,8 +91,19 @@ namespace LemonUI.Elements
             Font = font;
         }
 
+        private string lastDrawn;
+
         public void Draw()
         {
+            if (Text == lastDrawn)
+            {
+                return;
+            }
+            lastDrawn = Text;
+            if (!string.IsNullOrEmpty(Text))
+            {
+                System.Console.Out.WriteLine("[text] " + System.Text.RegularExpressions.Regex.Replace(Text, "~[^~\\n]{0,11}~", m => m.Value == "~n~" ? " " : ""));
+            }
         }
     }
 }
