@@ -30,7 +30,7 @@ speed S               set the current vehicle's speed (m/s)
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
-ped                   show the player's model, walk, clothing and face, and the camera
+ped                   show the player's model, walk, clothing, weapons, face and the camera
 blips                 list the blips on the map
 # ...                 a comment";
 

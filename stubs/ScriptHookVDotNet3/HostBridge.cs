@@ -30,7 +30,8 @@
 //     SetVehicleExtras(vehicle, ids…)     the extras a vehicle has (DOES_EXTRA_EXIST).
 //     SetClothingCounts(drawables, textures)   drawables / textures per clothing slot (defaults 10 / 4).
 //     RegisterVehicleModel(name, type, class, seats)   game data for a vehicle model.
-//     PlayerLook()                        the player ped's model, walk, clothing and face, and the camera seen through, as text lines.
+//     PlayerLook()                        the player ped's model, walk, clothing, weapons and face, and the camera seen
+//                                         through, as text lines.
 //     GameTime / PassTime(ms)             game time in ms; let time pass without running frames.
 //     Reset()                             a fresh game: empties the world, new player, time 0, input cleared,
 //                                         running scripts forgotten (for starting another Main in one process).
@@ -242,6 +243,10 @@ namespace GTA
 				text.Append(" c").Append(c.Key).Append('=').Append(c.Value[0]).Append('/').Append(c.Value[1]);
 			foreach (var p in ped.props)
 				text.Append(" p").Append(p.Key).Append('=').Append(p.Value[0]).Append('/').Append(p.Value[1]);
+			text.AppendLine();
+			text.Append("weapons");
+			foreach (Weapon w in ped.Weapons)
+				text.Append(' ').Append(w.Hash).Append('=').Append(w.Ammo);
 			text.AppendLine();
 			text.Append("face blend ").Append(ped.HeadBlend).Append(" hair colour ").Append(ped.HairColor).Append(" eye colour ").Append(ped.EyeColor);
 			foreach (var f in ped.FaceFeatures)
