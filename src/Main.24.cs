@@ -734,6 +734,7 @@ namespace ProjectIxtatra
             FeaturesP.Add(NosePeak);
             FeaturesP.Add(NoseLength);
             FeaturesP.Add(NoseBone);
+            FeaturesP.Add(NoseTip);
             FeaturesP.Add(NoseBoneTwist);
             FeaturesP.Add(EyebrowHeight);
             FeaturesP.Add(EyebrowInOut);

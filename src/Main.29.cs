@@ -174,8 +174,7 @@ namespace ProjectIxtatra
                 Features.Add(NosePeak);
                 Features.Add(NoseLength);
                 Features.Add(NoseBone);
-                // NoseTip is never added to Features, yet it still gets a handler below, so that
-                // handler only runs if NoseTip is added to a menu somewhere else.
+                Features.Add(NoseTip);
                 Features.Add(NoseBoneTwist);
                 Features.Add(EyebrowHeight);
                 Features.Add(EyebrowInOut);
