@@ -5018,6 +5018,7 @@ namespace ProjectIxtatra
                                 // reversing onto the trailer therefore does not count toward the
                                 // 550 failure threshold.
                                 bikeTestVehcile.Health = 1000;
+                                bikeTestVehcile.BodyHealth = 1000;
                                 carTestVehicle.Health = 1000;
                             }
                             break;

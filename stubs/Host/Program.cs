@@ -27,6 +27,8 @@ goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
 speed S               set the current vehicle's speed (m/s)
+hitch                 back onto the nearest other vehicle (a trailer) and hook it to yours
+damage N              your vehicle (on foot: the nearest one) takes N damage
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
@@ -70,7 +72,12 @@ blips                 list the blips on the map
                     case "hold": HostBridge.HoldControl(Parse<GTA.Control>(words[1])); HostBridge.Tick(); return;
                     case "release": HostBridge.ReleaseControl(Parse<GTA.Control>(words[1])); HostBridge.Tick(); return;
                     case "cursor": HostBridge.SetCursor(Number(words[1]), Number(words[2])); HostBridge.Tick(); return;
-                    case "click": HostBridge.PressControl(GTA.Control.CursorAccept); HostBridge.Tick(); return;
+                    case "click":
+                        // The left mouse button is bound to both of these game controls.
+                        HostBridge.PressControl(GTA.Control.CursorAccept);
+                        HostBridge.PressControl(GTA.Control.VehicleMouseControlOverride);
+                        HostBridge.Tick();
+                        return;
                     case "type": HostBridge.QueueUserInput(rest); return;
                     case "goto":
                         HostBridge.MovePlayer(new Vector3(Number(words[1]), Number(words[2]), Number(words[3])), words.Length > 4 ? Number(words[4]) : player.Heading);
@@ -85,6 +92,19 @@ blips                 list the blips on the map
                         return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
+                    case "hitch":
+                        Vehicle trailer = World.GetNearbyVehicles(player, 15f).OrderBy(v => v.Position.DistanceTo(player.Position)).FirstOrDefault();
+                        if (player.CurrentVehicle == null || trailer == null) { Console.WriteLine("[host] nothing to hitch"); return; }
+                        trailer.AttachTo(player.CurrentVehicle, player.CurrentVehicle.GetPositionOffset(trailer.Position));
+                        HostBridge.Tick();
+                        return;
+                    case "damage":
+                        Vehicle damaged = player.CurrentVehicle ?? World.GetClosestVehicle(player.Position, 10f);
+                        if (damaged == null) { Console.WriteLine("[host] no vehicle nearby"); return; }
+                        damaged.Health -= int.Parse(words[1]);
+                        damaged.BodyHealth -= int.Parse(words[1]);
+                        HostBridge.Tick();
+                        return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }

@@ -50,7 +50,7 @@ namespace GTA
 		static bool seeded;
 
 		// The kinds of the models this stand-in names (game data, not a job's): the hash enums, and vehicle
-		// types / classes / seats of the vehicle models the code spawns by name.
+		// types / classes / seats of the vehicle models the code spawns by name or hash.
 		static void Seed()
 		{
 			if (seeded)
@@ -70,6 +70,7 @@ namespace GTA
 			SetVehicle("speedo4", VehicleType.Automobile, VehicleClass.Vans, 2, false);
 			SetVehicle("rumpo", VehicleType.Automobile, VehicleClass.Vans, 2, false);
 			SetVehicle("youga", VehicleType.Automobile, VehicleClass.Vans, 2, false);
+			SetVehicle("double", VehicleType.Bike, VehicleClass.Motorcycles, 2, false);
 			foreach (string police in new[] { "police", "police2", "police3", "police4", "policeb", "policet", "sheriff", "sheriff2", "fbi", "fbi2", "pranger", "riot" })
 				SetVehicle(police, police == "policeb" ? VehicleType.Bike : VehicleType.Automobile, VehicleClass.Emergency, police == "policeb" ? 1 : 4, true);
 			foreach (string name in new[] { "mp_m_freemode_01", "player_zero", "player_one", "player_two" })

@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Ped: a person in the in-memory world. It keeps what is set on it
-// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables) and its tasks end at once.
+// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables), puts a helmet on when it gets
+// on a motorbike, and its tasks end at once (an escort goes on each frame).
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -25,6 +26,14 @@ namespace GTA
 		internal Ped(Model model, Vector3 position, float heading)
 			: base(model, position, heading)
 		{
+		}
+
+		// A task that goes on frame after frame (an escort), until the ped is given another task.
+		internal Action Ongoing;
+
+		internal override void Advance(int ms)
+		{
+			Ongoing?.Invoke();
 		}
 
 		public override EntityType EntityType => EntityType.Ped;
@@ -147,6 +156,9 @@ namespace GTA
 			this.vehicle = vehicle;
 			this.seat = seat;
 			LastVehicle = vehicle;
+			// Getting on a motorbike puts a helmet on, as the game does by default.
+			if (vehicle.Model.IsBike)
+				IsWearingHelmet = true;
 		}
 
 		internal void LeaveVehicleNow()

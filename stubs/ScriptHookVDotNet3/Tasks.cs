@@ -1,6 +1,7 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.TaskInvoker and TaskSequence: a ped's tasks. Each task ends at once:
 // entering / leaving a vehicle seats / unseats the ped, going somewhere puts it there, turning sets the
-// heading, playing an animation records it (see Ped.Animations). A sequence records its tasks and performs them
+// heading, playing an animation records it (see Ped.Animations); escorting keeps the ped's vehicle by the target
+// every frame until the ped is given another task. A sequence records its tasks and performs them
 // in order on the ped it is given to.
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,10 @@ namespace GTA
 			if (recorder != null)
 				recorder.Add(action);
 			else if (ped != null && ped.Exists())
+			{
+				ped.Ongoing = null;
 				action(ped);
+			}
 		}
 
 		public void ClearAll() => Do(p => p.Animations.Clear());
@@ -96,8 +100,21 @@ namespace GTA
 		public void StartVehicleMission(Vehicle vehicle, Vehicle target, VehicleMissionType missionType, float cruiseSpeed, VehicleDrivingFlags drivingFlags, float targetReachedDist, float straightLineDist, bool driveAgainstTraffic = true) => Do(p => { });
 		public void StartVehicleMission(Vehicle vehicle, Ped target, VehicleMissionType missionType, float cruiseSpeed, VehicleDrivingFlags drivingFlags, float targetReachedDist, float straightLineDist, bool driveAgainstTraffic = true) => Do(p => { });
 		public void StartVehicleMission(Vehicle vehicle, Vector3 target, VehicleMissionType missionType, float cruiseSpeed, VehicleDrivingFlags drivingFlags, float targetReachedDist, float straightLineDist, bool driveAgainstTraffic = true) => Do(p => vehicle.Position = target);
-		public void VehicleEscort(Vehicle vehicle, Vehicle target, VehicleEscortType escortType, float speed, VehicleDrivingFlags drivingFlags, float minDistance, int minHeightAboveTerrain, float noRoadsDistance) => Do(p => { });
-		public void VehicleEscort(Vehicle vehicle, Ped target, VehicleEscortType escortType, float speed, VehicleDrivingFlags drivingFlags, float minDistance, int minHeightAboveTerrain, float noRoadsDistance) => Do(p => { });
+		public void VehicleEscort(Vehicle vehicle, Vehicle target, VehicleEscortType escortType, float speed, VehicleDrivingFlags drivingFlags, float minDistance, int minHeightAboveTerrain, float noRoadsDistance) => Do(p => p.Ongoing = () => Escort(p, vehicle, target, escortType, minDistance));
+		public void VehicleEscort(Vehicle vehicle, Ped target, VehicleEscortType escortType, float speed, VehicleDrivingFlags drivingFlags, float minDistance, int minHeightAboveTerrain, float noRoadsDistance) => Do(p => p.Ongoing = () => Escort(p, vehicle, target.CurrentVehicle ?? (Entity)target, escortType, minDistance));
+
+		// Keeps the escorting ped's vehicle at the given side of the target, minDistance away.
+		static void Escort(Ped p, Vehicle vehicle, Entity target, VehicleEscortType escortType, float minDistance)
+		{
+			if (target == null || !target.Exists() || !p.IsInVehicle(vehicle))
+				return;
+			Vector3 offset = escortType == VehicleEscortType.Front ? new Vector3(0f, minDistance, 0f)
+				: escortType == VehicleEscortType.Left ? new Vector3(-minDistance, 0f, 0f)
+				: escortType == VehicleEscortType.Right ? new Vector3(minDistance, 0f, 0f)
+				: new Vector3(0f, -minDistance, 0f);
+			vehicle.Position = target.GetOffsetPosition(offset);
+			vehicle.Heading = target.Heading;
+		}
 		public void ParkVehicle(Vehicle vehicle, Vector3 position, float heading, float radius = 20f, bool keepEngineOn = false) => Do(p =>
 		{
 			vehicle.Position = position;

@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Vehicle: a vehicle in the in-memory world. It keeps what is set on it
-// (engine, speed, lock state, fuel, seats and who sits in them, doors, windows, mods, colours, plate …).
+// (engine, speed, lock state, fuel, seats and who sits in them, doors, windows, mods, colours, plate …); its horn
+// sounds while the player drives it and holds the horn control.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -185,7 +186,13 @@ namespace GTA
 		public bool IsBoat => Model.IsBoat;
 		public bool IsBike => Model.IsBike;
 		public bool IsBicycle => Model.IsBicycle;
-		public bool IsHornActive { get; set; }
+		bool hornActive;
+		// The horn also sounds while the player drives this vehicle and holds the horn control.
+		public bool IsHornActive
+		{
+			get => hornActive || (Driver == GameState.Player.Character && Input.IsPressed((int)Control.VehicleHorn, false));
+			set => hornActive = value;
+		}
 		public bool IsStoppedAtTrafficLights => false;
 		public bool IsLeftHeadLightBroken { get; set; }
 		public bool IsRightHeadLightBroken { get; set; }

@@ -348,8 +348,19 @@ namespace GTA
 			Color = color;
 		}
 
+		Vector3 position;
+
 		public CheckpointIcon Icon { get; set; }
-		public Vector3 Position { get; set; }
+		// A deleted checkpoint is gone from the world: its position reads as zero and cannot be set.
+		public Vector3 Position
+		{
+			get => exists ? position : Vector3.Zero;
+			set
+			{
+				if (exists)
+					position = value;
+			}
+		}
 		public Vector3 TargetPosition { get; set; }
 		public float Radius { get; set; }
 		public Color Color { get; set; }

@@ -1,5 +1,8 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text; Draw shows nothing here (there is no screen).
+// their position, size, colour, texture and text. There is no screen: Draw writes what appears to Console.Out, once
+// when the element appears (was not drawn the frame before) or its texture or text changes, as
+// "[texture] dictionary/name" and "[text] …" lines.
+using System;
 using System.Drawing;
 using GTA.UI;
 using Font = GTA.UI.Font;
@@ -30,8 +33,17 @@ namespace LemonUI.Elements
             Texture = texture ?? string.Empty;
         }
 
+        private int lastFrame = -2;
+        private string lastTexture;
+
         public void Draw()
         {
+            if (GTA.Game.FrameCount - lastFrame > 1 || Texture != lastTexture)
+            {
+                Console.Out.WriteLine("[texture] " + Dictionary + "/" + Texture);
+            }
+            lastFrame = GTA.Game.FrameCount;
+            lastTexture = Texture;
         }
     }
 
@@ -90,8 +102,17 @@ namespace LemonUI.Elements
             Font = font;
         }
 
+        private int lastFrame = -2;
+        private string lastText;
+
         public void Draw()
         {
+            if ((GTA.Game.FrameCount - lastFrame > 1 || Text != lastText) && !string.IsNullOrEmpty(Text))
+            {
+                Console.Out.WriteLine("[text] " + Menus.NativeMenu.Clean(Text));
+            }
+            lastFrame = GTA.Game.FrameCount;
+            lastText = Text;
         }
     }
 }

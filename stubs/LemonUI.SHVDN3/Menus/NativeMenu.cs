@@ -434,7 +434,7 @@ namespace LemonUI.Menus
         /// Drops the game's inline colour and formatting tokens (~r~, ~h~ …; ~n~ becomes a space), so the text reads
         /// as the player sees it.
         /// </summary>
-        private static string Clean(string text)
+        internal static string Clean(string text)
         {
             StringBuilder clean = new StringBuilder(text.Length);
             for (int i = 0; i < text.Length; i++)
