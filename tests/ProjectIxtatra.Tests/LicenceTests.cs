@@ -83,6 +83,15 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void ContextAtTheDmvInAVehicleDoesNotOpenThePage()
+        {
+            string output = Dmv().Play("frames 5", "goto -544.5625 -204.2463 38.21581", "vehicle asea", "control Context", "frames 2", "state");
+
+            Assert.Contains("[state] in vehicle", output);
+            Assert.DoesNotContain("LicensePage", output);
+        }
+
+        [Fact]
         public void CarTheoryWithTwelveRightShowsThePassPageAndSavesTheTheory()
         {
             HostRun run = Dmv();
