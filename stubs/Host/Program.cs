@@ -39,10 +39,12 @@ time HH:MM            set the game clock's time of day
 health N              set the player's health (0 dies)
 wanted N              set the player's wanted level
 street NAME           the street the game names where the player is
+hitch                 back onto the nearest other vehicle (a trailer) and hook it to yours
+damage N              your vehicle (on foot: the nearest one) takes N damage
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
-ped                   show the player's model, walk, clothing, weapons, face and the camera
+look                  show the player's model, walk, clothing, weapons, face and the camera
 blips                 list the blips on the map
 # ...                 a comment";
 
@@ -83,7 +85,12 @@ blips                 list the blips on the map
                     case "hold": HostBridge.HoldControl(Parse<GTA.Control>(words[1])); HostBridge.Tick(); return;
                     case "release": HostBridge.ReleaseControl(Parse<GTA.Control>(words[1])); HostBridge.Tick(); return;
                     case "cursor": HostBridge.SetCursor(Number(words[1]), Number(words[2])); HostBridge.Tick(); return;
-                    case "click": HostBridge.PressControl(GTA.Control.CursorAccept); HostBridge.Tick(); return;
+                    case "click":
+                        // The left mouse button is bound to both of these game controls.
+                        HostBridge.PressControl(GTA.Control.CursorAccept);
+                        HostBridge.PressControl(GTA.Control.VehicleMouseControlOverride);
+                        HostBridge.Tick();
+                        return;
                     case "type": HostBridge.QueueUserInput(rest); return;
                     case "goto":
                         HostBridge.MovePlayer(new Vector3(Number(words[1]), Number(words[2]), Number(words[3])), words.Length > 4 ? Number(words[4]) : player.Heading);
@@ -136,13 +143,26 @@ blips                 list the blips on the map
                     case "health": player.Health = int.Parse(words[1]); HostBridge.Tick(); return;
                     case "wanted": Game.Player.WantedLevel = int.Parse(words[1]); HostBridge.Tick(); return;
                     case "street": HostBridge.SetStreetName(rest); HostBridge.Tick(); return;
+                    case "hitch":
+                        Vehicle trailer = World.GetNearbyVehicles(player, 15f).OrderBy(v => v.Position.DistanceTo(player.Position)).FirstOrDefault();
+                        if (player.CurrentVehicle == null || trailer == null) { Console.WriteLine("[host] nothing to hitch"); return; }
+                        trailer.AttachTo(player.CurrentVehicle, player.CurrentVehicle.GetPositionOffset(trailer.Position));
+                        HostBridge.Tick();
+                        return;
+                    case "damage":
+                        Vehicle damaged = player.CurrentVehicle ?? World.GetClosestVehicle(player.Position, 10f);
+                        if (damaged == null) { Console.WriteLine("[host] no vehicle nearby"); return; }
+                        damaged.Health -= int.Parse(words[1]);
+                        damaged.BodyHealth -= int.Parse(words[1]);
+                        HostBridge.Tick();
+                        return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
                         HostBridge.Tick();
                         return;
                     case "state": State(); return;
-                    case "ped":
+                    case "look":
                         foreach (string look in HostBridge.PlayerLook().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             Console.WriteLine("[ped] " + look);

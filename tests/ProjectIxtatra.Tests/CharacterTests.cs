@@ -62,7 +62,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = new HostRun();
             // Male, then Customize › Name, then back and Save & Exit.
-            string output = game.Play(Keys("frames 3", "R3 A D A D5", "type Sam", "A W2 C D A W2", "state", "ped"));
+            string output = game.Play(Keys("frames 3", "R3 A D A D5", "type Sam", "A W2 C D A W2", "state", "look"));
 
             Assert.Contains("[notification] WELCOME", output);
             Assert.Contains("[state] position X:75.61429 Y:-1394.83 Z:29.37724", output);
@@ -83,7 +83,7 @@ namespace ProjectIxtatra.Tests
             // Male › Customize: Heritage preset, Features nose width and peak, Appearance hair, hair colour, facial
             // hair and eye colour, the female walk; then Save & Exit.
             string output = game.Play(Keys("frames 3", "R3 A D A", "A R2 C", "D A R D R3 C", "D A R2 D R D R D4 R3 C",
-                "D R", "ped", "C D A W2"));
+                "D R", "look", "C D A W2"));
             string config = game.Ini("CustomPedConfig.ini");
 
             Assert.Contains("[ped] model mp_m_freemode_01 walk move_f@generic", output);
@@ -110,7 +110,7 @@ namespace ProjectIxtatra.Tests
                 .WithIni("<Weapons><Weapon Name=\"Pistol\" Hash=\"453432689\" Ammo=\"40\" /></Weapons>", "Weapons.xml");
 
             // Settings › Ped Settings › Load Your Custom Ped.
-            string output = game.Play(Keys("frames 2", "key F11", "frames 2", "D2 A D2 A A", "ped", "state"));
+            string output = game.Play(Keys("frames 2", "key F11", "frames 2", "D2 A D2 A A", "look", "state"));
 
             Assert.Contains("[ped] model mp_f_freemode_01 walk move_f@generic", output);
             Assert.Contains("p0=3/1", Last(output, "[ped] clothes"));
@@ -124,8 +124,8 @@ namespace ProjectIxtatra.Tests
         {
             var game = Freemode();
             // Preset 1, then Features › Nose Width -0.8; close both menus.
-            string output = game.Play(Keys("frames 2", Surgeon, "frames 2", "control Context", "frames 2", "ped", "state",
-                "R D2 A R2 C C W3", "ped", "state"));
+            string output = game.Play(Keys("frames 2", Surgeon, "frames 2", "control Context", "frames 2", "look", "state",
+                "R D2 A R2 C C W3", "look", "state"));
             string config = game.Ini("CustomPedConfig.ini");
 
             Assert.Contains("MENU:  | Plastic Surgeon", output);
@@ -143,7 +143,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = Freemode();
             string output = game.Play(Keys("frames 2", Barber, "frames 2", "control Context", "frames 2",
-                "R2 D R3 D R2 D R D R3 D R", "ped", "C W2", "state"));
+                "R2 D R3 D R2 D R D R3 D R", "look", "C W2", "state"));
             string config = game.Ini("CustomPedConfig.ini");
 
             Assert.Contains("MENU:  | Barbers", output);
@@ -174,8 +174,8 @@ namespace ProjectIxtatra.Tests
             var game = Freemode();
             // Head › Hats 2, Hat Color 2; Legs › Pants 3; save "Casual" and "Work"; recolour the hat; wear "Casual".
             string output = game.Play(Keys("frames 2", Binco, "frames 2", "control Context", "frames 2",
-                "A R3 D R2 C D2 A R4 C D3", "type Casual", "A W2", "type Work", "A W2", "ped",
-                "U5 A R C D6 A W2", "ped"));
+                "A R3 D R2 C D2 A R4 C D3", "type Casual", "A W2", "type Work", "A W2", "look",
+                "U5 A R C D6 A W2", "look"));
             string outfits = game.Ini("PedOutfits.xml");
 
             Assert.Contains("MENU:  | Clothing", output);
