@@ -34,6 +34,9 @@ namespace ProjectIxtatra
             HeatLevelBack = new ScaledRectangle(new PointF(1710f, 430f), new SizeF(180f, 10f));
             HeatLevelBar = new ScaledRectangle(new PointF(1710f, 430f), new SizeF(0f, 10f));
             HeatAmountText = new ScaledText(new PointF(1800f, 415f), "", 0.3f);
+            drugDeal = new CrClipAsset("mp_common", "givetake1_b");
+            foreach (var dropOff in dropLocations)
+                DrugPickupLocations.Add(new System.Tuple<Vector3, float>(dropOff.Item2, 0f));
             // Every menu must be in the pool to be processed and drawn; adding a submenu below
             // only links it into its parent.
             MenuPool.Add(DealerMenu);

@@ -510,6 +510,9 @@ namespace ProjectIxtatra
             LoadSettingsFile();
             // The setting defaults to false when the key is absent from the settings file.
             WorksForLSGAS = UltimateConfig.GetValue<bool>("Persistent Settings", "WorksForLSGAS", false);
+            LSGASContract = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "LSGASContract");
+            ContractText = new ScaledText(new PointF(960f, 1000f), "Press ~INPUT_CONTEXT~ to accept or ~INPUT_CONTEXT_SECONDARY~ to decline", 0.5f);
+            trailerSpot = new Vector3(481.9995f, -2172.934f, 5.918277f);
 
             // The order of adding sets each location's index in FuelLocations.
             FuelLocations.Add(FUEL1);

@@ -94,7 +94,7 @@ namespace ProjectIxtatra
                             // WorksForLSGAS is written and saved right away, so the job survives a
                             // restart and this sign-up block never runs again.
                             UltimateConfig.SetValue<bool>(
-                             "LSGAS",
+                             "Persistent Settings",
                              "WorksForLSGAS",
                              WorksForLSGAS);
 
@@ -231,6 +231,7 @@ namespace ProjectIxtatra
                                         // rental opens either truck.
                                         rentTruck1.LockStatus = VehicleLockStatus.Unlocked;
                                         rentTruck2.LockStatus = VehicleLockStatus.Unlocked;
+                                        truckRented = true;
 
 
                                     }

@@ -184,6 +184,9 @@ namespace ProjectIxtatra
 
             //Get random dropoffs locs
             AddDropOffs();
+            foreach (var dropOff in dropLocations)
+                locationDictionary[dropOff.Item1] = dropOff.Item2;
+            BoltContract = new ScaledTexture(PointF.Empty, new SizeF(1920f, 1080f), "ProjectIxtatra", "BoltContract");
 
             //Check how many fairs done
             if (boltFaresComplete <= 9)

@@ -863,6 +863,7 @@ namespace ProjectIxtatra
 
                                     if (hasProductToSell)
                                     {
+                                        UltimateConfig.Save();
                                         LoadCash();
                                         // Player Animation
                                         Game.Player.Character.Task.PlayAnimation("mp_common", "givetake1_b", 8f, -1, AnimationFlags.UpperBodyOnly);

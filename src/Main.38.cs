@@ -683,6 +683,15 @@ namespace ProjectIxtatra
             isLicenseSuspended = UltimateConfig.GetValue("Persistent Settings", "LicenseSuspended", false);
             canBeChased = true;
             violations.Clear();
+            // Speed limits in mph by the street names the game gives.
+            StreetNames["Strawberry Ave"] = 35;
+            StreetNames["Grove St"] = 25;
+            StreetNames["Forum Dr"] = 25;
+            StreetNames["Davis Ave"] = 35;
+            StreetNames["Innocence Blvd"] = 40;
+            StreetNames["Vespucci Blvd"] = 40;
+            StreetNames["Olympic Fwy"] = 70;
+            StreetNames["Del Perro Fwy"] = 70;
             CreateBlipIfNotExists("LSPD IMPOUND", new Vector3(410.1611f, -1645.83f, 28.67853f), (BlipColor)53, BlipSprite.PoliceStation, true, 0.8f);
         }
     }

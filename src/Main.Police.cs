@@ -1223,6 +1223,8 @@ namespace ProjectIxtatra
 
                             // Outrunning does not raise a wanted level. The officer and car are
                             // just released and the cooldown still applies.
+                            // A stop whose officer or car is gone (CancelChase) ends the same way.
+                            case PullOverStates.CancelChase:
                             case PullOverStates.OutrunPolice:
                                 if (cop != null)
                                 {

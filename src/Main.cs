@@ -1173,8 +1173,8 @@ namespace ProjectIxtatra
 
         //Stash House
         Vector3 stashHouseDoor = new Vector3(351.4391f, 3404.046f, 36.51723f);
-        Vector3 stashdoorexit = new Vector3(347.0648f, 3405.094f, 36.58434f);
-        Vector3 stashLocation = new Vector3(348.0486f, 3399.261f, 36.56034f);
+        Vector3 stashdoorexit = new Vector3(266.0f, -1007.5f, -99.00864f);
+        Vector3 stashLocation = new Vector3(259.7f, -1003.9f, -99.00864f);
 
         //Sale Dealing
         private List<Tuple<string, int>> SaleNames = new List<Tuple<string, int>>

@@ -26,8 +26,13 @@ type TEXT             the text typed into the next on-screen keyboard
 goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
+attach                back the current vehicle onto the nearest other vehicle (a trailer) and hook it
+traffic MODEL X Y Z [HEADING]   a vehicle of that model with a driver, there
 speed S               set the current vehicle's speed (m/s)
 waypoint X Y Z        set the map waypoint
+street NAME           the name of the street the player is on
+money N               set the player's cash (the game's own money)
+follow                go where the GPS route leads (the newest blip showing a route, else the waypoint)
 call NAME             call a phone contact
 state                 show the player's state
 blips                 list the blips on the map
@@ -83,9 +88,29 @@ blips                 list the blips on the map
                         HostBridge.PutPlayerInVehicle(nearest, nearest.IsSeatFree(VehicleSeat.Driver) ? VehicleSeat.Driver : VehicleSeat.Any);
                         HostBridge.Tick();
                         return;
+                    case "attach":
+                        Vehicle towing = player.CurrentVehicle;
+                        Vehicle hooked = towing == null ? null : World.GetNearbyVehicles(towing.Position, 15f).Where(v => v != towing).OrderBy(v => v.Position.DistanceTo(towing.Position)).FirstOrDefault();
+                        if (hooked == null) { Console.WriteLine("[host] nothing to attach"); return; }
+                        hooked.AttachTo(towing, new Vector3(0f, -8f, 0f));
+                        HostBridge.Tick();
+                        return;
+                    case "traffic":
+                        Vehicle traffic = World.CreateVehicle(new Model(words[1]), new Vector3(Number(words[2]), Number(words[3]), Number(words[4])), words.Length > 5 ? Number(words[5]) : 0f);
+                        traffic.CreateRandomPedOnSeat(VehicleSeat.Driver);
+                        HostBridge.Tick();
+                        return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
+                    case "street": HostBridge.SetStreetName(rest); return;
+                    case "money": Game.Player.Money = int.Parse(words[1]); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
+                    case "follow":
+                        Blip route = World.GetAllBlips().LastOrDefault(b => b.ShowRoute);
+                        if (route == null && World.WaypointPosition == Vector3.Zero) { Console.WriteLine("[host] no route"); return; }
+                        HostBridge.MovePlayer(route != null ? route.Position : World.WaypointPosition);
+                        HostBridge.Tick();
+                        return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
                         HostBridge.Tick();

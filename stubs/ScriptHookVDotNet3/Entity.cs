@@ -157,7 +157,7 @@ namespace GTA
 		public EntityBoneCollection Bones => new EntityBoneCollection(this);
 
 		public bool IsAttached() => attachedTo != null && attachedTo.Exists();
-		public bool IsAttachedTo(Entity entity) => entity != null && attachedTo == entity;
+		public bool IsAttachedTo(Entity entity) => entity != null && (attachedTo == entity || entity.attachedTo == this);
 		public Entity AttachedEntity => attachedTo;
 
 		public void AttachTo(Entity entity, Vector3 position = default, Vector3 rotation = default)

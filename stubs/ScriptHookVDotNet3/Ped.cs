@@ -1,5 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Ped: a person in the in-memory world. It keeps what is set on it
-// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables) and its tasks end at once.
+// (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables) and its tasks end at once
+// (a leave given outside a sequence: when the frame ends).
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -147,6 +148,18 @@ namespace GTA
 			this.vehicle = vehicle;
 			this.seat = seat;
 			LastVehicle = vehicle;
+		}
+
+		// Set by a leave-vehicle task: getting out takes a moment, so the ped is out once game time passes.
+		internal bool leaving;
+
+		internal override void Advance(int ms)
+		{
+			if (leaving)
+			{
+				leaving = false;
+				LeaveVehicleNow();
+			}
 		}
 
 		internal void LeaveVehicleNow()

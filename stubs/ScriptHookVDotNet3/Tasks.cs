@@ -1,7 +1,8 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.TaskInvoker and TaskSequence: a ped's tasks. Each task ends at once:
-// entering / leaving a vehicle seats / unseats the ped, going somewhere puts it there, turning sets the
-// heading, playing an animation records it (see Ped.Animations). A sequence records its tasks and performs them
-// in order on the ped it is given to.
+// entering / leaving a vehicle seats / unseats the ped (a leave given outside a sequence ends when the frame
+// ends, as getting out takes a moment), going somewhere puts it there, turning sets the heading, playing an
+// animation records it (see Ped.Animations). A sequence records its tasks and performs them in order on the ped
+// it is given to.
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -75,17 +76,23 @@ namespace GTA
 
 		public void EnterVehicle(Vehicle vehicle, VehicleSeat seat = VehicleSeat.Driver, int timeout = -1, float speed = 1f, EnterVehicleFlags flag = EnterVehicleFlags.None) => Do(p => p.SetIntoVehicle(vehicle, seat));
 		public void WarpIntoVehicle(Vehicle vehicle, VehicleSeat seat) => Do(p => p.SetIntoVehicle(vehicle, seat));
-		public void LeaveVehicle(LeaveVehicleFlags flags = LeaveVehicleFlags.None) => Do(p => p.LeaveVehicleNow());
-		public void LeaveVehicle(Vehicle vehicle, bool closeDoor) => Do(p =>
+		public void LeaveVehicle(LeaveVehicleFlags flags = LeaveVehicleFlags.None) => Leave(null);
+		public void LeaveVehicle(Vehicle vehicle, bool closeDoor) => Leave(vehicle);
+		public void LeaveVehicle(Vehicle vehicle, LeaveVehicleFlags flags) => Leave(vehicle);
+
+		// Given on its own, leaving takes until game time next passes (the end of the frame); in a sequence the
+		// ped is out at once, so the next step of the sequence runs on foot.
+		void Leave(Vehicle vehicle)
 		{
-			if (p.IsInVehicle(vehicle))
-				p.LeaveVehicleNow();
-		});
-		public void LeaveVehicle(Vehicle vehicle, LeaveVehicleFlags flags) => Do(p =>
-		{
-			if (p.IsInVehicle(vehicle))
-				p.LeaveVehicleNow();
-		});
+			if (recorder != null)
+				recorder.Add(p =>
+				{
+					if (vehicle == null || p.IsInVehicle(vehicle))
+						p.LeaveVehicleNow();
+				});
+			else if (ped != null && ped.Exists() && (vehicle == null ? ped.IsInVehicle() : ped.IsInVehicle(vehicle)))
+				ped.leaving = true;
+		}
 		public void WarpOutOfVehicle(Vehicle vehicle) => Do(p => p.LeaveVehicleNow());
 
 		// A driving task ends at once: the vehicle is at its destination.
