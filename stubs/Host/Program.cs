@@ -31,6 +31,7 @@ traffic MODEL X Y Z [HEADING]   a vehicle of that model with a driver, there
 speed S               set the current vehicle's speed (m/s)
 waypoint X Y Z        set the map waypoint
 street NAME           the name of the street the player is on
+wanted N              set the player's wanted level
 money N               set the player's cash (the game's own money)
 follow                go where the GPS route leads (the newest blip showing a route, else the waypoint)
 call NAME             call a phone contact
@@ -103,6 +104,7 @@ blips                 list the blips on the map
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
                     case "street": HostBridge.SetStreetName(rest); return;
+                    case "wanted": Game.Player.WantedLevel = int.Parse(words[1]); HostBridge.Tick(); return;
                     case "money": Game.Player.Money = int.Parse(words[1]); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "follow":

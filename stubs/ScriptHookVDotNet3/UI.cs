@@ -92,7 +92,8 @@ namespace GTA.UI
 			Console.Out.WriteLine("[" + prefix + "] " + Clean(text));
 		}
 
-		// Strips the game's inline colour / formatting tokens (~r~, ~n~ …) so the line reads as the player sees it.
+		// Strips the game's inline colour / formatting tokens (~r~, ~n~ …) so the line reads as the player sees it;
+		// longer tokens (the buttons, ~INPUT_CONTEXT~) are kept whole.
 		internal static string Clean(string text)
 		{
 			if (string.IsNullOrEmpty(text))
@@ -108,6 +109,12 @@ namespace GTA.UI
 						string token = text.Substring(i + 1, end - i - 1);
 						if (token == "n")
 							sb.Append(' ');
+						i = end;
+						continue;
+					}
+					if (end > i)
+					{
+						sb.Append(text, i, end - i + 1);
 						i = end;
 						continue;
 					}
