@@ -33,6 +33,8 @@ peds / props          list the peds / props near the player
 ped MODEL / prop MODEL   place a new ped / prop of that model 1 m in front of the player
 weapon NAME [AMMO]    give the player a weapon (e.g. weapon Knife) and hold it
 kill                  kill the nearest ped with the weapon the player holds
+attach                back the current vehicle onto the nearest other vehicle (a trailer) and hook it
+traffic MODEL X Y Z [HEADING]   a vehicle of that model with a driver, there
 speed S               set the current vehicle's speed (m/s)
 money N               set the player's cash
 time HH:MM            set the game clock's time of day
@@ -42,6 +44,7 @@ street NAME           the street the game names where the player is
 hitch                 back onto the nearest other vehicle (a trailer) and hook it to yours
 damage N              your vehicle (on foot: the nearest one) takes N damage
 waypoint X Y Z        set the map waypoint
+follow                go where the GPS route leads (the newest blip showing a route, else the waypoint)
 call NAME             call a phone contact
 state                 show the player's state
 look                  show the player's model, walk, clothing, weapons, face and the camera
@@ -103,6 +106,18 @@ blips                 list the blips on the map
                         HostBridge.PutPlayerInVehicle(nearest, nearest.IsSeatFree(VehicleSeat.Driver) ? VehicleSeat.Driver : VehicleSeat.Any);
                         HostBridge.Tick();
                         return;
+                    case "attach":
+                        Vehicle towing = player.CurrentVehicle;
+                        Vehicle hooked = towing == null ? null : World.GetNearbyVehicles(towing.Position, 15f).Where(v => v != towing).OrderBy(v => v.Position.DistanceTo(towing.Position)).FirstOrDefault();
+                        if (hooked == null) { Console.WriteLine("[host] nothing to attach"); return; }
+                        hooked.AttachTo(towing, new Vector3(0f, -8f, 0f));
+                        HostBridge.Tick();
+                        return;
+                    case "traffic":
+                        Vehicle traffic = World.CreateVehicle(new Model(words[1]), new Vector3(Number(words[2]), Number(words[3]), Number(words[4])), words.Length > 5 ? Number(words[5]) : 0f);
+                        traffic.CreateRandomPedOnSeat(VehicleSeat.Driver);
+                        HostBridge.Tick();
+                        return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "ped": World.CreatePed(new Model(words[1]), player.FrontPosition, player.Heading); HostBridge.Tick(); return;
                     case "arm":
@@ -157,6 +172,12 @@ blips                 list the blips on the map
                         HostBridge.Tick();
                         return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
+                    case "follow":
+                        Blip route = World.GetAllBlips().LastOrDefault(b => b.ShowRoute);
+                        if (route == null && World.WaypointPosition == Vector3.Zero) { Console.WriteLine("[host] no route"); return; }
+                        HostBridge.MovePlayer(route != null ? route.Position : World.WaypointPosition);
+                        HostBridge.Tick();
+                        return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
                         HostBridge.Tick();

@@ -1,6 +1,7 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Ped: a person in the in-memory world. It keeps what is set on it
 // (health, armour, weapons, seat in a vehicle, relationship group, clothing drawables, face and walk), puts a helmet
-// on when it gets on a motorbike, and its tasks end at once (an escort goes on each frame).
+// on when it gets on a motorbike, and its tasks end at once (an escort goes on each frame; a leave given outside a
+// sequence: when the frame ends).
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -159,6 +160,18 @@ namespace GTA
 			// Getting on a motorbike puts a helmet on, as the game does by default.
 			if (vehicle.Model.IsBike)
 				IsWearingHelmet = true;
+		}
+
+		// Set by a leave-vehicle task: getting out takes a moment, so the ped is out once game time passes.
+		internal bool leaving;
+
+		internal override void Advance(int ms)
+		{
+			if (leaving)
+			{
+				leaving = false;
+				LeaveVehicleNow();
+			}
 		}
 
 		internal void LeaveVehicleNow()
