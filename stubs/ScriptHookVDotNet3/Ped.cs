@@ -35,6 +35,11 @@ namespace GTA
 		internal override void Advance(int ms)
 		{
 			Ongoing?.Invoke();
+			if (leaving)
+			{
+				leaving = false;
+				LeaveVehicleNow();
+			}
 		}
 
 		public override EntityType EntityType => EntityType.Ped;
@@ -164,15 +169,6 @@ namespace GTA
 
 		// Set by a leave-vehicle task: getting out takes a moment, so the ped is out once game time passes.
 		internal bool leaving;
-
-		internal override void Advance(int ms)
-		{
-			if (leaving)
-			{
-				leaving = false;
-				LeaveVehicleNow();
-			}
-		}
 
 		internal void LeaveVehicleNow()
 		{
