@@ -492,11 +492,11 @@ namespace ProjectIxtatra
                 // overwritten.
                 XElement newFile = new XElement(
                     "TuningShopLocations",
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(-340.4892578125))),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(730.8936767578125))),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(1174.7305908203125))),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(111.02619171142578))),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(-48.353145599365234)))
+                    new XElement("Location", new XAttribute("X", (int)Math.Round(-340.4892578125)), new XAttribute("Y", -137), new XAttribute("Z", 38)),
+                    new XElement("Location", new XAttribute("X", (int)Math.Round(730.8936767578125)), new XAttribute("Y", -1088), new XAttribute("Z", 22)),
+                    new XElement("Location", new XAttribute("X", (int)Math.Round(1174.7305908203125)), new XAttribute("Y", 2640), new XAttribute("Z", 38)),
+                    new XElement("Location", new XAttribute("X", (int)Math.Round(111.02619171142578)), new XAttribute("Y", 6627), new XAttribute("Z", 32)),
+                    new XElement("Location", new XAttribute("X", (int)Math.Round(-48.353145599365234)), new XAttribute("Y", -1077), new XAttribute("Z", 26))
                 );
                 newFile.Save(tuningShopPath);
             }
@@ -528,6 +528,31 @@ namespace ProjectIxtatra
                 SaveTuningSpot(Game.Player.Character.Position);
             };
             MenuPool.Add(LsMenu);
+            MenuPool.Add(CustomiseMenu);
+
+            // The part names, colour lists, check boxes and the owned badge the shop menus read.
+            PartNames = new Dictionary<string, string>();
+            ClassicColors = new Dictionary<int, string> { { 0, "Black" }, { 27, "Red" }, { 50, "Green" }, { 64, "Blue" }, { 88, "Yellow" }, { 111, "White" } };
+            MetallicColors = new Dictionary<int, string> { { 0, "Black" }, { 27, "Red" }, { 50, "Green" }, { 64, "Blue" }, { 88, "Yellow" }, { 111, "White" } };
+            MatteColors = new Dictionary<int, string> { { 12, "Black" }, { 13, "Gray" }, { 14, "Light Gray" } };
+            MetalsColors = new Dictionary<int, string> { { 117, "Brushed Steel" }, { 120, "Chrome" } };
+            UtilColors = new Dictionary<int, string> { { 15, "Black" } };
+            wheelColorNames = new List<string> { "Black", "Red", "Green", "Blue", "Yellow", "White" };
+            wheelColorIDs = new List<int> { 0, 27, 50, 64, 88, 111 };
+            CustomColorsList = new Dictionary<string, Color> { { "White", Color.White }, { "Red", Color.Red }, { "Green", Color.Lime }, { "Blue", Color.Blue }, { "Yellow", Color.Yellow } };
+            interiorColorList = new Dictionary<int, string>(ClassicColors);
+            DashboardColorList = new Dictionary<int, string>(ClassicColors);
+            pearlescentColors = new Dictionary<int, string>(ClassicColors);
+            wheelCategories = new Dictionary<int, string> { { 0, "Sport" }, { 1, "Muscle" }, { 2, "Lowrider" }, { 3, "SUV" }, { 4, "Offroad" }, { 5, "Tuner" }, { 6, "Bike" }, { 7, "High End" } };
+            turboUpgrade = new NativeCheckboxItem("Turbo", "$500");
+            zenonUpgrade = new NativeCheckboxItem("Xenon Lights", "$200");
+            bulletProofTires = new NativeCheckboxItem("Bulletproof Tires", "$200");
+            driftTires = new NativeCheckboxItem("Drift Tires", "$200");
+            redValue = new NativeListItem<int>("Red");
+            greenValue = new NativeListItem<int>("Green");
+            blueValue = new NativeListItem<int>("Blue");
+            WheelMenuSep = new NativeSeparatorItem();
+            newbadge = new BadgeSet("commonmenu", "shop_tick_icon", "shop_tick_icon");
 
 
             // !USING BENNYS CHECK!

@@ -119,10 +119,10 @@ namespace ProjectIxtatra
                 Game.DisableControlThisFrame(Control.Phone);
             }
 
-            // This second pass repeats the proximity and open logic above. If both passes see the
-            // same key press in one tick, the first has already set LsCustomsMenuOpen, so the
-            // second does not open the menu again.
-            if (File.Exists(tuningShopPath))
+            // This second pass repeats the proximity and open logic above, in a vehicle only. If
+            // both passes see the same key press in one tick, the first has already set
+            // LsCustomsMenuOpen, so the second does not open the menu again.
+            if (File.Exists(tuningShopPath) && Game.Player.Character.IsInVehicle())
             {
                 // Any exception in this pass, such as a malformed XML file, is swallowed. The
                 // prompt simply does not appear.

@@ -566,10 +566,11 @@ namespace ProjectIxtatra
             // This creates the file with the root element that SaveCarToNonPetrolList expects, so
             // the check after it finds the file already present.
             EnsureXMLExists2();
+            LoadCarNonPetrolList();
 
             if (!File.Exists(electricSavePath))
             {
-                XElement savedVehiclesXML = new XElement("Excluded List");
+                XElement savedVehiclesXML = new XElement("ExcludedList");
                 savedVehiclesXML.Save(electricSavePath);
             }
         }

@@ -42,6 +42,7 @@ namespace ProjectIxtatra
                 new XElement("Vehicles").Save(this.carSavePath);
             }
             this.startingTimer = Game.GameTime;
+            this.startingBool = true;
             this.timetosavevehciles = Game.GameTime;
         }
 
@@ -284,19 +285,17 @@ namespace ProjectIxtatra
                                             {
                                                 vehicle.Mods.WheelType = (VehicleWheelType)int.Parse(xelement2.Element("WheelType").Value);
                                             }
-                                            // This reads FrontWheels and RearWheels from the
-                                            // vehicle element, while SaveVehicle writes them
-                                            // inside Mods. When the tags are absent here, the
-                                            // values set by LoadModSafely stay in place.
-                                            bool flag12 = xelement2.Element("FrontWheels") != null && vehicle.Mods[VehicleModType.FrontWheel] != null;
+                                            // FrontWheels and RearWheels are read from Mods,
+                                            // where SaveVehicle writes them.
+                                            bool flag12 = mods.Element("FrontWheels") != null && vehicle.Mods[VehicleModType.FrontWheel] != null;
                                             if (flag12)
                                             {
-                                                vehicle.Mods[VehicleModType.FrontWheel].Index = int.Parse(xelement2.Element("FrontWheels").Value);
+                                                vehicle.Mods[VehicleModType.FrontWheel].Index = int.Parse(mods.Element("FrontWheels").Value);
                                             }
-                                            bool flag13 = xelement2.Element("RearWheels") != null && vehicle.Mods[VehicleModType.RearWheel] != null;
+                                            bool flag13 = mods.Element("RearWheels") != null && vehicle.Mods[VehicleModType.RearWheel] != null;
                                             if (flag13)
                                             {
-                                                vehicle.Mods[VehicleModType.RearWheel].Index = int.Parse(xelement2.Element("RearWheels").Value);
+                                                vehicle.Mods[VehicleModType.RearWheel].Index = int.Parse(mods.Element("RearWheels").Value);
                                             }
                                             // Blip, persistence and the wheel settings are applied
                                             // only when a Mods element exists. A record without
@@ -649,6 +648,10 @@ namespace ProjectIxtatra
             if (flag)
             {
                 this.SaveVehicle(Game.Player.Character.CurrentVehicle);
+                this.isSavingCar = true;
+                this.savedCarTimer = Game.GameTime;
+                SaveFuelForVehicle.Enabled = false;
+                DeleteFuelForVehicle.Enabled = false;
             }
         }
 

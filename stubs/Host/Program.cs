@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GTA;
 using GTA.Math;
+using GTA.Native;
 
 namespace Host
 {
@@ -27,6 +28,9 @@ goto X Y Z [HEADING]  move the player there
 vehicle MODEL         get into a new vehicle of that model
 enter / exit          get into the nearest vehicle / get out
 speed S               set the current vehicle's speed (m/s)
+prop MODEL            place a prop of that model where the player stands (a fuel pump, …)
+weapon NAME AMMO      give the player a weapon with ammo and hold it (e.g. weapon PetrolCan 1000)
+extras ID...          the extras the current vehicle has (e.g. extras 1 2)
 waypoint X Y Z        set the map waypoint
 call NAME             call a phone contact
 state                 show the player's state
@@ -85,6 +89,9 @@ blips                 list the blips on the map
                         return;
                     case "exit": HostBridge.TakePlayerOutOfVehicle(); HostBridge.Tick(); return;
                     case "speed": HostBridge.SetVehicleSpeed(player.CurrentVehicle, Number(words[1])); HostBridge.Tick(); return;
+                    case "prop": World.CreateProp(new Model(words[1]), player.Position, false, false); HostBridge.Tick(); return;
+                    case "weapon": player.Weapons.Give(Parse<WeaponHash>(words[1]), int.Parse(words[2]), true, true); HostBridge.Tick(); return;
+                    case "extras": HostBridge.SetVehicleExtras(player.CurrentVehicle, words.Skip(1).Select(int.Parse).ToArray()); HostBridge.Tick(); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "call":
                         if (!iFruitAddon2.CustomiFruit.CallContact(rest)) { Console.WriteLine("[host] no contact " + rest); return; }
@@ -116,6 +123,17 @@ blips                 list the blips on the map
             Console.WriteLine($"[state] health {player.Health} armor {player.Armor} wanted {Game.Player.WantedLevel} control {Game.Player.CanControlCharacter}");
             Vehicle vehicle = player.CurrentVehicle;
             Console.WriteLine(vehicle == null ? "[state] on foot" : $"[state] in vehicle {vehicle.Model.Hash} speed {vehicle.Speed:F1} engine {(vehicle.IsEngineRunning ? "on" : "off")}");
+            Vehicle car = vehicle ?? player.LastVehicle;
+            if (car != null)
+            {
+                VehicleModCollection mods = car.Mods;
+                string fitted = string.Join(" ", Enum.GetValues(typeof(VehicleModType)).Cast<VehicleModType>().Where(t => mods[t].Index >= 0).Select(t => t + "=" + mods[t].Index));
+                string toggles = string.Join(" ", Enum.GetValues(typeof(VehicleToggleModType)).Cast<VehicleToggleModType>().Where(t => mods[t].IsInstalled).Select(t => t.ToString()));
+                string neons = string.Join(" ", Enum.GetValues(typeof(VehicleNeonLight)).Cast<VehicleNeonLight>().Where(mods.IsNeonLightsOn).Select(n => n.ToString()));
+                string extras = string.Join(" ", Enumerable.Range(0, 16).Where(car.IsExtraOn));
+                Console.WriteLine($"[state] car plate '{mods.LicensePlate}' fuel {car.FuelLevel:F0} lock {car.LockStatus} doors open [{string.Join(" ", car.Doors.Where(d => d.IsOpen).Select(d => d.Index))}] windows down [{string.Join(" ", Enum.GetValues(typeof(VehicleWindowIndex)).Cast<VehicleWindowIndex>().Where(w => car.Windows[w].IsRolledDown))}]");
+                Console.WriteLine($"[state] car mods [{fitted}] toggles [{toggles}] colours {(int)mods.PrimaryColor}/{(int)mods.SecondaryColor} pearl {(int)mods.PearlescentColor} rims {(int)mods.RimColor} tint {mods.WindowTint} neon [{neons}] extras on [{extras}] bulletproof {!car.CanTiresBurst} xenon {Function.Call<int>(GTA.Native.Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, car)} drift {Function.Call<bool>(GTA.Native.Hash.GET_DRIFT_TYRES_SET, car)}");
+            }
         }
 
         static T Parse<T>(string name) where T : struct => (T)Enum.Parse(typeof(T), name, true);

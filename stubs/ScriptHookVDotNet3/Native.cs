@@ -373,6 +373,7 @@ namespace GTA.Native
 			}));
 			Add(Hash.DOES_EXTRA_EXIST, a => a.Vehicle(0)?.Parts.Extras.ContainsKey(a.Int(1)) ?? false);
 			Add(Hash.IS_VEHICLE_EXTRA_TURNED_ON, a => a.Vehicle(0) != null && a.Vehicle(0).Parts.Extras.TryGetValue(a.Int(1), out bool on) && on);
+			Add(Hash.SET_VEHICLE_TYRES_CAN_BURST, a => Do(a.Vehicle(0), v => v.CanTiresBurst = a.Bool(1)));
 			Add(Hash.SET_DRIFT_TYRES, a => Do(a.Vehicle(0), v => v.Parts.DriftTyres = a.Bool(1)));
 			Add(Hash.GET_DRIFT_TYRES_SET, a => a.Vehicle(0)?.Parts.DriftTyres ?? false);
 			Add(Hash.GET_POSITION_BY_SIDE_OF_ROAD, a =>

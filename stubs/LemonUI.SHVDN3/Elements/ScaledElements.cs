@@ -1,5 +1,6 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text; Draw shows nothing here (there is no screen).
+// their position, size, colour, texture and text; Draw shows nothing here (there is no screen), except that a
+// ScaledText writes its text as a [text] line when it is drawn with text it did not show last time.
 using System.Drawing;
 using GTA.UI;
 using Font = GTA.UI.Font;
@@ -90,8 +91,15 @@ namespace LemonUI.Elements
             Font = font;
         }
 
+        string lastDrawn;
+
         public void Draw()
         {
+            if (Text == lastDrawn)
+                return;
+            lastDrawn = Text;
+            if (!string.IsNullOrEmpty(Text))
+                new TextElement(Text, Position, Scale).Draw();
         }
     }
 }
