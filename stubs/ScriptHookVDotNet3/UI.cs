@@ -103,7 +103,7 @@ namespace GTA.UI
 				if (text[i] == '~')
 				{
 					int end = text.IndexOf('~', i + 1);
-					if (end > i && end - i <= 12)
+					if (end > i && end - i <= 12 && text.IndexOf(' ', i, end - i) < 0)
 					{
 						string token = text.Substring(i + 1, end - i - 1);
 						if (token == "n")
