@@ -399,7 +399,7 @@ namespace GTA.Native
 			Add(Hash.IS_VEHICLE_MOD_INSTALLED, a => a.Vehicle(0) != null && a.Int(2) >= 0 && a.Vehicle(0).Parts.GetMod(a.Int(1)) == a.Int(2));
 			Add(Hash.TOGGLE_VEHICLE_MOD, a => Do(a.Vehicle(0), v => v.Parts.Toggles[a.Int(1)] = a.Bool(2)));
 			Add(Hash.IS_TOGGLE_MOD_ON, a => a.Vehicle(0) != null && a.Vehicle(0).Parts.Toggles.TryGetValue(a.Int(1), out bool on) && on);
-			Add(Hash.SET_VEHICLE_WHEEL_TYPE, a => Do(a.Vehicle(0), v => v.Parts.WheelType = a.Int(1)));
+			Add(Hash.SET_VEHICLE_WHEEL_TYPE, a => Do(a.Vehicle(0), v => v.Parts.SetWheelType(a.Int(1))));
 			Add(Hash.GET_VEHICLE_WHEEL_TYPE, a => a.Vehicle(0)?.Parts.WheelType ?? 0);
 			Add(Hash.SET_VEHICLE_COLOURS, a => Do(a.Vehicle(0), v =>
 			{

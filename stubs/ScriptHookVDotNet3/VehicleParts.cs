@@ -53,6 +53,17 @@ namespace GTA
 				Mods[type] = index;
 		}
 
+		// Another wheel type puts the stock wheels back on, as the game does.
+		internal void SetWheelType(int type)
+		{
+			if (type != WheelType)
+			{
+				Mods.Remove((int)VehicleModType.FrontWheel);
+				Mods.Remove((int)VehicleModType.RearWheel);
+			}
+			WheelType = type;
+		}
+
 		internal int GetModCount(int type) => ModCounts.TryGetValue(type, out int v) ? v : Native.NativeState.DefaultModCount;
 
 		internal float DoorAngle(int door) => DoorAngles.TryGetValue(door, out float v) ? v : 0f;
@@ -176,7 +187,7 @@ namespace GTA
 		public VehicleWheelType WheelType
 		{
 			get => (VehicleWheelType)Parts.WheelType;
-			set => Parts.WheelType = (int)value;
+			set => Parts.SetWheelType((int)value);
 		}
 
 		public int Livery
