@@ -68,12 +68,13 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
-        public void VehicleMenuOpensHoodAndWindowAndSwapsTheSpeedUnit()
+        public void VehicleMenuStartsTheEngineOpensHoodAndWindowAndSwapsTheSpeedUnit()
         {
             string output = HostRun.Started().Play(Nav("frames 5", "vehicle taxi", "speed 10", "key F11", "D", "A",
-                "U5", "A", "D4", "A", "C", "D", "A", "A", "A", "state", "C3",
+                "U3", "A", "U2", "A", "D4", "A", "C", "D", "A", "A", "A", "state", "C3",
                 "D", "A", "A", "A", "A", "frames 2", "U", "A", "frames 2"));
 
+            Assert.Contains("speed 10.0 engine on", output);
             Assert.Contains("doors open [Hood] windows down [FrontLeftWindow]", output);
             Assert.Contains("[text] KPH", output);
             Assert.Contains("[text] MPH", output);
