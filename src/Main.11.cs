@@ -119,10 +119,10 @@ namespace ProjectIxtatra
                 Game.DisableControlThisFrame(Control.Phone);
             }
 
-            // This second pass repeats the proximity and open logic above. If both passes see the
-            // same key press in one tick, the first has already set LsCustomsMenuOpen, so the
-            // second does not open the menu again.
-            if (File.Exists(tuningShopPath))
+            // This second pass repeats the proximity and open logic above, in a vehicle only. If
+            // both passes see the same key press in one tick, the first has already set
+            // LsCustomsMenuOpen, so the second does not open the menu again.
+            if (File.Exists(tuningShopPath) && Game.Player.Character.IsInVehicle())
             {
                 // Any exception in this pass, such as a malformed XML file, is swallowed. The
                 // prompt simply does not appear.
@@ -413,6 +413,50 @@ namespace ProjectIxtatra
             MenuPool.Add(PerformanceMenu);
             MenuPool.Add(LightsMenu);
             MenuPool.Add(PlateMenu);
+            // Each slot starts at the part the car has now, which closing a part menu without
+            // buying puts back.
+            slot0 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 0);
+            slot1 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 1);
+            slot2 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 2);
+            slot3 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 3);
+            slot4 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 4);
+            slot5 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 5);
+            slot6 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 6);
+            slot7 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 7);
+            slot8 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 8);
+            slot9 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 9);
+            slot10 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 10);
+            slot11 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 11);
+            slot12 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 12);
+            slot13 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 13);
+            slot14 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 14);
+            slot15 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 15);
+            slot16 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 16);
+            slot17 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 17);
+            slot19 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 19);
+            slot20 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 20);
+            slot25 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 25);
+            slot26 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 26);
+            slot27 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 27);
+            slot28 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 28);
+            slot29 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 29);
+            slot30 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 30);
+            slot31 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 31);
+            slot32 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 32);
+            slot33 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 33);
+            slot34 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 34);
+            slot35 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 35);
+            slot36 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 36);
+            slot37 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 37);
+            slot38 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 38);
+            slot39 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 39);
+            slot40 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 40);
+            slot41 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 41);
+            slot42 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 42);
+            slot43 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 43);
+            slot44 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 44);
+            slot45 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 45);
+            slot48 = Function.Call<int>(Hash.GET_VEHICLE_MOD, car, 48);
             GetSlot0(Game.Player.Character.CurrentVehicle);
             GetSlot1(Game.Player.Character.CurrentVehicle);
             GetSlot2(Game.Player.Character.CurrentVehicle);

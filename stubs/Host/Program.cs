@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GTA;
 using GTA.Math;
+using GTA.Native;
 
 namespace Host
 {
@@ -43,6 +44,7 @@ wanted N              set the player's wanted level
 street NAME           the street the game names where the player is
 hitch                 back onto the nearest other vehicle (a trailer) and hook it to yours
 damage N              your vehicle (on foot: the nearest one) takes N damage
+extras ID...          the extras the current vehicle has (e.g. extras 1 2)
 waypoint X Y Z        set the map waypoint
 follow                go where the GPS route leads (the newest blip showing a route, else the waypoint)
 call NAME             call a phone contact
@@ -171,6 +173,7 @@ blips                 list the blips on the map
                         damaged.BodyHealth -= int.Parse(words[1]);
                         HostBridge.Tick();
                         return;
+                    case "extras": HostBridge.SetVehicleExtras(player.CurrentVehicle, words.Skip(1).Select(int.Parse).ToArray()); HostBridge.Tick(); return;
                     case "waypoint": HostBridge.SetWaypoint(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); return;
                     case "follow":
                         Blip route = World.GetAllBlips().LastOrDefault(b => b.ShowRoute);
@@ -215,6 +218,17 @@ blips                 list the blips on the map
             Console.WriteLine($"[state] radar {(GTA.UI.Hud.IsRadarVisible ? "shown" : "hidden")} hair {player.Style[PedComponentType.Hair].Index}");
             Vehicle vehicle = player.CurrentVehicle;
             Console.WriteLine(vehicle == null ? "[state] on foot" : $"[state] in vehicle {vehicle.Model.Hash} speed {vehicle.Speed:F1} engine {(vehicle.IsEngineRunning ? "on" : "off")}");
+            Vehicle car = vehicle ?? player.LastVehicle;
+            if (car != null)
+            {
+                VehicleModCollection mods = car.Mods;
+                string fitted = string.Join(" ", Enum.GetValues(typeof(VehicleModType)).Cast<VehicleModType>().Where(t => mods[t].Index >= 0).Select(t => t + "=" + mods[t].Index));
+                string toggles = string.Join(" ", Enum.GetValues(typeof(VehicleToggleModType)).Cast<VehicleToggleModType>().Where(t => mods[t].IsInstalled).Select(t => t.ToString()));
+                string neons = string.Join(" ", Enum.GetValues(typeof(VehicleNeonLight)).Cast<VehicleNeonLight>().Where(mods.IsNeonLightsOn).Select(n => n.ToString()));
+                string extras = string.Join(" ", Enumerable.Range(0, 16).Where(car.IsExtraOn));
+                Console.WriteLine($"[state] car plate '{mods.LicensePlate}' fuel {car.FuelLevel:F0} lock {car.LockStatus} doors open [{string.Join(" ", car.Doors.Where(d => d.IsOpen).Select(d => d.Index))}] windows down [{string.Join(" ", Enum.GetValues(typeof(VehicleWindowIndex)).Cast<VehicleWindowIndex>().Where(w => car.Windows[w].IsRolledDown))}]");
+                Console.WriteLine($"[state] car mods [{fitted}] toggles [{toggles}] colours {(int)mods.PrimaryColor}/{(int)mods.SecondaryColor} pearl {(int)mods.PearlescentColor} rims {(int)mods.RimColor} tint {mods.WindowTint} neon [{neons}] extras on [{extras}] bulletproof {!car.CanTiresBurst} xenon {Function.Call<int>(GTA.Native.Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, car)} drift {Function.Call<bool>(GTA.Native.Hash.GET_DRIFT_TYRES_SET, car)}");
+            }
         }
 
         static T Parse<T>(string name) where T : struct => (T)Enum.Parse(typeof(T), name, true);
