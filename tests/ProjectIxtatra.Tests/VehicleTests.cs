@@ -72,7 +72,7 @@ namespace ProjectIxtatra.Tests
         {
             string output = HostRun.Started().Play(Nav("frames 5", "vehicle taxi", "speed 10", "key F11", "D", "A",
                 "U3", "A", "U2", "A", "D4", "A", "C", "D", "A", "A", "A", "state", "C3",
-                "D", "A", "A", "A", "A", "frames 2", "U", "A", "frames 2"));
+                "D", "A", "A", "A", "frames 2", "U", "A", "frames 2"));
 
             Assert.Contains("speed 10.0 engine on", output);
             Assert.Contains("doors open [Hood] windows down [FrontLeftWindow]", output);
