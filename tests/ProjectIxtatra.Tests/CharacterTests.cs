@@ -14,43 +14,6 @@ namespace ProjectIxtatra.Tests
         const string Barber = "goto 136.826 -1708.373 29.291";
         const string Surgeon = "goto 344.5263 -1397.935 32.509";
 
-        /// <summary>
-        /// A step that starts with a lower-case word is a host command as it stands; any other is menu keys, one frame
-        /// after each: "R3" presses FrontendRight three times (U, D, L, R, A accept, C cancel), "W2" lets 2 frames pass.
-        /// </summary>
-        static string[] Keys(params string[] steps)
-        {
-            var names = new Dictionary<char, string>
-            {
-                ['U'] = "FrontendUp", ['D'] = "FrontendDown", ['L'] = "FrontendLeft",
-                ['R'] = "FrontendRight", ['A'] = "FrontendAccept", ['C'] = "FrontendCancel",
-            };
-            var commands = new List<string>();
-            foreach (string step in steps)
-            {
-                if (char.IsLower(step[0]))
-                {
-                    commands.Add(step);
-                    continue;
-                }
-                foreach (string key in step.Split(' '))
-                {
-                    int times = key.Length == 1 ? 1 : int.Parse(key.Substring(1));
-                    if (key[0] == 'W')
-                    {
-                        commands.Add("frames " + times);
-                        continue;
-                    }
-                    for (int i = 0; i < times; i++)
-                    {
-                        commands.Add("control " + names[key[0]]);
-                        commands.Add("frames 1");
-                    }
-                }
-            }
-            return commands.ToArray();
-        }
-
         static string Last(string output, string start) =>
             output.Split('\n').Select(l => l.TrimEnd('\r')).Last(l => l.StartsWith(start));
 
@@ -62,7 +25,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = new HostRun();
             // Male, then Customize › Name, then back and Save & Exit.
-            string output = game.Play(Keys("frames 3", "R3 A D A D5", "type Sam", "A W2 C D A W2", "state", "look"));
+            string output = game.Play(HostRun.Keys("frames 3", "R3 A D A D5", "type Sam", "A W2 C D A W2", "state", "look"));
 
             Assert.Contains("[notification] WELCOME", output);
             Assert.Contains("[state] position X:75.61429 Y:-1394.83 Z:29.37724", output);
@@ -82,7 +45,7 @@ namespace ProjectIxtatra.Tests
             var game = new HostRun();
             // Male › Customize: Heritage preset, Features nose width and peak, Appearance hair, hair colour, facial
             // hair and eye colour, the female walk; then Save & Exit.
-            string output = game.Play(Keys("frames 3", "R3 A D A", "A R2 C", "D A R D R3 C", "D A R2 D R D R D4 R3 C",
+            string output = game.Play(HostRun.Keys("frames 3", "R3 A D A", "A R2 C", "D A R D R3 C", "D A R2 D R D R D4 R3 C",
                 "D R", "look", "C D A W2"));
             string config = game.Ini("CustomPedConfig.ini");
 
@@ -110,7 +73,7 @@ namespace ProjectIxtatra.Tests
                 .WithIni("<Weapons><Weapon Name=\"Pistol\" Hash=\"453432689\" Ammo=\"40\" /></Weapons>", "Weapons.xml");
 
             // Settings › Ped Settings › Load Your Custom Ped.
-            string output = game.Play(Keys("frames 2", "key F11", "frames 2", "D2 A D2 A A", "look", "state"));
+            string output = game.Play(HostRun.Keys("frames 2", "key F11", "frames 2", "D2 A D2 A A", "look", "state"));
 
             Assert.Contains("[ped] model mp_f_freemode_01 walk move_f@generic", output);
             Assert.Contains("p0=3/1", Last(output, "[ped] clothes"));
@@ -124,7 +87,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = Freemode();
             // Preset 1, then Features › Nose Width -0.8; close both menus.
-            string output = game.Play(Keys("frames 2", Surgeon, "frames 2", "control Context", "frames 2", "look", "state",
+            string output = game.Play(HostRun.Keys("frames 2", Surgeon, "frames 2", "control Context", "frames 2", "look", "state",
                 "R D2 A R2 C C W3", "look", "state"));
             string config = game.Ini("CustomPedConfig.ini");
 
@@ -142,7 +105,7 @@ namespace ProjectIxtatra.Tests
         public void BarberChangesHairFacialHairEyebrowsAndTheirColoursAndSavesThem()
         {
             var game = Freemode();
-            string output = game.Play(Keys("frames 2", Barber, "frames 2", "control Context", "frames 2",
+            string output = game.Play(HostRun.Keys("frames 2", Barber, "frames 2", "control Context", "frames 2",
                 "R2 D R3 D R2 D R D R3 D R", "look", "C W2", "state"));
             string config = game.Ini("CustomPedConfig.ini");
 
@@ -162,7 +125,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = Freemode();
             // Hair 2 at the barber, then the surgeon's closing save writes every value again.
-            game.Play(Keys("frames 2", Barber, "frames 2", "control Context", "frames 2", "R2 C W2",
+            game.Play(HostRun.Keys("frames 2", Barber, "frames 2", "control Context", "frames 2", "R2 C W2",
                 Surgeon, "frames 2", "control Context", "frames 2", "C W3"));
 
             Assert.Contains("Hair Number = 2", game.Ini("CustomPedConfig.ini"));
@@ -173,7 +136,7 @@ namespace ProjectIxtatra.Tests
         {
             var game = Freemode();
             // Head › Hats 2, Hat Color 2; Legs › Pants 3; save "Casual" and "Work"; recolour the hat; wear "Casual".
-            string output = game.Play(Keys("frames 2", Binco, "frames 2", "control Context", "frames 2",
+            string output = game.Play(HostRun.Keys("frames 2", Binco, "frames 2", "control Context", "frames 2",
                 "A R3 D R2 C D2 A R4 C D3", "type Casual", "A W2", "type Work", "A W2", "look",
                 "U5 A R C D6 A W2", "look"));
             string outfits = game.Ini("PedOutfits.xml");
@@ -191,7 +154,7 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void ClothingShopIsOnlyForTheFreemodeCharacters()
         {
-            string output = HostRun.Started().Play(Keys("frames 2", Binco, "frames 2", "control Context", "frames 2"));
+            string output = HostRun.Started().Play(HostRun.Keys("frames 2", Binco, "frames 2", "control Context", "frames 2"));
 
             Assert.DoesNotContain("MENU:  | Clothing", output);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -30,6 +31,43 @@ namespace ProjectIxtatra.Tests
         /// <summary>A game folder whose PS.ini says first run is done.</summary>
         public static HostRun Started(string moreIni = "") =>
             new HostRun().WithIni("[Persistent Settings]\nIs First Time = False\nPlayer Name = Tester\n" + moreIni);
+
+        /// <summary>
+        /// A step that starts with a lower-case word is a host command as it stands; any other is menu keys, one frame
+        /// after each: "R3" presses FrontendRight three times (U, D, L, R, A accept, C cancel), "W2" lets 2 frames pass.
+        /// </summary>
+        public static string[] Keys(params string[] steps)
+        {
+            var names = new Dictionary<char, string>
+            {
+                ['U'] = "FrontendUp", ['D'] = "FrontendDown", ['L'] = "FrontendLeft",
+                ['R'] = "FrontendRight", ['A'] = "FrontendAccept", ['C'] = "FrontendCancel",
+            };
+            var commands = new List<string>();
+            foreach (string step in steps)
+            {
+                if (char.IsLower(step[0]))
+                {
+                    commands.Add(step);
+                    continue;
+                }
+                foreach (string key in step.Split(' '))
+                {
+                    int times = key.Length == 1 ? 1 : int.Parse(key.Substring(1));
+                    if (key[0] == 'W')
+                    {
+                        commands.Add("frames " + times);
+                        continue;
+                    }
+                    for (int i = 0; i < times; i++)
+                    {
+                        commands.Add("control " + names[key[0]]);
+                        commands.Add("frames 1");
+                    }
+                }
+            }
+            return commands.ToArray();
+        }
 
         public string Ini(string file = "PS.ini") => File.ReadAllText(Path.Combine(Settings, file));
 

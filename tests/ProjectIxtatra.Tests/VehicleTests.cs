@@ -13,34 +13,11 @@ namespace ProjectIxtatra.Tests
         /// Menu moves as the host takes them: "D3" is FrontendDown three times, "A" accept, "U" up, "C" cancel; each
         /// press gets a frame of its own so a repeated press counts again. Anything else is a host command.
         /// </summary>
-        static string[] Nav(params string[] steps)
-        {
-            var names = new Dictionary<char, string> { ['U'] = "FrontendUp", ['D'] = "FrontendDown", ['A'] = "FrontendAccept", ['C'] = "FrontendCancel" };
-            var commands = new List<string>();
-            foreach (string step in steps)
-            {
-                if (names.ContainsKey(step[0]) && step.Skip(1).All(char.IsDigit))
-                {
-                    int times = step.Length > 1 ? int.Parse(step.Substring(1)) : 1;
-                    for (int i = 0; i < times; i++)
-                    {
-                        commands.Add("control " + names[step[0]]);
-                        commands.Add("frames 1");
-                    }
-                }
-                else
-                {
-                    commands.Add(step);
-                }
-            }
-            return commands.ToArray();
-        }
-
         static HostRun AtShop(int bank) => HostRun.Started("[MONEY]\nBank Balance = " + bank + "\n").WithIni(Spot, "TuningShops.xml");
 
         /// <summary>In a vehicle at the spot: Context opens the shop, the service charge is paid, Customize opens.</summary>
         static string[] InShop(params string[] steps) =>
-            Nav(new[] { "frames 5", "vehicle taxi", "state", "control Context", "frames 2", "A", "A" }.Concat(steps).ToArray());
+            HostRun.Keys(new[] { "frames 5", "vehicle taxi", "state", "control Context", "frames 2", "A", "A" }.Concat(steps).ToArray());
 
         static string Bank(string output) => output.Split('\n').Last(l => l.StartsWith("[state] cash"));
 
@@ -70,7 +47,7 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void VehicleMenuStartsTheEngineOpensHoodAndWindowAndSwapsTheSpeedUnit()
         {
-            string output = HostRun.Started().Play(Nav("frames 5", "vehicle taxi", "speed 10", "key F11", "D", "A",
+            string output = HostRun.Started().Play(HostRun.Keys("frames 5", "vehicle taxi", "speed 10", "key F11", "D", "A",
                 "U3", "A", "U2", "A", "D4", "A", "C", "D", "A", "A", "A", "state", "C3",
                 "D", "A", "A", "A", "frames 2", "U", "A", "frames 2"));
 
@@ -85,9 +62,9 @@ namespace ProjectIxtatra.Tests
         public void ExcludedVehicleIsLoadedAtStartAndCanUseFuelAgain()
         {
             var run = HostRun.Started();
-            string first = run.Play(Nav("frames 5", "vehicle taxi", "key F11", "D", "A", "D3", "A", "frames 2"));
+            string first = run.Play(HostRun.Keys("frames 5", "vehicle taxi", "key F11", "D", "A", "D3", "A", "frames 2"));
             string excluded = File.ReadAllText(Path.Combine(run.Settings, "ExcludedVehicles.xml"));
-            string second = run.Play(Nav("frames 5", "vehicle taxi", "key X", "wait 10100", "state",
+            string second = run.Play(HostRun.Keys("frames 5", "vehicle taxi", "key X", "wait 10100", "state",
                 "key F11", "D", "A", "D4", "A", "frames 2"));
 
             Assert.Contains("will no longer use fuel", first);
@@ -137,7 +114,7 @@ namespace ProjectIxtatra.Tests
         public void SavedVehicleGetsABlipIsRestoredOnTheNextStartAndLocks()
         {
             var run = HostRun.Started();
-            string saved = run.Play(Nav("frames 5", "goto 10 20 30", "vehicle taxi", "key F11", "D", "A", "D", "A", "frames 2", "blips"));
+            string saved = run.Play(HostRun.Keys("frames 5", "goto 10 20 30", "vehicle taxi", "key F11", "D", "A", "D", "A", "frames 2", "blips"));
             string restored = run.Play("frames 200", "blips", "goto 11 20 30", "frames 2", "control Context", "frames 2", "state");
 
             Assert.Contains("has been saved", saved);
@@ -153,7 +130,7 @@ namespace ProjectIxtatra.Tests
         public void DeletedVehicleLosesItsRecordAndBlip()
         {
             var run = HostRun.Started();
-            string output = run.Play(Nav("frames 5", "vehicle taxi", "key F11", "D", "A", "D", "A", "wait 3100", "D", "A", "frames 2", "blips"));
+            string output = run.Play(HostRun.Keys("frames 5", "vehicle taxi", "key F11", "D", "A", "D", "A", "wait 3100", "D", "A", "frames 2", "blips"));
 
             Assert.Contains("deleted from world", output);
             Assert.DoesNotContain("[blip] TAXI", output);
@@ -178,7 +155,7 @@ namespace ProjectIxtatra.Tests
         public void SaveTuningSpotThenContextInAVehicleOpensTheShop()
         {
             var run = HostRun.Started();
-            string output = run.Play(Nav("frames 5", "goto 100 200 30", "key F11", "D2", "A", "D", "A", "U", "A", "frames 2", "C3",
+            string output = run.Play(HostRun.Keys("frames 5", "goto 100 200 30", "key F11", "D2", "A", "D", "A", "U", "A", "frames 2", "C3",
                 "vehicle taxi", "goto 100 203 30", "control Context", "frames 2"));
 
             Assert.Contains("[text] Tuning spot saved successfully.", output);
@@ -261,7 +238,7 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void PaintExtrasAndPlateTextApply()
         {
-            string output = AtShop(5000).Play(Nav(new[] { "frames 5", "vehicle taxi", "extras 1", "control Context", "frames 2", "A", "A",
+            string output = AtShop(5000).Play(HostRun.Keys(new[] { "frames 5", "vehicle taxi", "extras 1", "control Context", "frames 2", "A", "A",
                 "U4", "A", "A", "A", "D", "C3", "U", "A", "A", "frames 1", "C", "D4", "A", "D", "type IXTATRA", "A", "frames 2", "state" }));
 
             Assert.Contains("colours 27/0", output);
