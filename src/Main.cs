@@ -92,10 +92,6 @@ namespace ProjectIxtatra
         float trailerHeading = 0;
         bool isDeliveryActive = false;
         /// <summary>
-        /// These enum values have implicit integers starting at 0 with Off. Reordering the names
-        /// changes any stored or compared integer values.
-        /// </summary>
-        /// <summary>
         /// This field starts at Off; the job's state machine begins there.
         /// </summary>
         private GasDeliveryStates gasDeliveryStates = GasDeliveryStates.Off;
@@ -1080,11 +1076,6 @@ namespace ProjectIxtatra
         Ped boltPassenger2 = null;
         Ped boltPassenger3 = null;
         Vehicle boltVehicle = null;
-        /// <summary>
-        /// The enum lists a fixed stage order for three passengers in sequence. Stages are plain
-        /// enum values, so the order depends on how the code advances the field, not on the enum
-        /// itself.
-        /// </summary>
         private BoltJobStates boltJobStates = BoltJobStates.Off;
         Vector3 boltTargetLocation = Vector3.Zero;
         Vector3 boltPos = Vector3.Zero;
