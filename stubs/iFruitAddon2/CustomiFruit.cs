@@ -1,7 +1,7 @@
 // Stand-in for iFruitAddon2's CustomiFruit: the player's phone with its contact list.
 //
 // Host entry (how the player places a call):
-//   CustomiFruit.CallContact(string name)  static; calls on CustomiFruit.Current, the most recently created phone.
+//   CustomiFruit.CallContact(string name)  static; calls on the most recently created phone.
 //   phone.Call(string name)                calls on that phone.
 // Both look the name up among the phone's Contacts (case-insensitive, first listed wins) and return false when no
 // listed contact has that name. A placed call connects on the phone's next Update() (the script runs it every
@@ -24,22 +24,11 @@ namespace iFruitAddon2
             current = this;
         }
 
-        /// <summary>The most recently created phone, or null before any.</summary>
-        public static CustomiFruit Current
-        {
-            get { return current; }
-        }
-
         public List<iFruitContact> Contacts { get; private set; }
 
-        public Wallpaper CurrentWallpaper { get; private set; }
-
-        /// <summary>The contact whose call has connected and not been closed yet, or null.</summary>
-        public iFruitContact InCallWith { get; private set; }
-
+        /// <summary>There is no phone screen here, so the wallpaper shows nowhere.</summary>
         public void SetWallpaper(Wallpaper wallpaper)
         {
-            CurrentWallpaper = wallpaper;
         }
 
         /// <summary>Places a call to the listed contact with this name on the most recently created phone.</summary>
@@ -65,7 +54,6 @@ namespace iFruitAddon2
         public void Close(int delay = 0)
         {
             dialling = null;
-            InCallWith = null;
         }
 
         /// <summary>The phone's tick: connects a placed call whose contact is still listed.</summary>
@@ -81,7 +69,6 @@ namespace iFruitAddon2
             {
                 return;
             }
-            InCallWith = contact;
             Console.Out.WriteLine("[phone] calling " + contact.Name);
             contact.OnAnswered();
         }
