@@ -9,32 +9,24 @@
 //     HostBridge.KeyDown(keys) / KeyUp(keys) / PressKey(keys)
 //                                         raise KeyDown / KeyUp (System.Windows.Forms.KeyEventArgs) on every
 //                                         running script; Game.IsKeyPressed sees the key while it is down.
-//     HostBridge.Scripts, AbortAll()      the running scripts; abort them (raises Aborted).
-//     HostBridge.RethrowScriptErrors      false (default): an exception in a script's event is written as an
-//                                         "[error] …" line and aborts that script, as the real host does;
-//                                         true: the exception is thrown to the caller.
+//                                         An exception in a script's event is written as an "[error] …" line and
+//                                         aborts that script, as the real host does.
 //   Input
 //     PressControl(c)                     pressed for the next frame only (just pressed in it, released after).
 //     HoldControl(c) / ReleaseControl(c)  held from the next frame on / let go (just released in the next frame).
-//     SetControlValue(c, v)               the normal (0..1, or -1..1 for axes) a control reports.
 //     SetCursor(x, y)                     the cursor position as normals 0..1 (controls CursorX 239 / CursorY 240).
 //     QueueUserInput(text)                what the next Game.GetUserInput returns (queued in order).
 //   World
-//     Player                              the player (Game.Player); MovePlayer(position[, heading]).
+//     MovePlayer(position[, heading])     moves the player (with the car they drive).
 //     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
 //     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
 //     Damage(entity, weapon, bone, amount)   a hit: takes health, and the entity remembers weapon and bone.
 //     KillPed(ped, weapon)                kills a ped; the weapon becomes its cause of death.
-//     SetWaypoint(position) / ClearWaypoint().
-//     SetStreetName(name) / SetZoneName(name)   what World.GetStreetName / GetZoneLocalizedName answer.
-//     SetLabelText(label, text)           a game text label (GET_LABEL_TEXT / Game.GetLocalizedString).
-//     SetModCount(vehicle, type, count) / DefaultModCount   the mods a vehicle offers per type (default 4).
+//     SetWaypoint(position).
+//     SetStreetName(name)                 what World.GetStreetName answers.
 //     SetVehicleExtras(vehicle, ids…)     the extras a vehicle has (DOES_EXTRA_EXIST).
-//     SetClothingCounts(drawables, textures)   drawables / textures per clothing slot (defaults 10 / 4).
-//     RegisterVehicleModel(name, type, class, seats)   game data for a vehicle model.
 //     PlayerLook()                        the player ped's model, walk, clothing, weapons and face, and the camera seen
 //                                         through, as text lines.
-//     GameTime / PassTime(ms)             game time in ms; let time pass without running frames.
 //     Reset()                             a fresh game: empties the world, new player, time 0, input cleared,
 //                                         running scripts forgotten (for starting another Main in one process).
 //
@@ -50,14 +42,6 @@ namespace GTA
 	public static class HostBridge
 	{
 		public const int FrameMs = GameState.FrameMs;
-
-		public static bool RethrowScriptErrors { get; set; }
-
-		public static IReadOnlyList<Script> Scripts => Script.Running.ToArray();
-
-		public static Player Player => GameState.Player;
-
-		public static int GameTime => GameState.GameTime;
 
 		public static void Reset()
 		{
@@ -85,8 +69,6 @@ namespace GTA
 				Tick();
 		}
 
-		public static void PassTime(int ms) => GameState.AdvanceTime(ms);
-
 		public static void KeyDown(Keys keyData)
 		{
 			Input.KeysDown.Add(keyData & Keys.KeyCode);
@@ -103,19 +85,10 @@ namespace GTA
 				Run(script, s => s.RaiseKeyUp(e));
 		}
 
-		public static void KeyDown(KeyEventArgs e) => KeyDown(e.KeyData);
-		public static void KeyUp(KeyEventArgs e) => KeyUp(e.KeyData);
-
 		public static void PressKey(Keys keyData)
 		{
 			KeyDown(keyData);
 			KeyUp(keyData);
-		}
-
-		public static void AbortAll()
-		{
-			foreach (Script script in Script.Running.ToArray())
-				Run(script, s => s.Abort());
 		}
 
 		static void Run(Script script, Action<Script> action)
@@ -126,8 +99,6 @@ namespace GTA
 			}
 			catch (Exception ex)
 			{
-				if (RethrowScriptErrors)
-					throw;
 				Console.Out.WriteLine("[error] " + script.Name + ": " + ex);
 				script.Abort();
 			}
@@ -136,11 +107,6 @@ namespace GTA
 		public static void PressControl(Control control) => Input.Press((int)control, false);
 		public static void HoldControl(Control control) => Input.Press((int)control, true);
 		public static void ReleaseControl(Control control) => Input.Release((int)control);
-
-		public static void SetControlValue(Control control, float value)
-		{
-			Input.Value[(int)control] = value;
-		}
 
 		public static void SetCursor(float x, float y)
 		{
@@ -213,38 +179,12 @@ namespace GTA
 			GameState.WaypointActive = true;
 		}
 
-		public static void ClearWaypoint()
-		{
-			GameState.WaypointActive = false;
-		}
-
 		public static void SetStreetName(string name) => GameState.StreetName = name ?? "";
-		public static void SetZoneName(string name) => GameState.ZoneName = name ?? "";
-
-		public static void SetLabelText(string label, string text) => Native.NativeState.LabelTexts[label] = text;
-
-		public static int DefaultModCount
-		{
-			get => Native.NativeState.DefaultModCount;
-			set => Native.NativeState.DefaultModCount = value;
-		}
-
-		public static void SetModCount(Vehicle vehicle, VehicleModType type, int count)
-		{
-			vehicle.Parts.ModCounts[(int)type] = count;
-		}
-
 		public static void SetVehicleExtras(Vehicle vehicle, params int[] extraIds)
 		{
 			vehicle.Parts.Extras.Clear();
 			foreach (int id in extraIds)
 				vehicle.Parts.Extras[id] = false;
-		}
-
-		public static void SetClothingCounts(int drawables, int textures)
-		{
-			Native.NativeState.DrawableCount = drawables;
-			Native.NativeState.TextureCount = textures;
 		}
 
 		public static string PlayerLook()
@@ -270,11 +210,6 @@ namespace GTA
 			foreach (var o in ped.Overlays)
 				text.Append(" o").Append(o.Key).Append('=').Append(o.Value[0]).Append('/').Append(o.Value[1]);
 			return text.ToString();
-		}
-
-		public static void RegisterVehicleModel(string name, VehicleType type, VehicleClass vehicleClass, int seats, bool lawEnforcement = false)
-		{
-			ModelInfo.SetVehicle(name, type, vehicleClass, seats, lawEnforcement);
 		}
 	}
 }
