@@ -250,9 +250,8 @@ namespace ProjectIxtatra
                         }
                         ModSlotMenu11.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu11.SelectedItem.AltTitle = "";
-                        // slot11 keeps the vehicle's mod index, not the row index. Because
-                        // SetSlot11 applies the row index with no offset, a purchase of row n
-                        // stores n.
+                        // slot11 keeps the vehicle's mod index, not the row index: a purchase of
+                        // row n stores n - 1.
                         slot11 = Function.Call<int>(GTA.Native.Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 11);
 
                         ShowCustomNoti($"Purchased for ${price}", Color.Aqua);
@@ -286,9 +285,8 @@ namespace ProjectIxtatra
         private void SetSlot11(object sender, SelectedEventArgs e)
         {
 
-            // Unlike slot 10, the selected row index is passed straight through with no -1 offset.
-            // Row 0 here applies mod index 0, and SelCat can only be -1 if no row is selected.
-            int SelCat = ModSlotMenu11.SelectedIndex;
+            // As in slot 10, row 0 is the stock entry (mod index -1) and row n fits mod n - 1.
+            int SelCat = ModSlotMenu11.SelectedIndex - 1;
 
             if (SelCat == -1)
             {
@@ -411,7 +409,7 @@ namespace ProjectIxtatra
         private void SetSlot12(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = ModSlotMenu12.SelectedIndex;
+            int SelCat = ModSlotMenu12.SelectedIndex - 1;
 
             if (SelCat == -1)
             {
@@ -533,7 +531,7 @@ namespace ProjectIxtatra
         private void SetSlot13(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = ModSlotMenu13.SelectedIndex;
+            int SelCat = ModSlotMenu13.SelectedIndex - 1;
 
             if (SelCat == -1)
             {
@@ -608,8 +606,7 @@ namespace ProjectIxtatra
                         ModSlotMenu14.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu14.SelectedItem.AltTitle = "";
                         // This is read back from the previewed vehicle in the same way as slot10.
-                        // The horn preview comes from SetSlot14, which applies the row index with
-                        // no offset.
+                        // The horn preview comes from SetSlot14.
                         slot14 = Function.Call<int>(GTA.Native.Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 14);
 
                         ShowCustomNoti("Purchased for $50", Color.Aqua);
@@ -643,9 +640,8 @@ namespace ProjectIxtatra
         private void SetSlot14(object sender, SelectedEventArgs e)
         {
 
-            // This uses the same direct row-to-index mapping as slots 11 to 13, unlike the -1
-            // offset in slot 10.
-            int SelCat = ModSlotMenu14.SelectedIndex;
+            // This uses the same row-to-index mapping as slots 10 to 13: row n fits mod n - 1.
+            int SelCat = ModSlotMenu14.SelectedIndex - 1;
 
             if (SelCat == -1)
             {

@@ -146,13 +146,13 @@ namespace ProjectIxtatra
         /// </summary>
         void SetSlot15(object sender, SelectedEventArgs e)
         {
-            // The menu index is used directly as the mod index.
-            int num = ModSlotMenu15.SelectedIndex;
+            // Row 0 is the stock entry (mod index -1), so row n fits mod n - 1.
+            int num = ModSlotMenu15.SelectedIndex - 1;
             if (num == -1)
             {
                 Vehicle veh = Game.Player.Character.CurrentVehicle;
                 Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-                Function.Call(Hash.SET_VEHICLE_MOD, veh, 15, 4, false);
+                Function.Call(Hash.SET_VEHICLE_MOD, veh, 15, -1, false);
             }
             else
             {

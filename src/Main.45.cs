@@ -164,6 +164,8 @@ namespace ProjectIxtatra
                         DrinkAmount = 100;
                         FoodAmount = 100;
                         BankBalance = 5000;
+                        UltimateConfig.SetValue("MONEY", "Bank Balance", BankBalance);
+                        UltimateConfig.Save();
                         Game.Player.Character.Weapons.RemoveAll();
                         cam2 = Camera.Create("DEFAULT_SCRIPTED_CAMERA", true);
                         ScriptCameraDirector.StartRendering();

@@ -30,6 +30,8 @@ namespace ProjectIxtatra.Tests
             Assert.Contains("[notification] WELCOME", output);
             Assert.Contains("[state] position X:75.61429 Y:-1394.83 Z:29.37724", output);
             Assert.Contains("control True", output);
+            Assert.Contains("[state] cash 0 bank 5000", output);
+            Assert.Contains("[text] 5K", output);
             Assert.Contains("[ped] model mp_m_freemode_01", output);
             Assert.Contains("Handle = 3", game.Ini("CustomPedConfig.ini"));
             Assert.Contains("Player Name = Sam", game.Ini());

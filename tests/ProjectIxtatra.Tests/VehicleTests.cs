@@ -208,7 +208,7 @@ namespace ProjectIxtatra.Tests
 
             Assert.Contains("[text] Purchased for $1300", output);
             Assert.Contains("[text] Purchased for $500", output);
-            Assert.Contains("car mods [Engine=1]", output);
+            Assert.Contains("car mods [Engine=0]", output);
             Assert.Contains("toggles [Turbo", output);
             Assert.Equal(2000, Spent(output));
         }
