@@ -228,11 +228,10 @@ namespace ProjectIxtatra
             {
                 vehicle.FuelLevel = float.Parse(vehEntry.Element("FuelLevel").Value);
             }
-            // When the current vehicle differs from lastEnteredVehicle, the fuel set just above is
-            // replaced. The new value is random between 90 and 199, since Next's upper bound is
-            // exclusive. The field is then updated so this only happens once per newly entered
-            // vehicle.
-            if (Game.Player.Character.LastVehicle != null && Game.Player.Character.CurrentVehicle != lastEnteredVehicle)
+            // A vehicle with no saved fuel that differs from lastEnteredVehicle gets a random
+            // level between 90 and 199, since Next's upper bound is exclusive. The field is then
+            // updated so this only happens once per newly entered vehicle.
+            else if (Game.Player.Character.LastVehicle != null && Game.Player.Character.CurrentVehicle != lastEnteredVehicle)
             {
                 lastEnteredVehicle = Game.Player.Character.CurrentVehicle;
                 int randomFuel = new Random().Next(90, 200);

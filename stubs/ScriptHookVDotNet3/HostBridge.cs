@@ -18,7 +18,9 @@
 //     QueueUserInput(text)                what the next Game.GetUserInput returns (queued in order).
 //   World
 //     MovePlayer(position[, heading])     moves the player (with the car they drive).
-//     PutPlayerInVehicle(vehicle[, seat]) / PutPlayerInNewVehicle(model, …) / TakePlayerOutOfVehicle().
+//     PutPlayerInVehicle(vehicle[, seat]) / TakePlayerOutOfVehicle()   the player gets in / out: entering / exiting in
+//                                         the next frame, seated / out once it has passed.
+//     PutPlayerInNewVehicle(model, …)     the player seated at once in a new vehicle.
 //     SetVehicleSpeed(vehicle, speed)     a vehicle's speed (m/s).
 //     Damage(entity, weapon, bone, amount)   a hit: takes health, and the entity remembers weapon and bone.
 //     KillPed(ped, weapon)                kills a ped; the weapon becomes its cause of death.
@@ -138,7 +140,8 @@ namespace GTA
 
 		public static void PutPlayerInVehicle(Vehicle vehicle, VehicleSeat seat = VehicleSeat.Driver)
 		{
-			GameState.Player.Character.SetIntoVehicle(vehicle, seat);
+			GameState.Player.Character.entering = vehicle;
+			GameState.Player.Character.enteringSeat = seat;
 		}
 
 		public static Vehicle PutPlayerInNewVehicle(Model model)
@@ -151,7 +154,7 @@ namespace GTA
 
 		public static void TakePlayerOutOfVehicle()
 		{
-			GameState.Player.Character.LeaveVehicleNow();
+			GameState.Player.Character.leaving = true;
 		}
 
 		public static void SetVehicleSpeed(Vehicle vehicle, float speed)

@@ -35,6 +35,11 @@ namespace GTA
 		internal override void Advance(int ms)
 		{
 			Ongoing?.Invoke();
+			if (entering != null)
+			{
+				SetIntoVehicle(entering, enteringSeat);
+				entering = null;
+			}
 			if (leaving)
 			{
 				leaving = false;
@@ -109,8 +114,8 @@ namespace GTA
 		public bool IsCuffed { get; set; }
 		internal bool UsingPhone;
 		public bool IsDucking { get; set; }
-		public bool IsEnteringVehicle => false;
-		public bool IsExitingVehicle => false;
+		public bool IsEnteringVehicle => entering != null;
+		public bool IsExitingVehicle => leaving;
 		public bool IsJacking => false;
 		public bool IsBeingJacked => false;
 		public bool IsInPoliceVehicle => vehicle != null && vehicle.Exists() && vehicle.ClassType == VehicleClass.Emergency;
@@ -167,8 +172,12 @@ namespace GTA
 				IsWearingHelmet = true;
 		}
 
-		// Set by a leave-vehicle task: getting out takes a moment, so the ped is out once game time passes.
+		// Set by a leave-vehicle task or the host: getting out takes a moment, so the ped is out once game time passes.
 		internal bool leaving;
+
+		// Set by the host: getting in takes a moment too, so the ped is seated once game time passes.
+		internal Vehicle entering;
+		internal VehicleSeat enteringSeat;
 
 		internal void LeaveVehicleNow()
 		{

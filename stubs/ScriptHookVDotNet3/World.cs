@@ -38,8 +38,13 @@ namespace GTA
 		{
 			if (!model.IsValid)
 				return null;
-			return new Vehicle(model, position, heading);
+			// The game gives every vehicle it makes a plate of its own, 8 characters long.
+			var vehicle = new Vehicle(model, position, heading);
+			vehicle.Mods.LicensePlate = Plates.Next(100000000).ToString("D8");
+			return vehicle;
 		}
+
+		static readonly Random Plates = new Random();
 
 		public static Prop CreateProp(Model model, Vector3 position, bool dynamic, bool placeOnGround)
 		{

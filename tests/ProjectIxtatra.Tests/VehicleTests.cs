@@ -114,14 +114,19 @@ namespace ProjectIxtatra.Tests
         public void SavedVehicleGetsABlipIsRestoredOnTheNextStartAndLocks()
         {
             var run = HostRun.Started();
-            string saved = run.Play(HostRun.Keys("frames 5", "goto 10 20 30", "vehicle taxi", "key F11", "D", "A", "D", "A", "frames 2", "blips"));
-            string restored = run.Play("frames 200", "blips", "goto 11 20 30", "frames 2", "control Context", "frames 2", "state");
+            // A second car, its engine run down to fuel 64, saved at another place.
+            string saved = run.Play(HostRun.Keys("frames 5", "goto 10 20 30", "vehicle taxi", "key F11", "D", "A", "D", "A", "frames 2",
+                "C2", "exit", "goto 400 -1000 30", "vehicle rumpo", "key X", "wait 10100", "key X", "key F11", "A", "A", "frames 2", "blips"));
+            string restored = run.Play("frames 200", "blips", "goto 402 -1000 30", "enter", "frames 2", "state", "exit",
+                "goto 11 20 30", "frames 2", "control Context", "frames 2", "state");
 
             Assert.Contains("has been saved", saved);
             Assert.Contains("[blip] TAXI at X:10 Y:20 Z:30", saved);
             Assert.Contains("<Registration>", File.ReadAllText(Path.Combine(run.Settings, "SavedVehicles.xml")));
-            Assert.Contains("[text] Loaded 1 vehicles!", restored);
+            Assert.Contains("[text] Loaded 2 vehicles!", restored);
             Assert.Contains("[blip] TAXI at X:10 Y:20 Z:30", restored);
+            Assert.Contains("[blip] RUMPO at X:400 Y:-1000 Z:30", restored);
+            Assert.Contains("fuel 64 lock", restored);
             Assert.Contains("to lock TAXI", restored);
             Assert.Contains("to unlock the your TAXI", restored);
         }
