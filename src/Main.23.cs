@@ -5014,9 +5014,9 @@ namespace ProjectIxtatra
                                 targetBlipPractical.ShowRoute = true;
 
                                 curCheckpointl = 1;
-                                // Both healths are reset to 1000 at hook-up. Damage taken while
-                                // reversing onto the trailer therefore does not count toward the
-                                // 550 failure threshold.
+                                // Both vehicles' health and the trailer's body health are reset to
+                                // 1000 at hook-up. Damage taken while reversing onto the trailer
+                                // therefore does not count toward the 550 failure threshold.
                                 bikeTestVehcile.Health = 1000;
                                 bikeTestVehcile.BodyHealth = 1000;
                                 carTestVehicle.Health = 1000;

@@ -290,11 +290,6 @@ namespace ProjectIxtatra
         #region Taxi
 
         /// <summary>
-        /// The ride runs through these states in order: spawn, wait for the player to get in, then
-        /// drive. It ends when the player leaves the cab in GoTo, which clears taxiISOut.
-        /// </summary>
-
-        /// <summary>
         /// Runs every tick but does nothing unless a cab has been called through the phone contact.
         /// </summary>
         void TaxiTick()

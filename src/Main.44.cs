@@ -23,9 +23,9 @@ public partial class Main : Script
     private void IncreaseInventoryAmountShopDrinks(NativeItem theNativeItem, int amountToIncrease, int price, int AmountOfWhat, string nameInIni)
     {
         int totalPrice = amountToIncrease * price;
-        // Cash is reloaded before the check so the comparison uses the current stored amount. Bank
-        // funds are tried only when cash alone cannot cover the full price. A purchase is never
-        // split between the two.
+        // Cash is reloaded before the check. Handles 0, 1 and 2 pay from the game's own player
+        // money, any other handle from the stored dirty cash. Bank funds are tried only when cash
+        // alone cannot cover the full price. A purchase is never split between the two.
         LoadCash();
         if ((pedHandle == 0 || pedHandle == 1 || pedHandle == 2 ? Game.Player.Money : dirtyCash) >= totalPrice)
         {

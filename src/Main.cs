@@ -1165,6 +1165,7 @@ namespace ProjectIxtatra
 
         //Stash House
         Vector3 stashHouseDoor = new Vector3(351.4391f, 3404.046f, 36.51723f);
+        // The exit and stash are inside the interior the door leads to: the old stash point lay within 30 m of the door.
         Vector3 stashdoorexit = new Vector3(266.0f, -1007.5f, -99.00864f);
         Vector3 stashLocation = new Vector3(259.7f, -1003.9f, -99.00864f);
 
@@ -1732,7 +1733,7 @@ namespace ProjectIxtatra
         bool IsFirstEverTime = false;
         bool isEnteringName = false;
         /// <summary>
-        /// This field starts at Off.
+        /// This field starts at Entry, the step that runs once on a first start.
         /// </summary>
         private FirstTimeSetupStates firstTimeSetupStates = FirstTimeSetupStates.Entry;
         #endregion

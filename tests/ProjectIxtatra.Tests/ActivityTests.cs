@@ -18,13 +18,6 @@ namespace ProjectIxtatra.Tests
         const string ScrapSpot = "goto 2397.42 3089.44 49.92";
         const string DavisVanRear = "goto 138.2 -1835.5 27.46";
 
-        // A control pressed `times` times, a frame apart (a press in the very next frame is not a new press).
-        static IEnumerable<string> Press(string control, int times = 1) =>
-            Enumerable.Range(0, times).SelectMany(_ => new[] { "control " + control, "frames 1" });
-
-        static string[] Script(params object[] parts) =>
-            parts.SelectMany(p => p is string s ? new[] { s } : (IEnumerable<string>)p).ToArray();
-
         // The value of a key in one section of an INI text, or null.
         static string Value(string ini, string section, string key)
         {
@@ -50,8 +43,8 @@ namespace ProjectIxtatra.Tests
         public void FishingCastAtASpotStoresTheCatchAndSpendsBait()
         {
             HostRun run = HostRun.Started("[FISHING]\nRods In Inventory = 5\nBait In Inventory = 20\n");
-            string output = run.Play(Script("frames 5", FishingSpot,
-                Enumerable.Range(0, 14).SelectMany(_ => new[] { "control Context", "wait 36000" })));
+            string output = run.Play(new[] { "frames 5", FishingSpot }.Concat(
+                Enumerable.Range(0, 14).SelectMany(_ => new[] { "control Context", "wait 36000" })).ToArray());
             string ini = run.Ini();
 
             Assert.Contains("[help] Press ~INPUT_CONTEXT~ to fish", output);
@@ -79,8 +72,8 @@ namespace ProjectIxtatra.Tests
         public void FishingNeedsBaitAndTheButcherBuysFishIntoTheBank()
         {
             HostRun run = HostRun.Started("[FISHING]\nRods In Inventory = 1\nBait In Inventory = 0\nTuna = 2\nFish In Storage = 2\n[MONEY]\nBank Balance = 0\n");
-            string output = run.Play(Script("frames 5", FishingSpot, "control Context", "frames 2",
-                Butcher, "control Context", "frames 1", Press("FrontendDown", 11), Press("FrontendAccept")));
+            string output = run.Play(HostRun.Keys("frames 5", FishingSpot, "control Context", "frames 2",
+                Butcher, "control Context", "frames 1", "D11", "A"));
             string ini = run.Ini();
 
             Assert.Contains("[text] You need a fishing bait to cast", output);
@@ -92,8 +85,8 @@ namespace ProjectIxtatra.Tests
         public void HuntingLicenceFromTheBankThenAKnifeSkinsADeadDeer()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 600\n");
-            string output = run.Play(Script("frames 5", LicenceCounter, "control Context", "frames 1", Press("FrontendAccept"),
-                Press("FrontendCancel"), "goto 1500 1500 30", "weapon Knife", "ped a_c_deer", "kill", "frames 2",
+            string output = run.Play(HostRun.Keys("frames 5", LicenceCounter, "control Context", "frames 1", "A",
+                "C", "goto 1500 1500 30", "weapon Knife", "ped a_c_deer", "kill", "frames 2",
                 "control Context", "wait 9000"));
             string ini = run.Ini();
 
@@ -109,8 +102,8 @@ namespace ProjectIxtatra.Tests
         public void HuntingLicenceIsRefusedOnLowFundsAndSkinningNeedsLicenceAndKnife()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 100\n");
-            string output = run.Play(Script("frames 5", LicenceCounter, "control Context", "frames 1", Press("FrontendAccept"),
-                Press("FrontendCancel"), "goto 1500 1500 30", "ped a_c_deer", "kill", "frames 2"));
+            string output = run.Play(HostRun.Keys("frames 5", LicenceCounter, "control Context", "frames 1", "A",
+                "C", "goto 1500 1500 30", "ped a_c_deer", "kill", "frames 2"));
 
             Assert.Contains("[text] Not enough funds in bank", output);
             Assert.Equal("100", Value(run.Ini(), "MONEY", "Bank Balance"));
@@ -134,8 +127,8 @@ namespace ProjectIxtatra.Tests
             Assert.Null(Value(ini, "BOARD", "Meat"));
             Assert.Null(Value(ini, "LION", "Meat"));
 
-            string output = run.Play(Script("frames 5", Butcher, "control Context", "frames 1", Press("FrontendAccept"),
-                Press("FrontendDown", 6), Press("FrontendAccept")));
+            string output = run.Play(HostRun.Keys("frames 5", Butcher, "control Context", "frames 1", "A",
+                "D6", "A"));
             ini = run.Ini();
             Assert.Contains("[notification] TRANSACTION - MAZE BANK: You got $12 from the butchers", output);
             Assert.Equal("1", Value(ini, "BOAR", "Meat"));
@@ -147,8 +140,8 @@ namespace ProjectIxtatra.Tests
         {
             HostRun run = HostRun.Started("HasHuntingLicence = True\n[MONEY]\nBank Balance = 0\n[DEER]\nPelts Perfect = 2\n");
             // Sell > Animal Parts > Pelts > deer pelts (7th) > Perfect (3rd), twice over two starts.
-            string[] sell = Script("frames 5", PawnShop, "control Context", "frames 1", Press("FrontendDown"),
-                Press("FrontendAccept", 3), Press("FrontendDown", 6), Press("FrontendAccept"), Press("FrontendDown", 2), Press("FrontendAccept"));
+            string[] sell = HostRun.Keys("frames 5", PawnShop, "control Context", "frames 1", "D",
+                "A3", "D6", "A", "D2", "A");
             string output = run.Play(sell);
             Assert.Contains("[text] Removed 1 perfect deer pelt from inventory.", output);
             Assert.Equal("1", Value(run.Ini(), "DEER", "Pelts Perfect"));
@@ -175,8 +168,8 @@ namespace ProjectIxtatra.Tests
         public void ScrapSpotSellsAllCopperPipeIntoTheBank()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 100\n[INVENTORY]\nCopper Pipe = 7\nRubber Pipe = 3\n");
-            string output = run.Play(Script("frames 5", ScrapSpot, "control Context", "frames 1",
-                Press("FrontendDown", 5), Press("FrontendRight", 2), Press("FrontendAccept")));
+            string output = run.Play(HostRun.Keys("frames 5", ScrapSpot, "control Context", "frames 1",
+                "D5", "R2", "A"));
             string ini = run.Ini();
 
             Assert.Contains("[help] Press ~INPUT_CONTEXT~ to open the scrap menu", output);
@@ -190,9 +183,9 @@ namespace ProjectIxtatra.Tests
         public void ArmsDealerVanSellsAWeaponThenAmmoAndLeaves()
         {
             HostRun run = HostRun.Started("[MONEY]\nDirty Cash = 6000\n").WithIni("[DATA]\nHandle = 3\n", "CustomPedConfig.ini");
-            string output = run.Play(Script("frames 5", "goto 130 -1830 27.4", "call Arms Dealer", "frames 2", "blips",
-                DavisVanRear, "frames 2", "control Context", "frames 1", Press("FrontendAccept"), Press("FrontendDown"),
-                Press("FrontendAccept"), Press("FrontendAccept", 2), Press("FrontendCancel", 3),
+            string output = run.Play(HostRun.Keys("frames 5", "goto 130 -1830 27.4", "call Arms Dealer", "frames 2", "blips",
+                DavisVanRear, "frames 2", "control Context", "frames 1", "A", "D",
+                "A", "A2", "C3",
                 "goto 500 500 30", "frames 3", "blips"));
 
             Assert.Contains("[blip] Black Market Van at X:138.2159 Y:-1833.464", output);
@@ -208,9 +201,9 @@ namespace ProjectIxtatra.Tests
         public void ArmsDealerRefusesAWeaponThePlayerCannotPayFor()
         {
             HostRun run = HostRun.Started("[MONEY]\nDirty Cash = 100\n").WithIni("[DATA]\nHandle = 3\n", "CustomPedConfig.ini");
-            string output = run.Play(Script("frames 5", "goto 130 -1830 27.4", "call Arms Dealer", "frames 2",
-                DavisVanRear, "frames 2", "control Context", "frames 1", Press("FrontendAccept"), Press("FrontendDown"),
-                Press("FrontendAccept"), Press("FrontendAccept")));
+            string output = run.Play(HostRun.Keys("frames 5", "goto 130 -1830 27.4", "call Arms Dealer", "frames 2",
+                DavisVanRear, "frames 2", "control Context", "frames 1", "A", "D",
+                "A", "A"));
 
             Assert.Contains("[text] Not enough cash in wallet", output);
             Assert.Equal("100", Value(run.Ini(), "MONEY", "Dirty Cash"));
@@ -223,22 +216,23 @@ namespace ProjectIxtatra.Tests
             HostRun run = HostRun.Started();
             File.WriteAllText(Path.Combine(run.Settings, "Weapons.xml"),
                 "<Weapons>\n  <Weapon Name=\"AssaultRifle\" Hash=\"3220176749\" Ammo=\"30\">\n    <Component Hash=\"3689981245\" />\n  </Weapon>\n</Weapons>\n");
-            // Main menu > Settings > Ped Settings > Load Your Custom Ped, then a minute for the save.
-            run.Play(Script("frames 5", "key F11", "frames 1", Press("FrontendUp"), Press("FrontendAccept"),
-                Press("FrontendDown", 2), Press("FrontendAccept", 2), "wait 61000"));
+            // Main menu > Settings > Ped Settings > Load Your Custom Ped, a pistol picked up, then a minute for the save.
+            run.Play(HostRun.Keys("frames 5", "key F11", "frames 1", "U", "A",
+                "D2", "A2", "weapon Pistol 12", "wait 61000"));
 
             string saved = Weapons(run);
             Assert.Contains("<Weapon Name=\"AssaultRifle\" Hash=\"3220176749\" Ammo=\"30\">", saved);
             Assert.Contains("<Component Hash=\"3689981245\" />", saved);
+            Assert.Contains("<Weapon Name=\"Pistol\" Hash=\"453432689\" Ammo=\"12\" />", saved);
         }
 
         [Fact]
         public void AmmunationFitsAttachmentsToTheOwnedAssaultRifle()
         {
             HostRun run = HostRun.Started();
-            string output = run.Play(Script("frames 5", "weapon AssaultRifle 30", "goto 130 -1830 27.4", "call Arms Dealer",
-                "frames 2", DavisVanRear, "frames 2", "control Context", "frames 1", Press("FrontendDown"),
-                Press("FrontendAccept", 2), Press("FrontendDown", 2), Press("FrontendAccept"), "wait 61000"));
+            string output = run.Play(HostRun.Keys("frames 5", "weapon AssaultRifle 30", "goto 130 -1830 27.4", "call Arms Dealer",
+                "frames 2", DavisVanRear, "frames 2", "control Context", "frames 1", "D",
+                "A2", "D2", "A", "wait 61000"));
 
             Assert.Contains("[text] Purchased Drum Mag for $300", output);
             Assert.Contains("<Component Hash=\"3689981245\" />", Weapons(run));

@@ -14,10 +14,6 @@ namespace ProjectIxtatra.Tests
         const string SmokeShop = "goto -1172.102 -1571.895 4.664";
         const string AmmuNation = "goto 16.19316 -1125.222 28.7045";
 
-        /// <summary>Presses a game control and lets a frame pass, so the next press is a new one.</summary>
-        static string[] Press(params string[] controls) =>
-            controls.SelectMany(c => new[] { "control " + c, "frames 2" }).ToArray();
-
         static string[] Steps(params object[] parts) =>
             parts.SelectMany(p => p is string[] many ? many : new[] { (string)p }).ToArray();
 
@@ -29,13 +25,13 @@ namespace ProjectIxtatra.Tests
             output.Split('\n').Last(l => l.StartsWith("[state] health")).Trim().EndsWith("control True");
 
         // Store › Drinks › Mt Chilliad Water, bought twice.
-        static readonly string[] BuyWaterTwice = Steps(Store, "frames 2", Press("Context", "FrontendAccept", "FrontendDown", "FrontendAccept", "FrontendAccept"));
+        static readonly string[] BuyWaterTwice = Steps(Store, "frames 2", HostRun.Keys("control Context", "W2", "A D A A"));
 
         [Fact]
         public void StoreTakesCashThenBankAddsToInventoryAndGivesControlBackOnClose()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 4\n");
-            string output = run.Play(Steps("money 5", BuyWaterTwice, Press("FrontendCancel", "FrontendCancel"), "state"));
+            string output = run.Play(Steps("money 5", BuyWaterTwice, HostRun.Keys("C2"), "state"));
 
             Assert.Contains("[text] You purchased 1 Water Bottle for $4. You have 1 out of 20 in inventory", output);
             Assert.Contains("You have 2 out of 20 in inventory", output);
@@ -64,8 +60,7 @@ namespace ProjectIxtatra.Tests
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 100\n[FISHING]\nRods In Inventory = 0\n");
             // Store › Miscellaneous (last, reached upwards) › rod, bait, jerry can, scratchcard.
-            string output = run.Play(Steps(Store, "frames 2", Press("Context", "FrontendUp", "FrontendAccept", "FrontendAccept",
-                "FrontendDown", "FrontendAccept", "FrontendDown", "FrontendAccept", "FrontendDown", "FrontendAccept"), "state"));
+            string output = run.Play(Steps(Store, "frames 2", HostRun.Keys("control Context", "W2", "U A A D A D A D A"), "state"));
 
             Assert.Contains("[text] You purchased a fishing rod for $25", output);
             Assert.Contains("[text] You purchased fish bait for $2 10 out of 100 in inventory", output);
@@ -81,7 +76,7 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void FoodStandsOpenAtTheirSpotsAndSell()
         {
-            string[] Stand(string position) => Steps("money 20", "goto " + position, "frames 2", Press("Context", "FrontendAccept", "FrontendCancel"), "state");
+            string[] Stand(string position) => Steps("money 20", "goto " + position, "frames 2", HostRun.Keys("control Context", "W2", "A C"), "state");
 
             HostRun hotdog = HostRun.Started();
             string output = hotdog.Play(Stand("-1613.505 -959.5275 12.92637"));
@@ -103,27 +98,27 @@ namespace ProjectIxtatra.Tests
         public void SmokeShopSellsInOpeningHoursGivesControlBackAndIsClosedAtNight()
         {
             HostRun run = HostRun.Started();
-            string output = run.Play(Steps("money 20", SmokeShop, "frames 2", Press("Context", "FrontendAccept", "FrontendCancel"), "state"));
+            string output = run.Play(Steps("money 20", SmokeShop, "frames 2", HostRun.Keys("control Context", "W2", "A C"), "state"));
 
             Assert.Contains("[text] You purchased 1 Head Crusher Haze for $7.", output);
             Assert.Contains("SPLIFFHC = 1", run.Ini());
             Assert.True(LastControl(output));
 
-            output = HostRun.Started().Play(Steps("time 21:30", SmokeShop, "frames 2", Press("Context")));
+            output = HostRun.Started().Play(Steps("time 21:30", SmokeShop, "frames 2", HostRun.Keys("control Context", "W2")));
             Assert.Contains("[help] Smoke on the water is open 8am - 8pm  Monday to Sunday.", output);
             Assert.DoesNotContain("Only the finest sold here", output);
         }
 
         // Inventory (I) › Drinks is the last entry, Foods the one above it, Smokes the one above that.
-        static readonly string[] Drinks = Steps("key I", "frames 2", Press("FrontendUp", "FrontendAccept"));
-        static readonly string[] Foods = Steps("key I", "frames 2", Press("FrontendUp", "FrontendUp", "FrontendAccept"));
-        static readonly string[] Smokes = Steps("key I", "frames 2", Press("FrontendUp", "FrontendUp", "FrontendUp", "FrontendAccept"));
+        static readonly string[] Drinks = Steps("key I", "frames 2", HostRun.Keys("U A"));
+        static readonly string[] Foods = Steps("key I", "frames 2", HostRun.Keys("U2 A"));
+        static readonly string[] Smokes = Steps("key I", "frames 2", HostRun.Keys("U3 A"));
 
         [Fact]
         public void EatingUsesOneFromInventoryAndFillsHungerUpToAHundred()
         {
             HostRun run = HostRun.Started("SavedHunger = 90\n[INVENTORY]\nSandwich = 2\n");
-            string output = run.Play(Steps(Foods, Press("FrontendAccept")));
+            string output = run.Play(Steps(Foods, HostRun.Keys("A")));
 
             Assert.Contains("[text] Eating", output);
             string ini = run.Ini();
@@ -138,7 +133,7 @@ namespace ProjectIxtatra.Tests
         {
             // Beer is the last drink.
             HostRun run = HostRun.Started("SavedHydration = 50\nDrinkDrainRate = 1000000\n[INVENTORY]\nBeer = 1\n");
-            string output = run.Play(Steps(Drinks, Press("FrontendUp", "FrontendAccept"), "wait 60000"));
+            string output = run.Play(Steps(Drinks, HostRun.Keys("U A"), "wait 60000"));
 
             Assert.Contains("[text] Drinking", output);
             Assert.Contains("[text] The effects of alcohol have worn off", output);
@@ -152,7 +147,7 @@ namespace ProjectIxtatra.Tests
         public void SmokingASpliffUsesOneAndTheHighWearsOff()
         {
             HostRun run = HostRun.Started("[INVENTORY]\nSpliffHC = 1\n");
-            string output = run.Play(Steps(Smokes, Press("FrontendDown", "FrontendAccept"), "wait 120000"));
+            string output = run.Play(Steps(Smokes, HostRun.Keys("D A"), "wait 120000"));
 
             Assert.Contains("[text] Smoking Blunt", output);
             Assert.Contains("[text] The effects of weed have worn off", output);
@@ -163,7 +158,7 @@ namespace ProjectIxtatra.Tests
         public void ConsumingWithNoStockIsRefused()
         {
             HostRun run = HostRun.Started("SavedHunger = 50\n");
-            string output = run.Play(Steps(Foods, Press("FrontendAccept")));
+            string output = run.Play(Steps(Foods, HostRun.Keys("A")));
 
             Assert.Contains("[text] Not enough left in inventory", output);
             Assert.DoesNotContain("[text] Eating", output);
@@ -191,7 +186,7 @@ namespace ProjectIxtatra.Tests
         }
 
         // Inventory › "$5 Scratchcard" is the fifth entry from the top (separators are passed over).
-        static readonly string[] UseScratchcard = Steps("key I", "frames 2", Press("FrontendDown", "FrontendDown", "FrontendDown", "FrontendDown", "FrontendAccept"));
+        static readonly string[] UseScratchcard = Steps("key I", "frames 2", HostRun.Keys("D4 A"));
 
         [Fact]
         public void ScratchcardRevealsSixSlotsAndPaysAWinIntoTheBank()
@@ -200,9 +195,12 @@ namespace ProjectIxtatra.Tests
             string output = run.Play(Steps(UseScratchcard,
                 Enumerable.Repeat(new[] { "control SkipCutscene", "frames 1" }, 6).SelectMany(s => s).ToArray(), "wait 2500", "state"));
 
-            Match won = Regex.Match(output, @"\[text\] You won \$(\d+)");
-            Assert.True(won.Success || output.Contains("[text] You lost"), output);
-            int prize = won.Success ? int.Parse(won.Groups[1].Value) : 0;
+            // The six symbols shown decide the prize: three of a kind pays, the largest kind first.
+            var symbols = Regex.Matches(output, @"\[texture\] ProjectIxtatra/(\w+)Logo").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(6, symbols.Count);
+            int prize = new[] { ("Cow", 100000), ("Money", 1000), ("Milk", 100), ("Cheese", 10) }
+                .Where(k => symbols.Count(x => x == k.Item1) >= 3).Select(k => k.Item2).FirstOrDefault();
+            Assert.Matches(prize > 0 ? $@"\[text\] You won (the jackpot of )?\${prize}\s" : @"\[text\] You lost", output);
             Assert.Equal($"[state] cash 0 bank {50 + prize} debt 0", LastMoney(output));
             Assert.Contains("Scratchcards = 0", run.Ini());
             Assert.True(LastControl(output));
@@ -218,8 +216,8 @@ namespace ProjectIxtatra.Tests
         public void ArmorCounterSellsFromTheBankAndThePlateIsPutOnFromHealing()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 500\n");
-            string output = run.Play(Steps(AmmuNation, "frames 2", Press("Context", "FrontendAccept", "FrontendCancel"),
-                "key I", "frames 2", Press("FrontendAccept", "FrontendDown", "FrontendAccept"), "state"));
+            string output = run.Play(Steps(AmmuNation, "frames 2", HostRun.Keys("control Context", "W2", "A C"),
+                "key I", "frames 2", HostRun.Keys("A D A"), "state"));
 
             Assert.Contains("[text] 1 Small Armor Plate added You have 1 out of 5 in inventory", output);
             Assert.Contains("[text] Small armor put on", output);
@@ -234,9 +232,9 @@ namespace ProjectIxtatra.Tests
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 10\nBank Debt = 50\n");
             string output = run.Play(Steps("money 500", "frames 2", "call Maze Bank", "frames 2",
-                Press("FrontendDown", "FrontendAccept", "FrontendRight", "FrontendAccept"), "state",
-                Press("FrontendCancel", "FrontendDown", "FrontendAccept", "FrontendAccept"), "state",
-                Press("FrontendCancel", "FrontendDown", "FrontendAccept"), "state"));
+                HostRun.Keys("D A R A"), "state",
+                HostRun.Keys("C D A A"), "state",
+                HostRun.Keys("C D A"), "state"));
 
             Assert.Contains("[text] You deposited an amount of 100 in  to your bank account", output);
             Assert.Contains("[state] cash 400 bank 110 debt 50", output);

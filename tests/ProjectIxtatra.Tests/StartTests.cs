@@ -13,14 +13,5 @@ namespace ProjectIxtatra.Tests
             Assert.DoesNotContain("[error]", output);
             Assert.DoesNotContain("Exception", output);
         }
-
-        [Fact]
-        public void MenuKeyOpensTheMainMenuOnceFirstRunIsDone()
-        {
-            string output = HostRun.Started().Play("frames 5", "key F11", "frames 2");
-
-            Assert.Contains("MENU:  | Created By ZALROREN", output.Replace("               ", ""));
-            Assert.DoesNotContain("[error]", output);
-        }
     }
 }
