@@ -33,7 +33,6 @@ namespace GTA
 			this.position = position;
 			rotation = new Vector3(0f, 0f, NormaliseHeading(heading));
 			Health = MaxHealth = 200;
-			IsVisible = true;
 			IsCollisionEnabled = true;
 			GameState.Register(this);
 		}
@@ -60,12 +59,6 @@ namespace GTA
 				return position;
 			}
 			set => position = value;
-		}
-
-		public Vector3 PositionNoOffset
-		{
-			get => Position;
-			set => Position = value;
 		}
 
 		public Vector3 Rotation
@@ -98,8 +91,6 @@ namespace GTA
 			}
 		}
 
-		public Vector3 UpVector => Vector3.WorldUp;
-
 		// A point given in this entity's own frame (X right, Y forward, Z up), in world coordinates.
 		public Vector3 GetOffsetPosition(Vector3 offset) => Position + RightVector * offset.X + ForwardVector * offset.Y + new Vector3(0f, 0f, offset.Z);
 
@@ -110,11 +101,9 @@ namespace GTA
 		}
 
 		public Vector3 LeftPosition => GetOffsetPosition(new Vector3(-1f, 0f, 0f));
-		public Vector3 RightPosition => GetOffsetPosition(new Vector3(1f, 0f, 0f));
 		public Vector3 FrontPosition => GetOffsetPosition(new Vector3(0f, 1f, 0f));
 		public Vector3 RearPosition => GetOffsetPosition(new Vector3(0f, -1f, 0f));
 		public Vector3 AbovePosition => Position + new Vector3(0f, 0f, 1f);
-		public Vector3 BelowPosition => Position - new Vector3(0f, 0f, 1f);
 
 		public Vector3 Velocity { get; set; }
 		public virtual float Speed
@@ -127,41 +116,19 @@ namespace GTA
 
 		public int Health { get; set; }
 		public int MaxHealth { get; set; }
-		public float HealthFloat
-		{
-			get => Health;
-			set => Health = (int)value;
-		}
 
 		public virtual bool IsDead => Health <= 0;
 		public bool IsAlive => !IsDead;
 		public bool IsInvincible { get; set; }
-		public bool IsVisible { get; set; }
 		public bool IsPersistent { get; set; }
 		public bool IsPositionFrozen { get; set; }
 		public bool IsCollisionEnabled { get; set; }
-		public bool IsRecordingCollisions { get; set; }
-		public bool HasGravity { get; set; } = true;
-		public bool IsOnScreen => true;
-		public bool IsOnFire { get; set; }
-		public bool IsInAir => false;
-		public bool IsInWater => false;
 		public bool IsUpsideDown => false;
 		public bool HasCollided { get; set; }
-		public bool IsFireProof { get; set; }
-		public bool IsBulletProof { get; set; }
-		public bool IsExplosionProof { get; set; }
-		public bool IsCollisionProof { get; set; }
-		public bool IsMeleeProof { get; set; }
 		public bool CanBeVisiblyDamaged { get; set; } = true;
-		public int Alpha { get; set; } = 255;
-		public int LodDistance { get; set; } = 100;
-		public bool IsOnlyDamagedByPlayer { get; set; }
 		public EntityBoneCollection Bones => new EntityBoneCollection(this);
 
-		public bool IsAttached() => attachedTo != null && attachedTo.Exists();
 		public bool IsAttachedTo(Entity entity) => entity != null && (attachedTo == entity || entity.attachedTo == this);
-		public Entity AttachedEntity => attachedTo;
 
 		public void AttachTo(Entity entity, Vector3 position = default, Vector3 rotation = default)
 		{
@@ -174,16 +141,7 @@ namespace GTA
 			AttachTo(bone.Owner, position, rotation);
 		}
 
-		public void Detach()
-		{
-			if (attachedTo != null)
-				position = Position;
-			attachedTo = null;
-		}
-
 		public Blip AttachedBlip => blip != null && blip.Exists() ? blip : null;
-
-		public Blip[] AttachedBlips => AttachedBlip == null ? new Blip[0] : new[] { AttachedBlip };
 
 		public Blip AddBlip()
 		{
@@ -191,21 +149,6 @@ namespace GTA
 			return blip;
 		}
 
-		public bool IsInRange(Vector3 position, float range) => Position.DistanceTo(position) <= range;
-		public bool IsNearEntity(Entity entity, Vector3 bounds)
-		{
-			Vector3 d = entity.Position - Position;
-			return System.Math.Abs(d.X) <= bounds.X && System.Math.Abs(d.Y) <= bounds.Y && System.Math.Abs(d.Z) <= bounds.Z;
-		}
-
-		public bool IsInArea(Vector3 minBounds, Vector3 maxBounds)
-		{
-			Vector3 p = Position;
-			return p.X >= minBounds.X && p.Y >= minBounds.Y && p.Z >= minBounds.Z && p.X <= maxBounds.X && p.Y <= maxBounds.Y && p.Z <= maxBounds.Z;
-		}
-
-		public bool IsTouching(Entity entity) => entity != null && entity.Position.DistanceTo(Position) < 1.5f;
-		public bool HasBeenDamagedBy(Entity entity) => false;
 		public bool HasBeenDamagedBy(WeaponHash weapon) => lastDamageWeapon == weapon;
 		public bool HasBeenDamagedByAnyWeapon() => lastDamageWeapon != null;
 		public bool HasClearLineOfSightTo(Entity entity) => entity != null && entity.Exists();
@@ -217,12 +160,6 @@ namespace GTA
 		public void ApplyForce(Vector3 direction, Vector3 rotation = default, ForceType forceType = ForceType.MaxForceRot2)
 		{
 		}
-
-		public void ApplyForceRelative(Vector3 direction, Vector3 rotation = default, ForceType forceType = ForceType.MaxForceRot2)
-		{
-		}
-
-		public void ResetAlpha() => Alpha = 255;
 
 		public override bool Exists() => exists && GameState.Find(Handle) == this;
 
@@ -246,8 +183,6 @@ namespace GTA
 			IsPersistent = false;
 		}
 
-		public static Entity FromHandle(int handle) => GameState.Find(handle);
-
 		public bool Equals(Entity other) => !ReferenceEquals(other, null) && Handle == other.Handle;
 		public override bool Equals(object obj) => obj is Entity e && Equals(e);
 		public override int GetHashCode() => Handle;
@@ -258,15 +193,11 @@ namespace GTA
 
 	public enum ForceType
 	{
-		MinForce = 0,
 		MaxForceRot = 1,
-		MinForce2 = 2,
 		MaxForceRot2 = 3,
-		ForceNoRot = 4,
-		ForceRotPlusForce = 5,
 	}
 
-	public abstract class PoolObject : INativeValue
+	public abstract class PoolObject
 	{
 		protected PoolObject(int handle)
 		{
@@ -274,12 +205,6 @@ namespace GTA
 		}
 
 		public int Handle { get; protected set; }
-
-		public ulong NativeValue
-		{
-			get => (ulong)Handle;
-			set => Handle = unchecked((int)value);
-		}
 
 		public abstract bool Exists();
 		public abstract void Delete();
@@ -301,10 +226,7 @@ namespace GTA
 		public Entity Owner { get; }
 		public int Index { get; }
 		public Bone Tag => (Bone)Index;
-		public bool IsValid => Owner != null && Owner.Exists();
 		public Vector3 Position => Owner.Position;
-		public Vector3 GetOffsetPosition(Vector3 offset) => Owner.GetOffsetPosition(offset);
-		public static implicit operator int(EntityBone bone) => bone?.Index ?? -1;
 	}
 
 	public class EntityBoneCollection
@@ -316,11 +238,8 @@ namespace GTA
 			this.owner = owner;
 		}
 
-		public EntityBone this[string boneName] => new EntityBone(owner, (int)(Joaat.Hash(boneName) & 0xFFFF));
 		public EntityBone this[int boneIndex] => new EntityBone(owner, boneIndex);
 		public EntityBone this[Bone boneId] => new EntityBone(owner, (int)boneId);
-		public EntityBone Core => new EntityBone(owner, 0);
-		public bool Contains(string boneName) => true;
 		public EntityBone LastDamaged => new EntityBone(owner, owner.lastDamagedBone);
 
 		public void ClearLastDamaged()

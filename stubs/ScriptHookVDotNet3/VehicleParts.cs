@@ -33,7 +33,6 @@ namespace GTA
 		internal Color TireSmokeColor = Color.White;
 		internal int WheelType;
 		internal int Livery = -1;
-		internal int LiveryCount;
 		internal int WindowTint = -1;
 		internal int PlateStyle;
 		internal string Plate = "";
@@ -82,19 +81,6 @@ namespace GTA
 
 		public VehicleMod this[VehicleModType modType] => new VehicleMod(vehicle, (int)modType);
 		public VehicleToggleMod this[VehicleToggleModType modType] => new VehicleToggleMod(vehicle, (int)modType);
-
-		public VehicleMod[] ToArray()
-		{
-			var list = new List<VehicleMod>();
-			foreach (VehicleModType t in Enum.GetValues(typeof(VehicleModType)))
-			{
-				if (Parts.GetModCount((int)t) > 0)
-					list.Add(this[t]);
-			}
-			return list.ToArray();
-		}
-
-		public bool Contains(VehicleModType type) => Parts.GetModCount((int)type) > 0;
 
 		public void InstallModKit()
 		{
@@ -156,15 +142,6 @@ namespace GTA
 		public bool IsPrimaryColorCustom => Parts.CustomPrimary.HasValue;
 		public bool IsSecondaryColorCustom => Parts.CustomSecondary.HasValue;
 
-		public void ClearCustomPrimaryColor() => Parts.CustomPrimary = null;
-		public void ClearCustomSecondaryColor() => Parts.CustomSecondary = null;
-
-		public Color NeonLightsColor
-		{
-			get => Parts.NeonColor;
-			set => Parts.NeonColor = value;
-		}
-
 		public Color TireSmokeColor
 		{
 			get => Parts.TireSmokeColor;
@@ -181,9 +158,6 @@ namespace GTA
 				Parts.Neons.Remove((int)light);
 		}
 
-		public bool HasNeonLights => true;
-		public bool HasNeonLight(VehicleNeonLight light) => true;
-
 		public VehicleWheelType WheelType
 		{
 			get => (VehicleWheelType)Parts.WheelType;
@@ -196,8 +170,6 @@ namespace GTA
 			set => Parts.Livery = value;
 		}
 
-		public int LiveryCount => Parts.LiveryCount;
-
 		public VehicleWindowTint WindowTint
 		{
 			get => (VehicleWindowTint)Parts.WindowTint;
@@ -208,12 +180,6 @@ namespace GTA
 		{
 			get => Parts.Plate;
 			set => Parts.Plate = value ?? "";
-		}
-
-		public LicensePlateStyle LicensePlateStyle
-		{
-			get => (LicensePlateStyle)Parts.PlateStyle;
-			set => Parts.PlateStyle = (int)value;
 		}
 	}
 
@@ -227,7 +193,6 @@ namespace GTA
 			Type = (VehicleModType)type;
 		}
 
-		public Vehicle Vehicle => vehicle;
 		public VehicleModType Type { get; }
 
 		public int Index
@@ -235,15 +200,6 @@ namespace GTA
 			get => vehicle.Parts.GetMod((int)Type);
 			set => vehicle.Parts.SetMod((int)Type, value);
 		}
-
-		public bool Variation { get; set; }
-		public int Count => vehicle.Parts.GetModCount((int)Type);
-		public string LocalizedName => Type.ToString();
-		public string LocalizedTypeName => Type.ToString();
-
-		public string GetLocalizedName(int index) => Native.NativeState.ModLabel(vehicle, (int)Type, index);
-
-		public void Remove() => Index = -1;
 	}
 
 	public sealed class VehicleToggleMod
@@ -263,8 +219,6 @@ namespace GTA
 			get => vehicle.Parts.Toggles.TryGetValue((int)Type, out bool v) && v;
 			set => vehicle.Parts.Toggles[(int)Type] = value;
 		}
-
-		public void Remove() => IsInstalled = false;
 	}
 
 	public sealed class VehicleDoorCollection : IEnumerable<VehicleDoor>
@@ -277,7 +231,6 @@ namespace GTA
 		}
 
 		public VehicleDoor this[VehicleDoorIndex index] => new VehicleDoor(vehicle, index);
-		public bool HasDoor(VehicleDoorIndex index) => true;
 
 		public VehicleDoor[] ToArray()
 		{
@@ -289,18 +242,6 @@ namespace GTA
 
 		public IEnumerator<VehicleDoor> GetEnumerator() => ((IEnumerable<VehicleDoor>)ToArray()).GetEnumerator();
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-
-		public void OpenAll()
-		{
-			foreach (VehicleDoor door in ToArray())
-				door.Open();
-		}
-
-		public void CloseAll()
-		{
-			foreach (VehicleDoor door in ToArray())
-				door.Close();
-		}
 	}
 
 	public sealed class VehicleDoor
@@ -314,7 +255,6 @@ namespace GTA
 		}
 
 		public VehicleDoorIndex Index { get; }
-		public Vehicle Vehicle => vehicle;
 
 		public float AngleRatio
 		{
@@ -323,18 +263,10 @@ namespace GTA
 		}
 
 		public bool IsOpen => AngleRatio > 0f;
-		public bool IsFullyOpen => AngleRatio >= 0.99f;
 		public bool IsBroken => vehicle.Parts.BrokenDoors.Contains((int)Index);
-		public bool CanBeBroken { get; set; } = true;
 
 		public void Open(bool loose = false, bool instantly = false) => AngleRatio = 1f;
 		public void Close(bool instantly = false) => AngleRatio = 0f;
-
-		public void Break(bool stayInTheWorld = true)
-		{
-			vehicle.Parts.BrokenDoors.Add((int)Index);
-			AngleRatio = 0f;
-		}
 	}
 
 	public sealed class VehicleWindowCollection
@@ -350,17 +282,6 @@ namespace GTA
 
 		public bool AreAllWindowsIntact => vehicle.Parts.SmashedWindows.Count == 0;
 		public bool AllWindowsIntact => AreAllWindowsIntact;
-
-		public void RollDownAllWindows()
-		{
-			foreach (VehicleWindowIndex i in Enum.GetValues(typeof(VehicleWindowIndex)))
-				vehicle.Parts.RolledDownWindows.Add((int)i);
-		}
-
-		public void RollUpAllWindows()
-		{
-			vehicle.Parts.RolledDownWindows.Clear();
-		}
 	}
 
 	public sealed class VehicleWindow
@@ -374,14 +295,7 @@ namespace GTA
 		}
 
 		public VehicleWindowIndex Index { get; }
-		public bool IsIntact => !vehicle.Parts.SmashedWindows.Contains((int)Index);
 		public bool IsRolledDown => vehicle.Parts.RolledDownWindows.Contains((int)Index);
-
-		public void RollDown() => vehicle.Parts.RolledDownWindows.Add((int)Index);
-		public void RollUp() => vehicle.Parts.RolledDownWindows.Remove((int)Index);
-		public void Smash() => vehicle.Parts.SmashedWindows.Add((int)Index);
-		public void Repair() => vehicle.Parts.SmashedWindows.Remove((int)Index);
-		public void Remove() => Smash();
 	}
 
 	public enum VehicleModType
@@ -445,21 +359,9 @@ namespace GTA
 		Back = 3,
 	}
 
+	// The code only casts numbers to it.
 	public enum VehicleWheelType
 	{
-		Sport = 0,
-		Muscle = 1,
-		Lowrider = 2,
-		SUV = 3,
-		Offroad = 4,
-		Tuner = 5,
-		BikeWheels = 6,
-		HighEnd = 7,
-		BennysOriginals = 8,
-		BennysBespoke = 9,
-		OpenWheel = 10,
-		Street = 11,
-		Track = 12,
 	}
 
 	public enum VehicleWindowTint
@@ -472,16 +374,6 @@ namespace GTA
 		Stock = 4,
 		Limo = 5,
 		Green = 6,
-	}
-
-	public enum LicensePlateStyle
-	{
-		BlueOnWhite1 = 3,
-		BlueOnWhite2 = 0,
-		BlueOnWhite3 = 4,
-		YellowOnBlack = 1,
-		YellowOnBlue = 2,
-		NorthYankton = 5,
 	}
 
 	public enum VehicleDoorIndex
@@ -505,25 +397,7 @@ namespace GTA
 	public enum VehicleColor
 	{
 		MetallicBlack = 0,
-		MetallicGraphiteBlack = 1,
-		MetallicBlackSteel = 2,
-		MetallicDarkSilver = 3,
-		MetallicSilver = 4,
-		MetallicBlueSilver = 5,
-		MetallicSteelGray = 6,
-		MetallicShadowSilver = 7,
-		MetallicStoneSilver = 8,
-		MetallicMidnightSilver = 9,
-		MetallicGunMetal = 10,
-		MetallicAnthraciteGray = 11,
 		MatteBlack = 12,
-		MatteGray = 13,
-		MatteLightGray = 14,
-		UtilBlack = 15,
-		MetallicRed = 27,
-		MetallicBlue = 64,
 		MetallicGreen = 50,
-		MetallicWhite = 111,
-		MetallicYellow = 88,
 	}
 }
