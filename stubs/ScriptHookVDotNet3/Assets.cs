@@ -12,8 +12,6 @@ namespace GTA.Graphics
 
 		public string TextureDictionary { get; }
 		public string TextureName { get; }
-		public bool IsLoaded => true;
-		public bool Request() => true;
 		public override string ToString() => TextureDictionary + "/" + TextureName;
 	}
 }
@@ -33,21 +31,9 @@ namespace GTA
 		public override string ToString() => ClipDictionary + "/" + ClipName;
 	}
 
+	// How fast an animation blends in; nothing here plays animations, so it carries no value.
 	public struct AnimationBlendDelta
 	{
-		public AnimationBlendDelta(float value)
-		{
-			Value = value;
-		}
-
-		public float Value { get; }
-
-		public static AnimationBlendDelta InstantBlendIn => new AnimationBlendDelta(1000f);
-		public static AnimationBlendDelta InstantBlendOut => new AnimationBlendDelta(-1000f);
-		public static AnimationBlendDelta VerySlowBlendIn => new AnimationBlendDelta(1f);
-		public static AnimationBlendDelta SlowBlendIn => new AnimationBlendDelta(2f);
-		public static AnimationBlendDelta NormalBlendIn => new AnimationBlendDelta(8f);
-		public static AnimationBlendDelta WalkBlendIn => new AnimationBlendDelta(4f);
-		public static AnimationBlendDelta FastBlendIn => new AnimationBlendDelta(16f);
+		public static AnimationBlendDelta WalkBlendIn => new AnimationBlendDelta();
 	}
 }

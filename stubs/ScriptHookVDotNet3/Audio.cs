@@ -10,9 +10,5 @@ namespace GTA
 		public static void PlaySoundAndForget(string soundFile, string soundSet, bool playOverNetwork)
 		{
 		}
-
-		public static void PlaySoundFrontendAndForget(string soundFile, string soundSet = null)
-		{
-		}
 	}
 }

@@ -13,7 +13,6 @@ namespace GTA
 			: base(GameState.NewHandle())
 		{
 			this.position = position;
-			Radius = radius;
 			Sprite = radius > 0f ? BlipSprite.BigCircle : BlipSprite.Standard;
 			Color = BlipColor.White;
 			Alpha = 255;
@@ -35,7 +34,6 @@ namespace GTA
 			set => position = value;
 		}
 
-		public float Radius { get; }
 		public BlipSprite Sprite { get; set; }
 		public BlipColor Color { get; set; }
 		public int Alpha { get; set; }
@@ -43,14 +41,6 @@ namespace GTA
 		public string Name { get; set; } = "";
 		public bool ShowRoute { get; set; }
 		public bool IsShortRange { get; set; }
-		public bool IsFlashing { get; set; }
-		public bool IsFriendly { get; set; }
-		public bool IsHiddenOnLegend { get; set; }
-		public int Priority { get; set; }
-		public float Rotation { get; set; }
-		public int NumberLabel { get; set; }
-		public BlipDisplayType DisplayType { get; set; } = BlipDisplayType.Default;
-		public bool IsOnMinimap => true;
 
 		public override bool Exists() => exists;
 
@@ -60,16 +50,6 @@ namespace GTA
 			ShowRoute = false;
 			GameState.Blips.Remove(this);
 		}
-	}
-
-	public enum BlipDisplayType
-	{
-		NoDisplay = 0,
-		Default = 2,
-		MainMapSelectable = 3,
-		MiniMapOnly = 5,
-		MainMapOnly = 4,
-		BothMapNoSelectable = 8,
 	}
 
 	public enum BlipColor
@@ -86,12 +66,6 @@ namespace GTA
 	public enum BlipSprite
 	{
 		Standard = 1,
-		BigBlip = 2,
-		PoliceOfficer = 3,
-		PoliceArea = 4,
-		Square = 5,
-		Player = 6,
-		North = 7,
 		Waypoint = 8,
 		BigCircle = 9,
 		PoliceCarDot = 56,

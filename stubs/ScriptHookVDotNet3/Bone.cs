@@ -3,14 +3,11 @@ namespace GTA
 {
 	public enum Bone
 	{
-		SkelRoot = 0,
 		SkelHead = 31086,
 		SKEL_Head = 31086,
 		SkelLeftHand = 18905,
-		SKEL_L_Hand = 18905,
 		SkelRightHand = 57005,
 		SKEL_R_Hand = 57005,
-		PHLeftHand = 60309,
 		PH_L_Hand = 60309,
 		PHRightHand = 28422,
 		PH_R_Hand = 28422,

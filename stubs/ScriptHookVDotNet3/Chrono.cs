@@ -19,14 +19,7 @@ namespace GTA.Chrono
 
 		public static int Hour => GameState.Clock.Hour;
 		public static int Minute => GameState.Clock.Minute;
-		public static int Second => GameState.Clock.Second;
 		public static DayOfWeek DayOfWeek => GameState.Clock.DayOfWeek;
-
-		public static bool IsPaused
-		{
-			get => GameState.ClockPaused;
-			set => World.IsClockPaused = value;
-		}
 	}
 
 	public struct GameClockDateTime
@@ -38,14 +31,7 @@ namespace GTA.Chrono
 			Value = value;
 		}
 
-		public int Year => Value.Year;
-		public int Month => Value.Month;
-		public int Day => Value.Day;
-		public int Hour => Value.Hour;
-		public int Minute => Value.Minute;
-		public int Second => Value.Second;
 		public DayOfWeek DayOfWeek => Value.DayOfWeek;
-		public GameClockTime TimeOfDay => new GameClockTime(Value.TimeOfDay);
 		public override string ToString() => Value.ToString("yyyy-MM-dd HH:mm:ss");
 	}
 
@@ -59,8 +45,6 @@ namespace GTA.Chrono
 		}
 
 		public int Hour => Value.Hours;
-		public int Minute => Value.Minutes;
-		public int Second => Value.Seconds;
 		public override string ToString() => new DateTime(Value.Ticks).ToString("HH:mm:ss");
 	}
 }

@@ -19,7 +19,6 @@ namespace GTA
 		internal static readonly List<Checkpoint> Checkpoints = new List<Checkpoint>();
 		internal static readonly List<Camera> Cameras = new List<Camera>();
 		internal static readonly Dictionary<uint, long> Stats = new Dictionary<uint, long>();
-		internal static bool FadedIn;
 		internal static bool WaypointActive;
 		internal static Vector3 Waypoint;
 		internal static Blip WaypointBlip;
@@ -51,7 +50,6 @@ namespace GTA
 			Checkpoints.Clear();
 			Cameras.Clear();
 			Stats.Clear();
-			FadedIn = true;
 			WaypointActive = false;
 			Waypoint = Vector3.Zero;
 			WaypointBlip = null;

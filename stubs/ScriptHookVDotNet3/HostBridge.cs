@@ -32,8 +32,8 @@
 //     Reset()                             a fresh game: empties the world, new player, time 0, input cleared,
 //                                         running scripts forgotten (for starting another Main in one process).
 //
-// What a player would see (notifications, subtitles, help text, text elements) is written to Console.Out by
-// GTA.UI with the prefixes [notification], [subtitle], [help] and [text].
+// What a player would see (notifications, subtitles, help text) is written to Console.Out by GTA.UI with the
+// prefixes [notification], [subtitle] and [help].
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -50,8 +50,6 @@ namespace GTA
 			foreach (Script script in Script.Running.ToArray())
 				script.Stop();
 			Script.Running.Clear();
-			RelationshipGroup.Reset();
-			GlobalVariable.Reset();
 			Input.Reset();
 			GTA.UI.Display.Reset();
 			Native.NativeState.Reset();

@@ -1,4 +1,4 @@
-// Stand-in for ScriptHookVDotNet v3's GTA.Math: Vector3 and Vector2 with real maths.
+// Stand-in for ScriptHookVDotNet v3's GTA.Math: Vector3 with real maths, and Vector2 (a point on the screen).
 using System;
 using System.Globalization;
 
@@ -18,12 +18,7 @@ namespace GTA.Math
 		}
 
 		public static Vector3 Zero => new Vector3(0f, 0f, 0f);
-		public static Vector3 UnitX => new Vector3(1f, 0f, 0f);
-		public static Vector3 UnitY => new Vector3(0f, 1f, 0f);
-		public static Vector3 UnitZ => new Vector3(0f, 0f, 1f);
 		public static Vector3 WorldUp => new Vector3(0f, 0f, 1f);
-		public static Vector3 WorldNorth => new Vector3(0f, 1f, 0f);
-		public static Vector3 RelativeFront => new Vector3(0f, 1f, 0f);
 
 		public float Length() => (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
 		public float LengthSquared() => X * X + Y * Y + Z * Z;
@@ -50,16 +45,9 @@ namespace GTA.Math
 
 		public float DistanceTo(Vector3 position) => (position - this).Length();
 		public float DistanceToSquared(Vector3 position) => (position - this).LengthSquared();
-		public float DistanceTo2D(Vector3 position) => new Vector2(position.X - X, position.Y - Y).Length();
-		public float DistanceToSquared2D(Vector3 position) => new Vector2(position.X - X, position.Y - Y).LengthSquared();
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).Length();
-		public static float DistanceSquared(Vector3 a, Vector3 b) => (a - b).LengthSquared();
-		public static float Distance2D(Vector3 a, Vector3 b) => new Vector2(a.X - b.X, a.Y - b.Y).Length();
 		public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-		public static Vector3 Normalize(Vector3 v) => v.Normalized;
 
 		// A point at the given distance from this one, in a random direction on the ground plane.
 		public Vector3 Around(float distance) => this + RandomXY() * distance;
@@ -68,12 +56,6 @@ namespace GTA.Math
 		{
 			double angle = Game.Random.NextDouble() * System.Math.PI * 2.0;
 			return new Vector3((float)System.Math.Cos(angle), (float)System.Math.Sin(angle), 0f);
-		}
-
-		public static Vector3 RandomXYZ()
-		{
-			Vector3 v = new Vector3((float)(Game.Random.NextDouble() * 2 - 1), (float)(Game.Random.NextDouble() * 2 - 1), (float)(Game.Random.NextDouble() * 2 - 1));
-			return v.Normalized;
 		}
 
 		// Heading in degrees (0 = north, counter-clockwise), as the game counts it.
@@ -85,10 +67,7 @@ namespace GTA.Math
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.X, -a.Y, -a.Z);
 		public static Vector3 operator *(Vector3 a, float s) => new Vector3(a.X * s, a.Y * s, a.Z * s);
-		public static Vector3 operator *(float s, Vector3 a) => new Vector3(a.X * s, a.Y * s, a.Z * s);
-		public static Vector3 operator /(Vector3 a, float s) => new Vector3(a.X / s, a.Y / s, a.Z / s);
 		public static bool operator ==(Vector3 a, Vector3 b) => a.Equals(b);
 		public static bool operator !=(Vector3 a, Vector3 b) => !a.Equals(b);
 
@@ -96,7 +75,6 @@ namespace GTA.Math
 		public override bool Equals(object obj) => obj is Vector3 v && Equals(v);
 		public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() << 2) ^ (Z.GetHashCode() >> 2);
 		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "X:{0} Y:{1} Z:{2}", X, Y, Z);
-		public float[] ToArray() => new[] { X, Y, Z };
 	}
 
 	public struct Vector2 : IEquatable<Vector2>
@@ -109,43 +87,6 @@ namespace GTA.Math
 			X = x;
 			Y = y;
 		}
-
-		public static Vector2 Zero => new Vector2(0f, 0f);
-
-		public float Length() => (float)System.Math.Sqrt(X * X + Y * Y);
-		public float LengthSquared() => X * X + Y * Y;
-
-		public void Normalize()
-		{
-			float length = Length();
-			if (length == 0f)
-				return;
-			X /= length;
-			Y /= length;
-		}
-
-		public Vector2 Normalized
-		{
-			get
-			{
-				Vector2 v = this;
-				v.Normalize();
-				return v;
-			}
-		}
-
-		public float DistanceTo(Vector2 position) => (position - this).Length();
-		public static float Distance(Vector2 a, Vector2 b) => (a - b).Length();
-		public static float Dot(Vector2 a, Vector2 b) => a.X * b.X + a.Y * b.Y;
-
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.X + b.X, a.Y + b.Y);
-		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.X - b.X, a.Y - b.Y);
-		public static Vector2 operator -(Vector2 a) => new Vector2(-a.X, -a.Y);
-		public static Vector2 operator *(Vector2 a, float s) => new Vector2(a.X * s, a.Y * s);
-		public static Vector2 operator *(float s, Vector2 a) => new Vector2(a.X * s, a.Y * s);
-		public static Vector2 operator /(Vector2 a, float s) => new Vector2(a.X / s, a.Y / s);
-		public static bool operator ==(Vector2 a, Vector2 b) => a.Equals(b);
-		public static bool operator !=(Vector2 a, Vector2 b) => !a.Equals(b);
 
 		public bool Equals(Vector2 other) => X == other.X && Y == other.Y;
 		public override bool Equals(object obj) => obj is Vector2 v && Equals(v);

@@ -11,7 +11,6 @@ namespace GTA
 		Unknown,
 		Ped,
 		Vehicle,
-		Prop,
 	}
 
 	internal sealed class ModelInfo
@@ -111,10 +110,6 @@ namespace GTA
 		{
 		}
 
-		public Model(WeaponHash hash) : this((int)hash)
-		{
-		}
-
 		public int Hash { get; private set; }
 
 		public ulong NativeValue
@@ -128,19 +123,12 @@ namespace GTA
 		public bool IsValid => Hash != 0;
 		public bool IsInCdImage => Hash != 0;
 		public bool IsLoaded => Hash != 0;
-		public bool IsCollisionLoaded => Hash != 0;
-		public bool IsPed => Info?.Kind == ModelKind.Ped;
 		public bool IsVehicle => Info?.Kind == ModelKind.Vehicle;
-		public bool IsProp => Info?.Kind == ModelKind.Prop;
 		public bool IsBicycle => IsVehicle && Info.VehicleType == VehicleType.Bicycle;
 		public bool IsBike => IsVehicle && Info.VehicleType == VehicleType.Bike;
 		public bool IsBoat => IsVehicle && Info.VehicleType == VehicleType.Boat;
-		public bool IsCar => IsVehicle && Info.VehicleType == VehicleType.Automobile;
 		public bool IsHelicopter => IsVehicle && Info.VehicleType == VehicleType.Heli;
 		public bool IsPlane => IsVehicle && Info.VehicleType == VehicleType.Plane;
-		public bool IsQuadBike => IsVehicle && Info.VehicleType == VehicleType.QuadBike;
-		public bool IsTrailer => IsVehicle && Info.VehicleType == VehicleType.Trailer;
-		public bool IsTrain => IsVehicle && Info.VehicleType == VehicleType.Train;
 		public bool IsLawEnforcementVehicle => IsVehicle && Info.LawEnforcement;
 		public bool IsFemalePed => Info?.Female ?? false;
 		internal VehicleType VehicleType => Info?.VehicleType ?? VehicleType.Automobile;
@@ -150,21 +138,15 @@ namespace GTA
 		// The vehicle's display name (the upper-cased model name); CARNOTFOUND for a model the game does not know.
 		internal string DisplayName => Info?.Name?.ToUpperInvariant() ?? "CARNOTFOUND";
 
-		public bool Request() => IsValid;
 		public bool Request(int timeout) => IsValid;
 		public void MarkAsNoLongerNeeded()
 		{
 		}
 
 		public static implicit operator Model(int hash) => new Model(hash);
-		public static implicit operator Model(uint hash) => new Model(unchecked((int)hash));
 		public static implicit operator Model(string name) => new Model(name);
 		public static implicit operator Model(PedHash hash) => new Model(hash);
 		public static implicit operator Model(VehicleHash hash) => new Model(hash);
-		public static implicit operator Model(WeaponHash hash) => new Model(hash);
-		public static implicit operator int(Model model) => model.Hash;
-		public static implicit operator PedHash(Model model) => (PedHash)model.Hash;
-		public static implicit operator VehicleHash(Model model) => (VehicleHash)model.Hash;
 
 		public static bool operator ==(Model left, Model right) => left.Hash == right.Hash;
 		public static bool operator !=(Model left, Model right) => left.Hash != right.Hash;

@@ -1,41 +1,25 @@
-// Stand-in for ScriptHookVDotNet v3's smaller namespaces that the code names in using directives:
+// Stand-in for ScriptHookVDotNet v3's smaller namespaces and types that the code names in using directives:
 // GTA.NaturalMotion (ragdoll helpers), GTA.Avatar (player appearance), GTA.Pickup, GTA.UI.HudColor and
-// GTA.UI.FontStyle. Only the names are used; nothing here does anything.
+// GTA.UI.FontStyle, and GTA.UI.FeedTextIcon. Only the names are used; nothing here does anything. A namespace the
+// code calls nothing in holds one empty static class, only so that the namespace exists.
 namespace GTA.NaturalMotion
 {
-	public enum EuphoriaMessage
+	internal static class NamespaceMarker
 	{
-		None,
 	}
 }
 
 namespace GTA.Avatar
 {
-	public enum HeadOverlay
+	internal static class NamespaceMarker
 	{
-		Blemishes = 0,
-		FacialHair = 1,
-		Eyebrows = 2,
-		Ageing = 3,
-		Makeup = 4,
-		Blush = 5,
-		Complexion = 6,
-		SunDamage = 7,
-		Lipstick = 8,
-		MolesAndFreckles = 9,
-		ChestHair = 10,
-		BodyBlemishes = 11,
-		AddBodyBlemishes = 12,
 	}
 }
 
 namespace GTA
 {
-	public sealed class Pickup
+	public static class Pickup
 	{
-		Pickup()
-		{
-		}
 	}
 }
 
@@ -43,24 +27,14 @@ namespace GTA.UI
 {
 	public enum HudColor
 	{
-		Pure_White = 0,
-		White = 1,
-		Black = 2,
-		Grey = 3,
 	}
 
 	public enum FontStyle
 	{
-		Regular = 0,
 	}
 
 	public enum FeedTextIcon
 	{
 		ChatBox = 1,
-		Email = 2,
-		AddFriendRequest = 3,
-		RightJumpingArrow = 7,
-		RPIcon = 8,
-		DollarIcon = 9,
 	}
 }

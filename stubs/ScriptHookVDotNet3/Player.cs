@@ -16,7 +16,6 @@ namespace GTA
 		}
 
 		public int Handle => 0;
-		public string Name => "Player";
 
 		public Ped Character
 		{
@@ -64,23 +63,10 @@ namespace GTA
 		}
 
 		public int WantedLevel { get; set; }
-		public Vector3 WantedCenterPosition { get; set; }
 		public bool IsDead => Character.IsDead;
-		public bool IsAlive => !IsDead;
 		public bool IsInvincible { get; set; }
 		public bool IgnoredByEveryone { get; set; }
-		public bool IgnoredByPolice { get; set; }
-		public bool IsPlaying => true;
 		public bool CanControlCharacter { get; set; } = true;
-		public bool IsControlOn => CanControlCharacter;
-		public bool CanUseCover { get; set; } = true;
-		public bool IsAiming => Character.IsAiming;
-		public bool IsTargetingAnything => false;
-		public int RemainingSprintTime => 0;
-		public float WantedLevelMultiplier { get; set; } = 1f;
-		public bool DispatchsCops { get; set; } = true;
-
-		public Vehicle LastVehicle => Character.LastVehicle;
 
 		public void SetControlState(bool on, SetPlayerControlFlags flags = SetPlayerControlFlags.None)
 		{
@@ -104,35 +90,13 @@ namespace GTA
 				money = cash;
 			return true;
 		}
-
-		public bool IsTargeting(Entity entity) => false;
-		public Entity TargetedEntity => null;
-
-		public void RefillSpecialAbility()
-		{
-		}
-
-		internal void SetCharacter(Ped ped)
-		{
-			character = ped;
-		}
 	}
 
 	[System.Flags]
 	public enum SetPlayerControlFlags
 	{
 		None = 0,
-		AmbientScript = 2,
-		ClearTasks = 4,
-		RemoveFires = 8,
-		RemoveExplosions = 16,
-		RemoveProjectiles = 32,
-		DeactivateGadgets = 64,
 		ReenableControlOnDeath = 128,
 		LeaveCameraControlOn = 256,
-		AllowPlayerDamage = 512,
-		DontStopOtherCarsAroundPlayer = 1024,
-		PreventEverybodyBackoff = 2048,
-		AllowPadShake = 4096,
 	}
 }

@@ -11,7 +11,5 @@ namespace GTA
 		}
 
 		public override EntityType EntityType => EntityType.Prop;
-
-		public static new Prop FromHandle(int handle) => GameState.Find(handle) as Prop;
 	}
 }

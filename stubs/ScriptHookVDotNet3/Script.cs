@@ -23,7 +23,6 @@ namespace GTA
 		public int Interval { get; set; }
 		public bool IsRunning { get; private set; } = true;
 		public string Name => GetType().FullName;
-		public string BaseDirectory => System.IO.Path.GetFullPath("scripts");
 
 		internal int NextTickAt;
 

@@ -29,8 +29,6 @@ namespace GTA
 			this.fileName = fileName;
 		}
 
-		public string FileName => fileName;
-
 		public static ScriptSettings Load(string filename)
 		{
 			var settings = new ScriptSettings(filename);
@@ -113,22 +111,6 @@ namespace GTA
 			}
 			File.WriteAllText(fileName, sb.ToString());
 			return true;
-		}
-
-		public string[] GetAllSectionNames() => sectionOrder.ToArray();
-
-		public bool ContainsSection(string section) => sections.ContainsKey(section ?? "");
-
-		public bool ContainsKey(string section, string name)
-		{
-			Section s = GetSection(section, false);
-			return s != null && s.Values.ContainsKey(name);
-		}
-
-		public string[] GetAllKeys(string section)
-		{
-			Section s = GetSection(section, false);
-			return s == null ? new string[0] : s.KeyOrder.ToArray();
 		}
 
 		public string GetValue(string section, string name, string defaultvalue = "") => GetValue<string>(section, name, defaultvalue);

@@ -1,6 +1,6 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.UI: screen, notifications, subtitles, help text and text elements.
 // What a player would see is written to Console.Out, one line each with a prefix ([notification], [subtitle],
-// [help], [text]); text that stays on screen frame after frame is written once, when it appears or changes.
+// [help]); text that stays on screen frame after frame is written once, when it appears or changes.
 using System;
 using System.Drawing;
 
@@ -9,11 +9,6 @@ namespace GTA.UI
 	public enum Font
 	{
 		ChaletLondon = 0,
-		HouseScript = 1,
-		Monospace = 2,
-		CharletComprimeColonge = 4,
-		ChaletComprimeCologne = 4,
-		Pricedown = 7,
 	}
 
 	public enum Alignment
@@ -154,12 +149,6 @@ namespace GTA.UI
 			helpThisFrame = false;
 		}
 
-		internal static void ClearHelp()
-		{
-			lastHelp = null;
-			helpUntil = 0;
-		}
-
 		internal static void Reset()
 		{
 			lastHelp = null;
@@ -172,61 +161,34 @@ namespace GTA.UI
 
 	public static class Screen
 	{
-		public const float Width = 1280f;
-		public const float Height = 720f;
-		public static Size Resolution => new Size(1920, 1080);
-		public static float AspectRatio => 16f / 9f;
-		public static float ScaledWidth => Height * AspectRatio;
-		public static bool IsFadedIn => GameState.FadedIn;
-		public static bool IsFadedOut => !GameState.FadedIn;
-		public static bool IsFadingIn => false;
-		public static bool IsFadingOut => false;
-
 		public static void ShowSubtitle(string message, int duration = 2500) => Display.Subtitle(message, duration);
-		public static void ShowSubtitle(string message, int duration, bool drawImmediately) => Display.Subtitle(message, duration);
 
 		public static void ShowHelpText(string helpText, int duration = -1, bool beep = true, bool looped = false) => Display.Help(helpText, duration);
 
 		public static void ShowHelpTextThisFrame(string helpText) => Display.Help(helpText, 0);
 		public static void ShowHelpTextThisFrame(string helpText, bool beep) => Display.Help(helpText, 0);
 
-		public static void FadeIn(int time) => GameState.FadedIn = true;
-		public static void FadeOut(int time) => GameState.FadedIn = false;
+		public static void FadeIn(int time)
+		{
+		}
+
+		public static void FadeOut(int time)
+		{
+		}
 	}
 
 	public static class Hud
 	{
 		public static bool IsRadarVisible { get; set; } = true;
-		public static bool IsVisible { get; set; } = true;
-		public static bool IsCursorVisible { get; set; }
 
 		public static void HideComponentThisFrame(HudComponent component)
 		{
 		}
-
-		public static void ShowComponentThisFrame(HudComponent component)
-		{
-		}
-
-		public static void ShowCursorThisFrame()
-		{
-		}
-	}
-
-	public enum NotificationIcon
-	{
-		Default = 0,
 	}
 
 	public static class Notification
 	{
 		static int nextHandle = 1;
-
-		public static int PostMessageText(string message, bool isImportant = false, bool cacheMessage = true)
-		{
-			Display.Print("notification", message);
-			return nextHandle++;
-		}
 
 		public static int PostMessageText(string message, GTA.Graphics.TextureAsset texture, bool isImportant, FeedTextIcon iconType, string sender, string subject = "")
 		{
@@ -234,97 +196,15 @@ namespace GTA.UI
 			Display.Print("notification", string.IsNullOrEmpty(head) ? message : head + ": " + Display.Clean(message));
 			return nextHandle++;
 		}
-
-		public static int Show(string message, bool blinking = false)
-		{
-			Display.Print("notification", message);
-			return nextHandle++;
-		}
-
-		public static void Hide(int handle)
-		{
-		}
 	}
 
-	public interface IElement
+	// A text on the screen. The code creates one and sets its alignment but never draws it, so it shows nothing.
+	public class TextElement
 	{
-		bool Enabled { get; set; }
-		Color Color { get; set; }
-		PointF Position { get; set; }
-		bool Centered { get; set; }
-		void Draw();
-		void Draw(SizeF offset);
-		void ScaledDraw();
-		void ScaledDraw(SizeF offset);
-	}
-
-	public class TextElement : IElement
-	{
-		string lastDrawn;
-
 		public TextElement(string caption, PointF position, float scale)
-			: this(caption, position, scale, Color.WhiteSmoke, Font.ChaletLondon, Alignment.Left, false, false, 0f)
 		{
 		}
 
-		public TextElement(string caption, PointF position, float scale, Color color)
-			: this(caption, position, scale, color, Font.ChaletLondon, Alignment.Left, false, false, 0f)
-		{
-		}
-
-		public TextElement(string caption, PointF position, float scale, Color color, Font font)
-			: this(caption, position, scale, color, font, Alignment.Left, false, false, 0f)
-		{
-		}
-
-		public TextElement(string caption, PointF position, float scale, Color color, Font font, Alignment alignment)
-			: this(caption, position, scale, color, font, alignment, false, false, 0f)
-		{
-		}
-
-		public TextElement(string caption, PointF position, float scale, Color color, Font font, Alignment alignment, bool shadow, bool outline)
-			: this(caption, position, scale, color, font, alignment, shadow, outline, 0f)
-		{
-		}
-
-		public TextElement(string caption, PointF position, float scale, Color color, Font font, Alignment alignment, bool shadow, bool outline, float wrapWidth)
-		{
-			Caption = caption;
-			Position = position;
-			Scale = scale;
-			Color = color;
-			Font = font;
-			Alignment = alignment;
-			Shadow = shadow;
-			Outline = outline;
-			WrapWidth = wrapWidth;
-			Enabled = true;
-		}
-
-		public bool Enabled { get; set; }
-		public Color Color { get; set; }
-		public PointF Position { get; set; }
-		public bool Centered { get; set; }
-		public string Caption { get; set; }
-		public float Scale { get; set; }
-		public Font Font { get; set; }
 		public Alignment Alignment { get; set; }
-		public bool Shadow { get; set; }
-		public bool Outline { get; set; }
-		public float WrapWidth { get; set; }
-
-		public void Draw() => Show();
-		public void Draw(SizeF offset) => Show();
-		public void ScaledDraw() => Show();
-		public void ScaledDraw(SizeF offset) => Show();
-
-		void Show()
-		{
-			if (!Enabled || Caption == lastDrawn)
-				return;
-			lastDrawn = Caption;
-			if (!string.IsNullOrEmpty(Caption))
-				Display.Print("text", Caption);
-		}
 	}
 }

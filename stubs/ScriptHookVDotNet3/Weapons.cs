@@ -1,19 +1,16 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.WeaponCollection / Weapon / WeaponComponentCollection: the weapons a
-// ped carries, their ammo, tint and attached components, and which one is in hand.
+// ped carries, their ammo and attached components, and which one is in hand.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace GTA
 {
 	public sealed class WeaponCollection : IEnumerable<Weapon>
 	{
-		readonly Ped owner;
 		internal readonly Dictionary<WeaponHash, Weapon> Carried = new Dictionary<WeaponHash, Weapon>();
 		WeaponHash current = WeaponHash.Unarmed;
 
 		internal WeaponCollection(Ped owner)
 		{
-			this.owner = owner;
 		}
 
 		public Weapon this[WeaponHash hash] => Carried.TryGetValue(hash, out Weapon w) ? w : null;
@@ -24,7 +21,7 @@ namespace GTA
 			{
 				if (current != WeaponHash.Unarmed && Carried.TryGetValue(current, out Weapon w))
 					return w;
-				return new Weapon(owner, WeaponHash.Unarmed);
+				return new Weapon(WeaponHash.Unarmed);
 			}
 		}
 
@@ -34,21 +31,20 @@ namespace GTA
 			set => current = value;
 		}
 
-		public Weapon BestWeapon => Carried.Values.FirstOrDefault() ?? Current;
-
 		public bool HasWeapon(WeaponHash hash) => hash == WeaponHash.Unarmed || Carried.ContainsKey(hash);
 
 		public Weapon Give(WeaponHash hash, int ammoCount, bool equipNow, bool isAmmoLoaded)
 		{
 			if (!Carried.TryGetValue(hash, out Weapon weapon))
 			{
-				weapon = new Weapon(owner, hash);
+				weapon = new Weapon(hash);
 				if (hash != WeaponHash.Unarmed)
 					Carried[hash] = weapon;
 			}
 			weapon.Ammo += ammoCount;
+			// A loaded weapon has its rounds in the clip (at most 9999, the most a weapon holds).
 			if (isAmmoLoaded || weapon.AmmoInClip == 0)
-				weapon.AmmoInClip = System.Math.Min(weapon.Ammo, weapon.MaxAmmoInClip);
+				weapon.AmmoInClip = System.Math.Min(weapon.Ammo, 9999);
 			if (equipNow)
 				current = hash;
 			return weapon;
@@ -64,19 +60,11 @@ namespace GTA
 			return true;
 		}
 
-		public bool Select(Weapon weapon) => weapon != null && Select(weapon.Hash);
-
 		public void Remove(WeaponHash hash)
 		{
 			Carried.Remove(hash);
 			if (current == hash)
 				current = WeaponHash.Unarmed;
-		}
-
-		public void Remove(Weapon weapon)
-		{
-			if (weapon != null)
-				Remove(weapon.Hash);
 		}
 
 		public void RemoveAll()
@@ -96,50 +84,22 @@ namespace GTA
 
 	public sealed class Weapon
 	{
-		readonly Ped owner;
 		WeaponComponentCollection components;
 
-		internal Weapon(Ped owner, WeaponHash hash)
+		internal Weapon(WeaponHash hash)
 		{
-			this.owner = owner;
 			Hash = hash;
 		}
 
 		public WeaponHash Hash { get; }
-		public Model Model => new Model((int)Hash);
-		public bool IsPresent => Hash == WeaponHash.Unarmed || owner.Weapons.HasWeapon(Hash);
 		public int Ammo { get; set; }
 		public int AmmoInClip { get; set; }
-		public int MaxAmmo => 9999;
-		public int MaxAmmoInClip => 9999;
-		public bool InfiniteAmmo { get; set; }
-		public bool InfiniteAmmoClip { get; set; }
-		public int Tint { get; set; }
-		public WeaponTint TintIndex
-		{
-			get => (WeaponTint)Tint;
-			set => Tint = (int)value;
-		}
 
 		public WeaponGroup Group => WeaponGroups.Of(Hash);
-		public string DisplayName => Hash.ToString();
-		public string LocalizedName => Hash.ToString();
 
-		public WeaponComponentCollection Components => components ?? (components = new WeaponComponentCollection(this));
+		public WeaponComponentCollection Components => components ?? (components = new WeaponComponentCollection());
 
 		public static implicit operator WeaponHash(Weapon weapon) => weapon?.Hash ?? WeaponHash.Unarmed;
-	}
-
-	public enum WeaponTint
-	{
-		Normal = 0,
-		Green = 1,
-		Gold = 2,
-		Pink = 3,
-		Army = 4,
-		LSPD = 5,
-		Orange = 6,
-		Platinum = 7,
 	}
 
 	public enum WeaponGroup : uint
@@ -149,10 +109,8 @@ namespace GTA
 		Pistol = 416676503,
 		SMG = 3337201093,
 		AssaultRifle = 970310034,
-		DigiScanner = 3539449195,
 		FireExtinguisher = 4257178988,
 		MG = 1159398588,
-		NightVision = 3493187224,
 		Parachute = 431593103,
 		Shotgun = 860033945,
 		Sniper = 3082541095,
@@ -201,17 +159,9 @@ namespace GTA
 	// Enumerating gives the components attached to the weapon (there is no weapon data listing the others).
 	public sealed class WeaponComponentCollection : IEnumerable<WeaponComponent>
 	{
-		readonly Weapon weapon;
 		internal readonly HashSet<WeaponComponentHash> Installed = new HashSet<WeaponComponentHash>();
 
-		internal WeaponComponentCollection(Weapon weapon)
-		{
-			this.weapon = weapon;
-		}
-
 		public WeaponComponent this[WeaponComponentHash hash] => new WeaponComponent(this, hash);
-
-		public int Count => Installed.Count;
 
 		public IEnumerator<WeaponComponent> GetEnumerator()
 		{
@@ -245,8 +195,5 @@ namespace GTA
 					owner.Installed.Remove(ComponentHash);
 			}
 		}
-
-		public string DisplayName => ComponentHash.ToString();
-		public string LocalizedName => ComponentHash.ToString();
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for LemonUI's screen elements (LemonUI.Elements): ScaledTexture, ScaledRectangle and ScaledText. They keep
-// their position, size, colour, texture and text. There is no screen: Draw writes what appears to Console.Out, once
-// when the element appears (was not drawn the frame before) or its texture or text changes, as
+// what the code sets on them (position, colour, texture, text …). There is no screen: Draw writes what appears to
+// Console.Out, once when the element appears (was not drawn the frame before) or its texture or text changes, as
 // "[texture] dictionary/name" and "[text] …" lines.
 using System;
 using System.Drawing;
@@ -15,20 +15,13 @@ namespace LemonUI.Elements
     public class ScaledTexture
     {
         public PointF Position { get; set; }
-        public SizeF Size { get; set; }
         public Color Color { get; set; } = Color.White;
         public string Dictionary { get; set; }
         public string Texture { get; set; }
 
-        public ScaledTexture(string dictionary, string texture)
-            : this(PointF.Empty, SizeF.Empty, dictionary, texture)
-        {
-        }
-
         public ScaledTexture(PointF position, SizeF size, string dictionary, string texture)
         {
             Position = position;
-            Size = size;
             Dictionary = dictionary ?? string.Empty;
             Texture = texture ?? string.Empty;
         }
@@ -74,7 +67,6 @@ namespace LemonUI.Elements
     {
         public PointF Position { get; set; }
         public string Text { get; set; }
-        public float Scale { get; set; }
         public Font Font { get; set; }
         public Color Color { get; set; } = Color.White;
         public Alignment Alignment { get; set; }
@@ -83,11 +75,6 @@ namespace LemonUI.Elements
         /// The width at which the text wraps; 0 for none.
         /// </summary>
         public float WordWrap { get; set; }
-
-        public ScaledText(PointF position, string text)
-            : this(position, text, 1f, Font.ChaletLondon)
-        {
-        }
 
         public ScaledText(PointF position, string text, float scale)
             : this(position, text, scale, Font.ChaletLondon)
@@ -98,7 +85,6 @@ namespace LemonUI.Elements
         {
             Position = position;
             Text = text ?? string.Empty;
-            Scale = scale;
             Font = font;
         }
 

@@ -4,53 +4,29 @@ using System;
 
 namespace LemonUI.Menus
 {
+    /// <summary>
+    /// Raised when a list item's selected value changes (the code reads the item itself, not these arguments).
+    /// </summary>
     public class ItemChangedEventArgs<T> : EventArgs
     {
-        /// <summary>
-        /// The value now selected.
-        /// </summary>
-        public T Object { get; set; }
-
-        /// <summary>
-        /// The index of the value now selected.
-        /// </summary>
-        public int Index { get; set; }
-
-        public ItemChangedEventArgs(T obj, int index)
-        {
-            Object = obj;
-            Index = index;
-        }
     }
 
     public delegate void ItemChangedEventHandler<T>(object sender, ItemChangedEventArgs<T> e);
 
+    /// <summary>
+    /// Raised when an item becomes the selected item of its menu (the code reads the menu, not these arguments).
+    /// </summary>
     public class SelectedEventArgs : EventArgs
     {
-        /// <summary>
-        /// The index of the item now selected in its menu.
-        /// </summary>
-        public int Index { get; }
-
-        public SelectedEventArgs(int index)
-        {
-            Index = index;
-        }
     }
 
     public delegate void SelectedEventHandler(object sender, SelectedEventArgs e);
 
+    /// <summary>
+    /// Raised after an item was activated (the code reads the menu, not these arguments).
+    /// </summary>
     public class ItemActivatedArgs : EventArgs
     {
-        /// <summary>
-        /// The item that was activated.
-        /// </summary>
-        public NativeItem Item { get; }
-
-        public ItemActivatedArgs(NativeItem item)
-        {
-            Item = item;
-        }
     }
 
     public delegate void ItemActivatedEventHandler(object sender, ItemActivatedArgs e);

@@ -32,11 +32,6 @@ namespace LemonUI.Menus
         {
         }
 
-        public NativeCheckboxItem(string title, bool check)
-            : this(title, string.Empty, check)
-        {
-        }
-
         public NativeCheckboxItem(string title, string description)
             : this(title, description, false)
         {

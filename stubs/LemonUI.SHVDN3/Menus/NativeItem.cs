@@ -5,30 +5,13 @@ using System;
 namespace LemonUI.Menus
 {
     /// <summary>
-    /// The textures of a badge drawn next to an item's title (normal and while selected).
+    /// The textures of a badge drawn next to an item's title (normal and while selected). The text form shows only
+    /// that an item has a badge, so the texture names are not kept.
     /// </summary>
     public class BadgeSet
     {
-        public string NormalDictionary { get; set; } = string.Empty;
-        public string NormalTexture { get; set; } = string.Empty;
-        public string HoveredDictionary { get; set; } = string.Empty;
-        public string HoveredTexture { get; set; } = string.Empty;
-
-        public BadgeSet()
-        {
-        }
-
         public BadgeSet(string dictionary, string normalTexture, string hoveredTexture)
-            : this(dictionary, normalTexture, dictionary, hoveredTexture)
         {
-        }
-
-        public BadgeSet(string normalDictionary, string normalTexture, string hoveredDictionary, string hoveredTexture)
-        {
-            NormalDictionary = normalDictionary ?? string.Empty;
-            NormalTexture = normalTexture ?? string.Empty;
-            HoveredDictionary = hoveredDictionary ?? string.Empty;
-            HoveredTexture = hoveredTexture ?? string.Empty;
         }
     }
 

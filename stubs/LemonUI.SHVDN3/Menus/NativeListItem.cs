@@ -77,7 +77,7 @@ namespace LemonUI.Menus
                     return;
                 }
                 index = value;
-                ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>(items[value], value));
+                ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>());
             }
         }
 
@@ -152,7 +152,7 @@ namespace LemonUI.Menus
                 return;
             }
             index = next;
-            ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>(items[next], next));
+            ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>());
         }
 
         internal override string ValueText

@@ -54,11 +54,6 @@ namespace LemonUI.Menus
         public string Description { get; set; }
 
         /// <summary>
-        /// The texture above the menu (drawn as nothing here).
-        /// </summary>
-        public ScaledTexture Banner { get; set; }
-
-        /// <summary>
         /// The items, top to bottom.
         /// </summary>
         public List<NativeItem> Items { get; } = new List<NativeItem>();
@@ -94,27 +89,19 @@ namespace LemonUI.Menus
 
         public event SelectedEventHandler SelectedIndexChanged;
 
-        public NativeMenu(string title)
-            : this(title, string.Empty, string.Empty, null)
-        {
-        }
-
         public NativeMenu(string title, string subtitle)
             : this(title, subtitle, string.Empty, null)
         {
         }
 
-        public NativeMenu(string title, string subtitle, string description)
-            : this(title, subtitle, description, null)
-        {
-        }
-
+        /// <summary>
+        /// The banner is the texture above the menu; nothing draws it here, so it is not kept.
+        /// </summary>
         public NativeMenu(string title, string subtitle, string description, ScaledTexture banner)
         {
             Title = title ?? string.Empty;
             Subtitle = subtitle ?? string.Empty;
             Description = description ?? string.Empty;
-            Banner = banner;
         }
 
         public bool Visible
@@ -196,7 +183,7 @@ namespace LemonUI.Menus
                     return;
                 }
                 index = value;
-                SelectedEventArgs e = new SelectedEventArgs(value);
+                SelectedEventArgs e = new SelectedEventArgs();
                 Items[value].OnSelected(this, e);
                 SelectedIndexChanged?.Invoke(this, e);
             }
@@ -387,7 +374,7 @@ namespace LemonUI.Menus
                 return;
             }
             item.OnActivated(this);
-            ItemActivated?.Invoke(this, new ItemActivatedArgs(item));
+            ItemActivated?.Invoke(this, new ItemActivatedArgs());
         }
 
         /// <summary>

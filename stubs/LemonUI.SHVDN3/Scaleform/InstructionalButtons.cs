@@ -1,6 +1,5 @@
 // Stand-in for LemonUI's LemonUI.Scaleform.InstructionalButtons and InstructionalButton: the row of control hints at
-// the bottom right of the screen. Keeps its buttons and visibility; Draw shows nothing here.
-using System.Collections.Generic;
+// the bottom right of the screen. Draw shows nothing here, so the buttons are not kept.
 using GTA;
 
 namespace LemonUI.Scaleform
@@ -10,13 +9,8 @@ namespace LemonUI.Scaleform
     /// </summary>
     public class InstructionalButton
     {
-        public string Description { get; set; }
-        public Control Control { get; set; }
-
         public InstructionalButton(string description, Control control)
         {
-            Description = description ?? string.Empty;
-            Control = control;
         }
     }
 
@@ -24,14 +18,8 @@ namespace LemonUI.Scaleform
     {
         public bool Visible { get; set; }
 
-        public List<InstructionalButton> Buttons { get; } = new List<InstructionalButton>();
-
         public InstructionalButtons(params InstructionalButton[] buttons)
         {
-            if (buttons != null)
-            {
-                Buttons.AddRange(buttons);
-            }
         }
 
         public void Draw()
