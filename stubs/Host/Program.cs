@@ -42,7 +42,6 @@ time HH:MM            set the game clock's time of day
 health N              set the player's health (0 dies)
 wanted N              set the player's wanted level
 street NAME           the street the game names where the player is
-hitch                 back onto the nearest other vehicle (a trailer) and hook it to yours
 damage N              your vehicle (on foot: the nearest one) takes N damage
 extras ID...          the extras the current vehicle has (e.g. extras 1 2)
 waypoint X Y Z        set the map waypoint
@@ -160,12 +159,6 @@ blips                 list the blips on the map
                     case "health": player.Health = int.Parse(words[1]); HostBridge.Tick(); return;
                     case "wanted": Game.Player.WantedLevel = int.Parse(words[1]); HostBridge.Tick(); return;
                     case "street": HostBridge.SetStreetName(rest); HostBridge.Tick(); return;
-                    case "hitch":
-                        Vehicle trailer = World.GetNearbyVehicles(player, 15f).OrderBy(v => v.Position.DistanceTo(player.Position)).FirstOrDefault();
-                        if (player.CurrentVehicle == null || trailer == null) { Console.WriteLine("[host] nothing to hitch"); return; }
-                        trailer.AttachTo(player.CurrentVehicle, player.CurrentVehicle.GetPositionOffset(trailer.Position));
-                        HostBridge.Tick();
-                        return;
                     case "damage":
                         Vehicle damaged = player.CurrentVehicle ?? World.GetClosestVehicle(player.Position, 10f);
                         if (damaged == null) { Console.WriteLine("[host] no vehicle nearby"); return; }

@@ -225,7 +225,7 @@ namespace ProjectIxtatra.Tests
 
         static string[] TruckPractical(params string[] afterHitch) =>
             OpenPageAndClick(TruckPracticalTile)
-                .Concat(new[] { "goto -1188 -2152 13.44", "damage 600", "goto -1130 -2181 13.5", "enter", "frames 2", "goto -1180.088 -2144.761 13.44 306", "hitch", "frames 2" })
+                .Concat(new[] { "goto -1188 -2152 13.44", "damage 600", "goto -1130 -2181 13.5", "enter", "frames 2", "goto -1180.088 -2144.761 13.44 306", "attach", "frames 2" })
                 .Concat(afterHitch)
                 .Concat(new[] { "goto 646.747 -2753.599 6.33 306", "frames 3", "wait 8200" }).ToArray();
 
