@@ -1,5 +1,5 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Native: Function.Call / Call<T>, InputArgument and OutputArgument.
-// A native whose answer comes from the game's state (input, entities, vehicle mods, clothing, labels, hashes,
+// A native whose answer comes from the game's state (input, entities, vehicle mods, clothing, labels, stats,
 // loaded checks) is answered from the in-memory world by the table in NativeState; every other native does
 // nothing and returns the default of the asked type.
 using System;
@@ -224,13 +224,6 @@ namespace GTA.Native
 		static void Build()
 		{
 			// Input.
-			Add(Hash.IS_CONTROL_JUST_PRESSED, a => Input.IsJustPressed(a.Int(1), false));
-			Add(Hash.IS_CONTROL_PRESSED, a => Input.IsPressed(a.Int(1), false));
-			Add(Hash.IS_CONTROL_JUST_RELEASED, a => Input.IsJustReleased(a.Int(1), false));
-			Add(Hash.IS_DISABLED_CONTROL_JUST_PRESSED, a => Input.IsJustPressed(a.Int(1), true));
-			Add(Hash.IS_DISABLED_CONTROL_PRESSED, a => Input.IsPressed(a.Int(1), true));
-			Add(Hash.IS_DISABLED_CONTROL_JUST_RELEASED, a => Input.IsJustReleased(a.Int(1), true));
-			Add(Hash.GET_CONTROL_NORMAL, a => Input.Normal(a.Int(1), false));
 			Add(Hash.GET_DISABLED_CONTROL_NORMAL, a => Input.Normal(a.Int(1), true));
 			Add(Hash.DISABLE_CONTROL_ACTION, a =>
 			{
@@ -238,24 +231,8 @@ namespace GTA.Native
 					Input.Disabled[a.Int(1)] = true;
 				return null;
 			});
-			Add(Hash.ENABLE_CONTROL_ACTION, a =>
-			{
-				if (Input.Valid(a.Int(1)))
-					Input.Disabled[a.Int(1)] = false;
-				return null;
-			});
-			Add(Hash.DISABLE_ALL_CONTROL_ACTIONS, a =>
-			{
-				Input.AllDisabled = true;
-				return null;
-			});
 
-			// Game, player, hashes, stats, clock.
-			Add(Hash.GET_HASH_KEY, a => unchecked((int)Joaat.Hash(a.String(0))));
-			Add(Hash.GET_GAME_TIMER, a => GameState.GameTime);
-			Add(Hash.PLAYER_PED_ID, a => GameState.Player.Character.Handle);
-			Add(Hash.GET_PLAYER_PED, a => GameState.Player.Character.Handle);
-			Add(Hash.PLAYER_ID, a => GameState.Player.Handle);
+			// Stats and scripts.
 			Add(Hash.STAT_GET_INT, a =>
 			{
 				uint stat = unchecked((uint)a.Int(0));
@@ -263,29 +240,11 @@ namespace GTA.Native
 				a.Out(1, (int)value);
 				return known;
 			});
-			Add(Hash.STAT_SET_INT, a =>
-			{
-				GameState.Stats[unchecked((uint)a.Int(0))] = a.Int(1);
-				return true;
-			});
-			Add(Hash.GET_CLOCK_HOURS, a => GameState.Clock.Hour);
-			Add(Hash.GET_CLOCK_MINUTES, a => GameState.Clock.Minute);
-			Add(Hash.SET_CLOCK_TIME, a =>
-			{
-				GameState.Clock = GameState.Clock.Date.AddHours(a.Int(0)).AddMinutes(a.Int(1)).AddSeconds(a.Int(2));
-				return null;
-			});
-			Add(Hash.IS_WAYPOINT_ACTIVE, a => GameState.WaypointActive);
 			Add(Hash.GET_NUMBER_OF_THREADS_RUNNING_THE_SCRIPT_WITH_THIS_HASH, a => 0);
 
 			// Loading: everything is loaded at once.
-			Add(Hash.HAS_MODEL_LOADED, a => a.Int(0) != 0);
-			Add(Hash.IS_MODEL_VALID, a => a.Int(0) != 0);
-			Add(Hash.IS_MODEL_IN_CDIMAGE, a => a.Int(0) != 0);
 			Add(Hash.HAS_ANIM_DICT_LOADED, a => true);
 			Add(Hash.HAS_ANIM_SET_LOADED, a => true);
-			Add(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, a => true);
-			Add(Hash.HAS_NAMED_PTFX_ASSET_LOADED, a => true);
 			Add(Hash.HAS_SCRIPT_LOADED, a => true);
 
 			// Labels.
@@ -293,46 +252,18 @@ namespace GTA.Native
 			Add(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, a => LabelText(a.String(0)));
 
 			// Entities.
-			Add(Hash.DOES_ENTITY_EXIST, a => a.Entity(0) != null);
-			Add(Hash.GET_ENTITY_COORDS, a => a.Entity(0)?.Position ?? Vector3.Zero);
-			Add(Hash.GET_ENTITY_HEADING, a => a.Entity(0)?.Heading ?? 0f);
-			Add(Hash.GET_ENTITY_MODEL, a => a.Entity(0)?.Model.Hash ?? 0);
-			Add(Hash.GET_ENTITY_HEALTH, a => a.Entity(0)?.Health ?? 0);
-			Add(Hash.GET_ENTITY_SPEED, a => a.Entity(0)?.Speed ?? 0f);
-			Add(Hash.IS_ENTITY_DEAD, a => a.Entity(0)?.IsDead ?? true);
-			Add(Hash.SET_ENTITY_COORDS, a => Do(a.Entity(0), e => e.Position = a.Vec(1)));
-			Add(Hash.SET_ENTITY_HEADING, a => Do(a.Entity(0), e => e.Heading = a.Float(1)));
 			Add((Hash)0xAD15F075A4DA0FDE, a => Do(a.Entity(0), e => { e.Position = a.Vec(1); e.Heading = a.Float(4); })); // START_PLAYER_TELEPORT
-			Add(Hash.SET_ENTITY_HEALTH, a => Do(a.Entity(0), e => e.Health = a.Int(1)));
 			Add(Hash.SET_ENTITY_VELOCITY, a => Do(a.Entity(0), e => e.Velocity = a.Vec(1)));
 			Add(Hash.FREEZE_ENTITY_POSITION, a => Do(a.Entity(0), e => e.IsPositionFrozen = a.Bool(1)));
 			// A door prop is locked when held frozen in place; the closest one of the model within 10 m is set.
 			Add(Hash.SET_STATE_OF_CLOSEST_DOOR_OF_TYPE, a => Do(World.GetClosestProp(a.Vec(1), 10f, new Model(a.Int(0))), e => e.IsPositionFrozen = a.Bool(4)));
 			Add(Hash.SET_ENTITY_AS_MISSION_ENTITY, a => Do(a.Entity(0), e => e.IsPersistent = true));
 			Add(Hash.IS_ENTITY_ATTACHED_TO_ENTITY, a => a.Entity(0) != null && a.Entity(1) != null && (a.Entity(0).IsAttachedTo(a.Entity(1)) || a.Entity(1).IsAttachedTo(a.Entity(0))));
-			Add(Hash.IS_ENTITY_PLAYING_ANIM, a => a.Ped(0) != null && a.Ped(0).Animations.Contains(a.String(1) + "/" + a.String(2)));
 
 			// Peds.
-			Add(Hash.IS_PED_IN_ANY_VEHICLE, a => a.Ped(0)?.IsInVehicle() ?? false);
-			Add(Hash.IS_PED_IN_VEHICLE, a => a.Ped(0) != null && a.Ped(0).IsInVehicle(a.Vehicle(1)));
-			Add(Hash.GET_VEHICLE_PED_IS_IN, a =>
-			{
-				Ped ped = a.Ped(0);
-				Vehicle v = ped == null ? null : a.Bool(1) ? ped.LastVehicle : ped.CurrentVehicle;
-				return v != null && v.Exists() ? v.Handle : 0;
-			});
-			Add(Hash.GET_PED_IN_VEHICLE_SEAT, a => a.Vehicle(0)?.GetPedOnSeat((VehicleSeat)a.Int(1))?.Handle ?? 0);
 			Add(Hash.IS_PED_RUNNING_MOBILE_PHONE_TASK, a => a.Ped(0)?.UsingPhone ?? false);
-			Add(Hash.TASK_USE_MOBILE_PHONE, a => Do(a.Ped(0), p => p.UsingPhone = a.Bool(1)));
 			Add(Hash.SET_PED_CONFIG_FLAG, a => Do(a.Ped(0), p => p.SetConfigFlag(a.Int(1), a.Bool(2))));
 			Add(Hash.SET_CURRENT_PED_WEAPON, a => Do(a.Ped(0), p => p.Weapons.Select((WeaponHash)a.Int(1))));
-			Add(Hash.GET_SELECTED_PED_WEAPON, a => (int)(a.Ped(0)?.Weapons.CurrentHash ?? WeaponHash.Unarmed));
-			Add(Hash.GET_CURRENT_PED_WEAPON, a =>
-			{
-				WeaponHash w = a.Ped(0)?.Weapons.CurrentHash ?? WeaponHash.Unarmed;
-				a.Out(1, (int)w);
-				return w != WeaponHash.Unarmed;
-			});
 			Add(Hash.TASK_PLAY_ANIM, a => Do(a.Ped(0), p => p.Task.PlayAnimation(a.String(1), a.String(2))));
 			Add(Hash.TASK_ENTER_VEHICLE, a => Do(a.Ped(0), p => p.SetIntoVehicle(a.Vehicle(1), (VehicleSeat)a.Int(3))));
 			Add(Hash.TASK_VEHICLE_DRIVE_TO_COORD, a => Do(a.Vehicle(1), v => v.Position = a.Vec(2)));
@@ -371,9 +302,7 @@ namespace GTA.Native
 			Add(Hash.ARE_ALL_VEHICLE_WINDOWS_INTACT, a => a.Vehicle(0)?.Windows.AreAllWindowsIntact ?? false);
 			Add(Hash.IS_VEHICLE_SHOP_RESPRAY_ALLOWED, a => a.Vehicle(0) != null);
 			Add(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, a => a.Vehicle(0)?.Mods.LicensePlate ?? "");
-			Add(Hash.SET_VEHICLE_NUMBER_PLATE_TEXT, a => Do(a.Vehicle(0), v => v.Mods.LicensePlate = a.String(1)));
 			Add(Hash.SET_VEHICLE_NUMBER_PLATE_TEXT_INDEX, a => Do(a.Vehicle(0), v => v.Parts.PlateStyle = a.Int(1)));
-			Add(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT_INDEX, a => a.Vehicle(0)?.Parts.PlateStyle ?? -1);
 			Add(Hash.SET_VEHICLE_DOOR_OPEN, a => Do(a.Vehicle(0), v => v.Parts.DoorAngles[a.Int(1)] = 1f));
 			Add(Hash.SET_VEHICLE_DOOR_SHUT, a => Do(a.Vehicle(0), v => v.Parts.DoorAngles[a.Int(1)] = 0f));
 			Add(Hash.GET_VEHICLE_DOOR_ANGLE_RATIO, a => a.Vehicle(0)?.Parts.DoorAngle(a.Int(1)) ?? 0f);
@@ -385,19 +314,12 @@ namespace GTA.Native
 					v.Parts.Extras[a.Int(1)] = !a.Bool(2);
 			}));
 			Add(Hash.DOES_EXTRA_EXIST, a => a.Vehicle(0)?.Parts.Extras.ContainsKey(a.Int(1)) ?? false);
-			Add(Hash.IS_VEHICLE_EXTRA_TURNED_ON, a => a.Vehicle(0) != null && a.Vehicle(0).Parts.Extras.TryGetValue(a.Int(1), out bool on) && on);
 			Add(Hash.SET_VEHICLE_TYRES_CAN_BURST, a => Do(a.Vehicle(0), v => v.CanTiresBurst = a.Bool(1)));
 			Add(Hash.SET_DRIFT_TYRES, a => Do(a.Vehicle(0), v => v.Parts.DriftTyres = a.Bool(1)));
 			Add(Hash.GET_DRIFT_TYRES_SET, a => a.Vehicle(0)?.Parts.DriftTyres ?? false);
-			Add(Hash.GET_POSITION_BY_SIDE_OF_ROAD, a =>
-			{
-				a.Out(4, a.Vec(0));
-				return true;
-			});
 
 			// Vehicle mods and colours.
 			Add(Hash.SET_VEHICLE_MOD_KIT, a => Do(a.Vehicle(0), v => v.Parts.ModKit = a.Int(1)));
-			Add(Hash.GET_VEHICLE_MOD_KIT, a => a.Vehicle(0)?.Parts.ModKit ?? -1);
 			Add(Hash.SET_VEHICLE_MOD, a => Do(a.Vehicle(0), v =>
 			{
 				v.Parts.SetMod(a.Int(1), a.Int(2));
@@ -413,7 +335,6 @@ namespace GTA.Native
 			Add(Hash.TOGGLE_VEHICLE_MOD, a => Do(a.Vehicle(0), v => v.Parts.Toggles[a.Int(1)] = a.Bool(2)));
 			Add(Hash.IS_TOGGLE_MOD_ON, a => a.Vehicle(0) != null && a.Vehicle(0).Parts.Toggles.TryGetValue(a.Int(1), out bool on) && on);
 			Add(Hash.SET_VEHICLE_WHEEL_TYPE, a => Do(a.Vehicle(0), v => v.Parts.SetWheelType(a.Int(1))));
-			Add(Hash.GET_VEHICLE_WHEEL_TYPE, a => a.Vehicle(0)?.Parts.WheelType ?? 0);
 			Add(Hash.SET_VEHICLE_COLOURS, a => Do(a.Vehicle(0), v =>
 			{
 				v.Parts.PrimaryColor = a.Int(1);
@@ -421,25 +342,11 @@ namespace GTA.Native
 				v.Parts.CustomPrimary = null;
 				v.Parts.CustomSecondary = null;
 			}));
-			Add(Hash.GET_VEHICLE_COLOURS, a =>
-			{
-				Vehicle v = a.Vehicle(0);
-				a.Out(1, v?.Parts.PrimaryColor ?? 0);
-				a.Out(2, v?.Parts.SecondaryColor ?? 0);
-				return null;
-			});
 			Add(Hash.SET_VEHICLE_EXTRA_COLOURS, a => Do(a.Vehicle(0), v =>
 			{
 				v.Parts.PearlescentColor = a.Int(1);
 				v.Parts.RimColor = a.Int(2);
 			}));
-			Add(Hash.GET_VEHICLE_EXTRA_COLOURS, a =>
-			{
-				Vehicle v = a.Vehicle(0);
-				a.Out(1, v?.Parts.PearlescentColor ?? 0);
-				a.Out(2, v?.Parts.RimColor ?? 0);
-				return null;
-			});
 			Add(Hash.SET_VEHICLE_MOD_COLOR_1, a => Do(a.Vehicle(0), v =>
 			{
 				v.Parts.PrimaryPaintType = a.Int(1);
@@ -475,11 +382,6 @@ namespace GTA.Native
 				return null;
 			});
 			Add(Hash.ANIMPOSTFX_IS_RUNNING, a => PostFx.Contains(a.String(0)));
-			Add(Hash.ANIMPOSTFX_STOP, a =>
-			{
-				PostFx.Remove(a.String(0));
-				return null;
-			});
 			Add(Hash.ANIMPOSTFX_STOP_ALL, a =>
 			{
 				PostFx.Clear();
