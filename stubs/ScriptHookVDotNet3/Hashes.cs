@@ -154,7 +154,6 @@ namespace GTA
 
 	public enum WeaponComponentHash : uint
 	{
-		Invalid = 0xFFFFFFFFu,
 		AssaultRifleClip01 = 0xBE5EEA16u,
 		AssaultRifleClip02 = 0xB1214F9Bu,
 		AssaultRifleClip03 = 0xDBF0A53Du,

@@ -1,4 +1,4 @@
-// Stand-in for ScriptHookVDotNet v3's GTA.Native: Function.Call / Call<T>, InputArgument and OutputArgument.
+// Stand-in for ScriptHookVDotNet v3's GTA.Native: Function.Call / Call<T> and InputArgument.
 // A native whose answer comes from the game's state (input, entities, vehicle mods, clothing, labels, stats,
 // loaded checks) is answered from the in-memory world by the table in NativeState; every other native does
 // nothing and returns the default of the asked type.
@@ -20,8 +20,6 @@ namespace GTA.Native
 		public static implicit operator InputArgument(bool value) => new InputArgument(value);
 		public static implicit operator InputArgument(int value) => new InputArgument(value);
 		public static implicit operator InputArgument(uint value) => new InputArgument(unchecked((int)value));
-		public static implicit operator InputArgument(long value) => new InputArgument(value);
-		public static implicit operator InputArgument(ulong value) => new InputArgument(value);
 		public static implicit operator InputArgument(float value) => new InputArgument(value);
 		public static implicit operator InputArgument(double value) => new InputArgument((float)value);
 		public static implicit operator InputArgument(string value) => new InputArgument(value);
@@ -30,41 +28,10 @@ namespace GTA.Native
 		public static implicit operator InputArgument(Vehicle value) => new InputArgument(value);
 		public static implicit operator InputArgument(Prop value) => new InputArgument(value);
 		public static implicit operator InputArgument(Player value) => new InputArgument(value);
-		public static implicit operator InputArgument(Blip value) => new InputArgument(value);
-		public static implicit operator InputArgument(Camera value) => new InputArgument(value);
-		public static implicit operator InputArgument(Model value) => new InputArgument(value.Hash);
-		public static implicit operator InputArgument(Vector3 value) => new InputArgument(value);
 		public static implicit operator InputArgument(Enum value) => new InputArgument(value);
 		public static implicit operator InputArgument(byte value) => new InputArgument((int)value);
-		public static implicit operator InputArgument(sbyte value) => new InputArgument((int)value);
-		public static implicit operator InputArgument(short value) => new InputArgument((int)value);
-		public static implicit operator InputArgument(ushort value) => new InputArgument((int)value);
-		public static implicit operator InputArgument(char value) => new InputArgument((int)value);
-		public static implicit operator InputArgument(IntPtr value) => new InputArgument(value);
 		public static unsafe implicit operator InputArgument(int* value) => new InputArgument(new IntPtr(value));
-		public static unsafe implicit operator InputArgument(uint* value) => new InputArgument(new IntPtr(value));
-		public static unsafe implicit operator InputArgument(float* value) => new InputArgument(new IntPtr(value));
 		public static unsafe implicit operator InputArgument(void* value) => new InputArgument(new IntPtr(value));
-
-		public override string ToString() => Value?.ToString() ?? "";
-	}
-
-	public class OutputArgument : InputArgument
-	{
-		internal object Result;
-
-		public OutputArgument()
-			: base(null)
-		{
-		}
-
-		public OutputArgument(object initialValue)
-			: base(null)
-		{
-			Result = initialValue;
-		}
-
-		public T GetResult<T>() => NativeState.Convert<T>(Result);
 	}
 
 	public static class Function
@@ -145,7 +112,6 @@ namespace GTA.Native
 				a = arguments;
 			}
 
-			internal int Count => a.Length;
 			internal object Raw(int i) => i < a.Length ? a[i]?.Value : null;
 
 			internal int Int(int i)
@@ -201,9 +167,7 @@ namespace GTA.Native
 			{
 				if (i >= a.Length)
 					return;
-				if (a[i] is OutputArgument o)
-					o.Result = value;
-				else if (a[i]?.Value is IntPtr p && p != IntPtr.Zero)
+				if (a[i]?.Value is IntPtr p && p != IntPtr.Zero)
 					WritePointer(p, value);
 			}
 
