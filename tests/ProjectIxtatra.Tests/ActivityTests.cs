@@ -59,7 +59,8 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void AWornOutRodBreaksAtTheEndOfTheCast()
         {
-            HostRun run = HostRun.Started("[FISHING]\nRods In Inventory = 2\nBait In Inventory = 5\nRod Durability = 0\n");
+            // Sharks allowed (100 catches), so a shark roll is not drawn again with a second wear roll.
+            HostRun run = HostRun.Started("[FISHING]\nRods In Inventory = 2\nBait In Inventory = 5\nRod Durability = 0\nFish Caught Lifetime = 100\n");
             string output = run.Play("frames 5", FishingSpot, "control Context", "wait 36000");
             string ini = run.Ini();
 
