@@ -1,5 +1,5 @@
 // Stand-in for ScriptHookVDotNet v3's GTA.Entity: a thing in the in-memory world. It keeps what is set on it
-// (position, rotation, heading, health, model, flags …) and lives in the world until deleted. It remembers the
+// (position, heading, health, model, flags …) and lives in the world until deleted. It remembers the
 // weapon and the bone of the last hit it took (HostBridge.Damage) until the script clears them.
 using System;
 using System.Collections.Generic;
@@ -7,18 +7,10 @@ using GTA.Math;
 
 namespace GTA
 {
-	public enum EntityType
-	{
-		None = 0,
-		Ped = 1,
-		Vehicle = 2,
-		Prop = 3,
-	}
-
 	public abstract class Entity : PoolObject, IEquatable<Entity>
 	{
 		internal Vector3 position;
-		internal Vector3 rotation;
+		internal float heading;
 		internal bool exists = true;
 		internal Entity attachedTo;
 		internal Vector3 attachOffset;
@@ -31,7 +23,7 @@ namespace GTA
 		{
 			Model = model;
 			this.position = position;
-			rotation = new Vector3(0f, 0f, NormaliseHeading(heading));
+			this.heading = NormaliseHeading(heading);
 			Health = MaxHealth = 200;
 			IsCollisionEnabled = true;
 			GameState.Register(this);
@@ -48,7 +40,6 @@ namespace GTA
 		}
 
 		public Model Model { get; internal set; }
-		public abstract EntityType EntityType { get; }
 
 		public virtual Vector3 Position
 		{
@@ -61,16 +52,10 @@ namespace GTA
 			set => position = value;
 		}
 
-		public Vector3 Rotation
-		{
-			get => rotation;
-			set => rotation = new Vector3(value.X, value.Y, NormaliseHeading(value.Z));
-		}
-
 		public virtual float Heading
 		{
-			get => rotation.Z;
-			set => rotation.Z = NormaliseHeading(value);
+			get => heading;
+			set => heading = NormaliseHeading(value);
 		}
 
 		public Vector3 ForwardVector
@@ -93,12 +78,6 @@ namespace GTA
 
 		// A point given in this entity's own frame (X right, Y forward, Z up), in world coordinates.
 		public Vector3 GetOffsetPosition(Vector3 offset) => Position + RightVector * offset.X + ForwardVector * offset.Y + new Vector3(0f, 0f, offset.Z);
-
-		public Vector3 GetPositionOffset(Vector3 worldCoords)
-		{
-			Vector3 d = worldCoords - Position;
-			return new Vector3(Vector3.Dot(d, RightVector), Vector3.Dot(d, ForwardVector), d.Z);
-		}
 
 		public Vector3 LeftPosition => GetOffsetPosition(new Vector3(-1f, 0f, 0f));
 		public Vector3 FrontPosition => GetOffsetPosition(new Vector3(0f, 1f, 0f));
@@ -208,11 +187,6 @@ namespace GTA
 
 		public abstract bool Exists();
 		public abstract void Delete();
-	}
-
-	public interface INativeValue
-	{
-		ulong NativeValue { get; set; }
 	}
 
 	public class EntityBone

@@ -31,7 +31,6 @@ namespace GTA
 		// The clock: the time of day in game milliseconds (one game minute passes every two seconds of game time).
 		internal static DateTime ClockStart;
 		internal static int ClockStartGameTime;
-		internal static bool ClockPaused;
 
 		static GameState()
 		{
@@ -60,7 +59,6 @@ namespace GTA
 			ZoneName = "";
 			ClockStart = new DateTime(2013, 9, 16, 12, 0, 0);
 			ClockStartGameTime = 0;
-			ClockPaused = false;
 			Player = new Player();
 		}
 
@@ -82,12 +80,7 @@ namespace GTA
 
 		internal static DateTime Clock
 		{
-			get
-			{
-				if (ClockPaused)
-					return ClockStart;
-				return ClockStart.AddMinutes((GameTime - ClockStartGameTime) / 2000);
-			}
+			get => ClockStart.AddMinutes((GameTime - ClockStartGameTime) / 2000);
 			set
 			{
 				ClockStart = value;

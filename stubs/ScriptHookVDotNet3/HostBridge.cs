@@ -8,12 +8,12 @@
 //                                         "held", disabling ends, game time advances by FrameMs = 16 ms).
 //     HostBridge.KeyDown(keys) / KeyUp(keys) / PressKey(keys)
 //                                         raise KeyDown / KeyUp (System.Windows.Forms.KeyEventArgs) on every
-//                                         running script; Game.IsKeyPressed sees the key while it is down.
+//                                         running script.
 //                                         An exception in a script's event is written as an "[error] …" line and
 //                                         aborts that script, as the real host does.
 //   Input
 //     PressControl(c)                     pressed for the next frame only (just pressed in it, released after).
-//     HoldControl(c) / ReleaseControl(c)  held from the next frame on / let go (just released in the next frame).
+//     HoldControl(c) / ReleaseControl(c)  held from the next frame on / let go from the next frame on.
 //     SetCursor(x, y)                     the cursor position as normals 0..1 (controls CursorX 239 / CursorY 240).
 //     QueueUserInput(text)                what the next Game.GetUserInput returns (queued in order).
 //   World
@@ -71,7 +71,6 @@ namespace GTA
 
 		public static void KeyDown(Keys keyData)
 		{
-			Input.KeysDown.Add(keyData & Keys.KeyCode);
 			var e = new KeyEventArgs(keyData);
 			foreach (Script script in Script.Running.ToArray())
 				Run(script, s => s.RaiseKeyDown(e));
@@ -79,7 +78,6 @@ namespace GTA
 
 		public static void KeyUp(Keys keyData)
 		{
-			Input.KeysDown.Remove(keyData & Keys.KeyCode);
 			var e = new KeyEventArgs(keyData);
 			foreach (Script script in Script.Running.ToArray())
 				Run(script, s => s.RaiseKeyUp(e));

@@ -1,7 +1,6 @@
-// Stand-in for the game's input: the state of each game control, of the keyboard, the cursor and user text input,
-// as set by the host (see HostBridge) and read through Game.IsControl… and the control natives.
+// Stand-in for the game's input: the state of each game control, the cursor and user text input, as set by the
+// host (see HostBridge) and read through Game.IsControl… and the control natives.
 using System.Collections.Generic;
-using System.Windows.Forms;
 
 namespace GTA
 {
@@ -15,7 +14,6 @@ namespace GTA
 		internal static readonly bool[] Disabled = new bool[ControlCount];
 		internal static readonly float[] Value = new float[ControlCount];
 		internal static bool AllDisabled;
-		internal static readonly HashSet<Keys> KeysDown = new HashSet<Keys>();
 		internal static readonly Queue<string> UserInput = new Queue<string>();
 
 		static Input()
@@ -43,15 +41,6 @@ namespace GTA
 			if (!disabledVariant && IsDisabled(control))
 				return false;
 			return Down[control] && !WasDown[control];
-		}
-
-		internal static bool IsJustReleased(int control, bool disabledVariant)
-		{
-			if (!Valid(control))
-				return false;
-			if (!disabledVariant && IsDisabled(control))
-				return false;
-			return !Down[control] && WasDown[control];
 		}
 
 		internal static float Normal(int control, bool disabledVariant)
@@ -103,7 +92,6 @@ namespace GTA
 			Value[(int)Control.CursorX] = 0.5f;
 			Value[(int)Control.CursorY] = 0.5f;
 			AllDisabled = false;
-			KeysDown.Clear();
 			UserInput.Clear();
 		}
 	}

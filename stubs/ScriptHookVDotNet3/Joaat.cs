@@ -1,4 +1,5 @@
-// Stand-in for the game's name hashing (joaat, on the lower-cased name), as GET_HASH_KEY / Model(string) use it.
+// Stand-in for the game's name hashing (joaat, on the lower-cased name), as Model(string), StringHash,
+// Game.GenerateHash and the player's cash stat names use it.
 namespace GTA
 {
 	internal static class Joaat

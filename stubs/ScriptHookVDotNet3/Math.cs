@@ -18,7 +18,6 @@ namespace GTA.Math
 		}
 
 		public static Vector3 Zero => new Vector3(0f, 0f, 0f);
-		public static Vector3 WorldUp => new Vector3(0f, 0f, 1f);
 
 		public float Length() => (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
 		public float LengthSquared() => X * X + Y * Y + Z * Z;
@@ -47,7 +46,6 @@ namespace GTA.Math
 		public float DistanceToSquared(Vector3 position) => (position - this).LengthSquared();
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).Length();
-		public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
 
 		// A point at the given distance from this one, in a random direction on the ground plane.
 		public Vector3 Around(float distance) => this + RandomXY() * distance;

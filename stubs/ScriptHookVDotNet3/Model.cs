@@ -20,7 +20,6 @@ namespace GTA
 		internal VehicleType VehicleType = VehicleType.Automobile;
 		internal VehicleClass VehicleClass = VehicleClass.Sedans;
 		internal int Seats = 4;
-		internal bool Female;
 		internal bool LawEnforcement;
 
 		static readonly Dictionary<int, ModelInfo> known = new Dictionary<int, ModelInfo>();
@@ -58,8 +57,7 @@ namespace GTA
 			foreach (PedHash p in Enum.GetValues(typeof(PedHash)))
 			{
 				string name = HashNames.PedModelName(p.ToString());
-				var info = new ModelInfo { Name = name, Kind = ModelKind.Ped, Female = name.StartsWith("s_f_") || name.StartsWith("a_f_") || name.StartsWith("mp_f_") || name.StartsWith("u_f_") };
-				known[unchecked((int)p)] = info;
+				known[unchecked((int)p)] = new ModelInfo { Name = name, Kind = ModelKind.Ped };
 			}
 			foreach (VehicleHash v in Enum.GetValues(typeof(VehicleHash)))
 				known[(int)v] = new ModelInfo { Name = v.ToString().ToLowerInvariant(), Kind = ModelKind.Vehicle };
@@ -72,9 +70,8 @@ namespace GTA
 			SetVehicle("double", VehicleType.Bike, VehicleClass.Motorcycles, 2, false);
 			foreach (string police in new[] { "police", "police2", "police3", "police4", "policeb", "policet", "sheriff", "sheriff2", "fbi", "fbi2", "pranger", "riot" })
 				SetVehicle(police, police == "policeb" ? VehicleType.Bike : VehicleType.Automobile, VehicleClass.Emergency, police == "policeb" ? 1 : 4, true);
-			foreach (string name in new[] { "mp_m_freemode_01", "player_zero", "player_one", "player_two" })
+			foreach (string name in new[] { "mp_m_freemode_01", "mp_f_freemode_01", "player_zero", "player_one", "player_two" })
 				Remember(name, ModelKind.Ped);
-			Remember("mp_f_freemode_01", ModelKind.Ped).Female = true;
 		}
 
 		internal static void SetVehicle(string name, VehicleType type, VehicleClass vehicleClass, int seats, bool lawEnforcement)
@@ -88,7 +85,7 @@ namespace GTA
 		}
 	}
 
-	public struct Model : IEquatable<Model>, INativeValue
+	public struct Model : IEquatable<Model>
 	{
 		public Model(int hash)
 		{
@@ -110,13 +107,7 @@ namespace GTA
 		{
 		}
 
-		public int Hash { get; private set; }
-
-		public ulong NativeValue
-		{
-			get => (ulong)(uint)Hash;
-			set => Hash = unchecked((int)value);
-		}
+		public int Hash { get; }
 
 		ModelInfo Info => ModelInfo.Get(Hash);
 
@@ -127,10 +118,7 @@ namespace GTA
 		public bool IsBicycle => IsVehicle && Info.VehicleType == VehicleType.Bicycle;
 		public bool IsBike => IsVehicle && Info.VehicleType == VehicleType.Bike;
 		public bool IsBoat => IsVehicle && Info.VehicleType == VehicleType.Boat;
-		public bool IsHelicopter => IsVehicle && Info.VehicleType == VehicleType.Heli;
-		public bool IsPlane => IsVehicle && Info.VehicleType == VehicleType.Plane;
 		public bool IsLawEnforcementVehicle => IsVehicle && Info.LawEnforcement;
-		public bool IsFemalePed => Info?.Female ?? false;
 		internal VehicleType VehicleType => Info?.VehicleType ?? VehicleType.Automobile;
 		internal VehicleClass VehicleClass => Info?.VehicleClass ?? VehicleClass.Sedans;
 		internal int SeatCount => Info?.Seats ?? 4;

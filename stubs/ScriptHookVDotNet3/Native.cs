@@ -50,8 +50,8 @@ namespace GTA.Native
 	// The answers of the natives that read the game's state, keyed by Hash.
 	internal static class NativeState
 	{
-		// How many mods of each type a vehicle offers, and how many drawables / textures a ped's clothing slot has,
-		// unless the host set them (HostBridge).
+		// How many mods of each type a vehicle offers, how many drawables / textures a ped's clothing slot has, and
+		// how many hair colours there are (the same for every vehicle, ped and slot).
 		internal static int DefaultModCount;
 		internal static int DrawableCount;
 		internal static int TextureCount;
@@ -88,7 +88,7 @@ namespace GTA.Native
 		// A vehicle mod's text label, and its text (the mod type and number) so GET_LABEL_TEXT can show it.
 		internal static string ModLabel(Vehicle vehicle, int type, int index)
 		{
-			if (vehicle == null || index < 0 || index >= vehicle.Parts.GetModCount(type))
+			if (vehicle == null || index < 0 || index >= DefaultModCount)
 				return null;
 			string label = "MOD_" + type + "_" + index;
 			if (!LabelTexts.ContainsKey(label))
@@ -225,8 +225,6 @@ namespace GTA.Native
 			Add(Hash.IS_ENTITY_ATTACHED_TO_ENTITY, a => a.Entity(0) != null && a.Entity(1) != null && (a.Entity(0).IsAttachedTo(a.Entity(1)) || a.Entity(1).IsAttachedTo(a.Entity(0))));
 
 			// Peds.
-			Add(Hash.IS_PED_RUNNING_MOBILE_PHONE_TASK, a => a.Ped(0)?.UsingPhone ?? false);
-			Add(Hash.SET_PED_CONFIG_FLAG, a => Do(a.Ped(0), p => p.SetConfigFlag(a.Int(1), a.Bool(2))));
 			Add(Hash.SET_CURRENT_PED_WEAPON, a => Do(a.Ped(0), p => p.Weapons.Select((WeaponHash)a.Int(1))));
 			Add(Hash.TASK_PLAY_ANIM, a => Do(a.Ped(0), p => p.Task.PlayAnimation(a.String(1), a.String(2))));
 			Add(Hash.TASK_ENTER_VEHICLE, a => Do(a.Ped(0), p => p.SetIntoVehicle(a.Vehicle(1), (VehicleSeat)a.Int(3))));
@@ -266,7 +264,6 @@ namespace GTA.Native
 			Add(Hash.ARE_ALL_VEHICLE_WINDOWS_INTACT, a => a.Vehicle(0)?.Windows.AreAllWindowsIntact ?? false);
 			Add(Hash.IS_VEHICLE_SHOP_RESPRAY_ALLOWED, a => a.Vehicle(0) != null);
 			Add(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, a => a.Vehicle(0)?.Mods.LicensePlate ?? "");
-			Add(Hash.SET_VEHICLE_NUMBER_PLATE_TEXT_INDEX, a => Do(a.Vehicle(0), v => v.Parts.PlateStyle = a.Int(1)));
 			Add(Hash.SET_VEHICLE_DOOR_OPEN, a => Do(a.Vehicle(0), v => v.Parts.DoorAngles[a.Int(1)] = 1f));
 			Add(Hash.SET_VEHICLE_DOOR_SHUT, a => Do(a.Vehicle(0), v => v.Parts.DoorAngles[a.Int(1)] = 0f));
 			Add(Hash.GET_VEHICLE_DOOR_ANGLE_RATIO, a => a.Vehicle(0)?.Parts.DoorAngle(a.Int(1)) ?? 0f);
@@ -283,7 +280,6 @@ namespace GTA.Native
 			Add(Hash.GET_DRIFT_TYRES_SET, a => a.Vehicle(0)?.Parts.DriftTyres ?? false);
 
 			// Vehicle mods and colours.
-			Add(Hash.SET_VEHICLE_MOD_KIT, a => Do(a.Vehicle(0), v => v.Parts.ModKit = a.Int(1)));
 			Add(Hash.SET_VEHICLE_MOD, a => Do(a.Vehicle(0), v =>
 			{
 				v.Parts.SetMod(a.Int(1), a.Int(2));
@@ -291,7 +287,7 @@ namespace GTA.Native
 					v.Parts.CustomTires = a.Bool(3);
 			}));
 			Add(Hash.GET_VEHICLE_MOD, a => a.Vehicle(0)?.Parts.GetMod(a.Int(1)) ?? -1);
-			Add(Hash.GET_NUM_VEHICLE_MODS, a => a.Vehicle(0)?.Parts.GetModCount(a.Int(1)) ?? 0);
+			Add(Hash.GET_NUM_VEHICLE_MODS, a => a.Vehicle(0) != null ? DefaultModCount : 0);
 			Add(Hash.GET_MOD_TEXT_LABEL, a => ModLabel(a.Vehicle(0), a.Int(1), a.Int(2)));
 			Add(Hash.GET_MOD_SLOT_NAME, a => a.Vehicle(0) == null ? null : Enum.IsDefined(typeof(VehicleModType), a.Int(1)) ? ((VehicleModType)a.Int(1)).ToString() : "");
 			Add(Hash.GET_VEHICLE_MOD_VARIATION, a => a.Vehicle(0) != null && (a.Int(1) == (int)VehicleModType.FrontWheel || a.Int(1) == (int)VehicleModType.RearWheel) && a.Vehicle(0).Parts.CustomTires);
@@ -313,22 +309,16 @@ namespace GTA.Native
 			}));
 			Add(Hash.SET_VEHICLE_MOD_COLOR_1, a => Do(a.Vehicle(0), v =>
 			{
-				v.Parts.PrimaryPaintType = a.Int(1);
 				v.Parts.PrimaryColor = a.Int(2);
 				v.Parts.CustomPrimary = null;
 			}));
 			Add(Hash.SET_VEHICLE_MOD_COLOR_2, a => Do(a.Vehicle(0), v =>
 			{
-				v.Parts.SecondaryPaintType = a.Int(1);
 				v.Parts.SecondaryColor = a.Int(2);
 				v.Parts.CustomSecondary = null;
 			}));
 			Add(Hash.SET_VEHICLE_CUSTOM_PRIMARY_COLOUR, a => Do(a.Vehicle(0), v => v.Parts.CustomPrimary = System.Drawing.Color.FromArgb(a.Int(1), a.Int(2), a.Int(3))));
 			Add(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, a => Do(a.Vehicle(0), v => v.Parts.CustomSecondary = System.Drawing.Color.FromArgb(a.Int(1), a.Int(2), a.Int(3))));
-			Add(Hash.SET_VEHICLE_EXTRA_COLOUR_5, a => Do(a.Vehicle(0), v => v.Parts.TrimColor = a.Int(1)));
-			Add(Hash.SET_VEHICLE_EXTRA_COLOUR_6, a => Do(a.Vehicle(0), v => v.Parts.DashboardColor = a.Int(1)));
-			Add(Hash.SET_VEHICLE_NEON_COLOUR, a => Do(a.Vehicle(0), v => v.Parts.NeonColor = System.Drawing.Color.FromArgb(a.Int(1), a.Int(2), a.Int(3))));
-			Add(Hash.SET_VEHICLE_TYRE_SMOKE_COLOR, a => Do(a.Vehicle(0), v => v.Parts.TireSmokeColor = System.Drawing.Color.FromArgb(a.Int(1), a.Int(2), a.Int(3))));
 			Add(Hash.SET_VEHICLE_XENON_LIGHT_COLOR_INDEX, a => Do(a.Vehicle(0), v => v.Parts.XenonColor = a.Int(1)));
 			Add(Hash.SET_VEHICLE_XENON_LIGHTS_COLOUR, a => Do(a.Vehicle(0), v => v.Parts.XenonColor = a.Int(1)));
 			Add(Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, a => a.Vehicle(0)?.Parts.XenonColor ?? 255);

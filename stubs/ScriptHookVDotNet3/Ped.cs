@@ -41,8 +41,6 @@ namespace GTA
 			}
 		}
 
-		public override EntityType EntityType => EntityType.Ped;
-
 		public override Vector3 Position
 		{
 			get => vehicle != null && vehicle.Exists() ? vehicle.Position : base.Position;
@@ -69,7 +67,6 @@ namespace GTA
 		public bool BlockPermanentEvents { get; set; }
 		public bool IsWearingHelmet { get; set; }
 		public bool IsAiming { get; set; }
-		internal bool UsingPhone;
 		public bool IsEnteringVehicle => entering != null;
 		public bool IsExitingVehicle => leaving;
 		public bool IsOnFoot => !IsInVehicle();
@@ -156,10 +153,6 @@ namespace GTA
 		{
 		}
 
-		public void SetConfigFlag(int flagID, bool value)
-		{
-		}
-
 		// Clothing: drawable / texture / palette of each component slot, and prop index / texture of each prop slot.
 		internal int GetDrawable(int component) => components.TryGetValue(component, out int[] v) ? v[0] : 0;
 		internal int GetTexture(int component) => components.TryGetValue(component, out int[] v) ? v[1] : 0;
@@ -215,16 +208,6 @@ namespace GTA
 		ForceShouted = 9,
 		ForceShoutedClear = 10,
 		ShoutedClear = 35,
-	}
-
-	public enum FiringPattern : uint
-	{
-		Default = 0,
-	}
-
-	public enum DrivingStyle
-	{
-		Normal = 786603,
 	}
 
 	[Flags]

@@ -9,7 +9,5 @@ namespace GTA
 			: base(model, position, heading)
 		{
 		}
-
-		public override EntityType EntityType => EntityType.Prop;
 	}
 }

@@ -26,8 +26,6 @@ namespace GTA
 			LockStatus = VehicleLockStatus.Unlocked;
 		}
 
-		public override EntityType EntityType => EntityType.Vehicle;
-
 		public override float Speed
 		{
 			get => speed;

@@ -12,7 +12,6 @@ namespace GTA
 	{
 		internal readonly Dictionary<int, int> Mods = new Dictionary<int, int>();
 		internal readonly Dictionary<int, bool> Toggles = new Dictionary<int, bool>();
-		internal readonly Dictionary<int, int> ModCounts = new Dictionary<int, int>();
 		internal readonly Dictionary<int, float> DoorAngles = new Dictionary<int, float>();
 		internal readonly HashSet<int> BrokenDoors = new HashSet<int>();
 		internal readonly HashSet<int> RolledDownWindows = new HashSet<int>();
@@ -20,27 +19,19 @@ namespace GTA
 		internal readonly HashSet<int> Neons = new HashSet<int>();
 		internal readonly Dictionary<int, bool> Extras = new Dictionary<int, bool>();
 		internal readonly HashSet<int> BurstTyres = new HashSet<int>();
-		internal int ModKit = -1;
 		internal int PrimaryColor;
 		internal int SecondaryColor;
 		internal int PearlescentColor;
 		internal int RimColor;
-		internal int DashboardColor;
-		internal int TrimColor;
 		internal Color? CustomPrimary;
 		internal Color? CustomSecondary;
-		internal Color NeonColor = Color.White;
-		internal Color TireSmokeColor = Color.White;
 		internal int WheelType;
 		internal int Livery = -1;
 		internal int WindowTint = -1;
-		internal int PlateStyle;
 		internal string Plate = "";
 		internal bool CustomTires;
 		internal bool DriftTyres;
 		internal int XenonColor = 255;
-		internal int PrimaryPaintType;
-		internal int SecondaryPaintType;
 
 		internal int GetMod(int type) => Mods.TryGetValue(type, out int v) ? v : -1;
 
@@ -63,8 +54,6 @@ namespace GTA
 			WheelType = type;
 		}
 
-		internal int GetModCount(int type) => ModCounts.TryGetValue(type, out int v) ? v : Native.NativeState.DefaultModCount;
-
 		internal float DoorAngle(int door) => DoorAngles.TryGetValue(door, out float v) ? v : 0f;
 	}
 
@@ -84,7 +73,6 @@ namespace GTA
 
 		public void InstallModKit()
 		{
-			Parts.ModKit = 0;
 		}
 
 		public void RequestAdditionTextFile(int timeout = 1000)
@@ -115,18 +103,6 @@ namespace GTA
 			set => Parts.RimColor = (int)value;
 		}
 
-		public VehicleColor DashboardColor
-		{
-			get => (VehicleColor)Parts.DashboardColor;
-			set => Parts.DashboardColor = (int)value;
-		}
-
-		public VehicleColor TrimColor
-		{
-			get => (VehicleColor)Parts.TrimColor;
-			set => Parts.TrimColor = (int)value;
-		}
-
 		public Color CustomPrimaryColor
 		{
 			get => Parts.CustomPrimary ?? Color.Black;
@@ -141,12 +117,6 @@ namespace GTA
 
 		public bool IsPrimaryColorCustom => Parts.CustomPrimary.HasValue;
 		public bool IsSecondaryColorCustom => Parts.CustomSecondary.HasValue;
-
-		public Color TireSmokeColor
-		{
-			get => Parts.TireSmokeColor;
-			set => Parts.TireSmokeColor = value;
-		}
 
 		public bool IsNeonLightsOn(VehicleNeonLight light) => Parts.Neons.Contains((int)light);
 

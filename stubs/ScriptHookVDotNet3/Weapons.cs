@@ -25,12 +25,6 @@ namespace GTA
 			}
 		}
 
-		internal WeaponHash CurrentHash
-		{
-			get => Carried.ContainsKey(current) ? current : WeaponHash.Unarmed;
-			set => current = value;
-		}
-
 		public bool HasWeapon(WeaponHash hash) => hash == WeaponHash.Unarmed || Carried.ContainsKey(hash);
 
 		public Weapon Give(WeaponHash hash, int ammoCount, bool equipNow, bool isAmmoLoaded)

@@ -147,17 +147,6 @@ namespace GTA
 			set => GameState.Clock = GameState.Clock.Date + value;
 		}
 
-		public static bool IsClockPaused
-		{
-			get => GameState.ClockPaused;
-			set
-			{
-				DateTime now = GameState.Clock;
-				GameState.ClockPaused = value;
-				GameState.Clock = now;
-			}
-		}
-
 		public static void DrawMarker(MarkerType type, Vector3 pos, Vector3 dir, Vector3 rot, Vector3 scale, Color color, bool bobUpAndDown = false, bool faceCamera = false, bool rotateY = false, string textueDict = null, string textureName = null, bool drawOnEntity = false)
 		{
 		}
