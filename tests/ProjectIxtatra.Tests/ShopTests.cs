@@ -25,7 +25,7 @@ namespace ProjectIxtatra.Tests
             output.Split('\n').Last(l => l.StartsWith("[state] health")).Trim().EndsWith("control True");
 
         // Store › Drinks › Mt Chilliad Water, bought twice.
-        static readonly string[] BuyWaterTwice = Steps(Store, "frames 2", HostRun.Keys("control Context", "W2", "A D A A"));
+        static readonly string[] BuyWaterTwice = HostRun.Keys(Store, "frames 2", "control Context", "W2", "A D A A");
 
         [Fact]
         public void StoreTakesCashThenBankAddsToInventoryAndGivesControlBackOnClose()
@@ -60,7 +60,7 @@ namespace ProjectIxtatra.Tests
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 100\n[FISHING]\nRods In Inventory = 0\n");
             // Store › Miscellaneous (last, reached upwards) › rod, bait, jerry can, scratchcard.
-            string output = run.Play(Steps(Store, "frames 2", HostRun.Keys("control Context", "W2", "U A A D A D A D A"), "state"));
+            string output = run.Play(HostRun.Keys(Store, "frames 2", "control Context", "W2", "U A A D A D A D A", "state"));
 
             Assert.Contains("[text] You purchased a fishing rod for $25", output);
             Assert.Contains("[text] You purchased fish bait for $2 10 out of 100 in inventory", output);
@@ -76,7 +76,7 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void FoodStandsOpenAtTheirSpotsAndSell()
         {
-            string[] Stand(string position) => Steps("money 20", "goto " + position, "frames 2", HostRun.Keys("control Context", "W2", "A C"), "state");
+            string[] Stand(string position) => HostRun.Keys("money 20", "goto " + position, "frames 2", "control Context", "W2", "A C", "state");
 
             HostRun hotdog = HostRun.Started();
             string output = hotdog.Play(Stand("-1613.505 -959.5275 12.92637"));
@@ -98,21 +98,21 @@ namespace ProjectIxtatra.Tests
         public void SmokeShopSellsInOpeningHoursGivesControlBackAndIsClosedAtNight()
         {
             HostRun run = HostRun.Started();
-            string output = run.Play(Steps("money 20", SmokeShop, "frames 2", HostRun.Keys("control Context", "W2", "A C"), "state"));
+            string output = run.Play(HostRun.Keys("money 20", SmokeShop, "frames 2", "control Context", "W2", "A C", "state"));
 
             Assert.Contains("[text] You purchased 1 Head Crusher Haze for $7.", output);
             Assert.Contains("SPLIFFHC = 1", run.Ini());
             Assert.True(LastControl(output));
 
-            output = HostRun.Started().Play(Steps("time 21:30", SmokeShop, "frames 2", HostRun.Keys("control Context", "W2")));
+            output = HostRun.Started().Play(HostRun.Keys("time 21:30", SmokeShop, "frames 2", "control Context", "W2"));
             Assert.Contains("[help] Smoke on the water is open 8am - 8pm  Monday to Sunday.", output);
             Assert.DoesNotContain("Only the finest sold here", output);
         }
 
         // Inventory (I) › Drinks is the last entry, Foods the one above it, Smokes the one above that.
-        static readonly string[] Drinks = Steps("key I", "frames 2", HostRun.Keys("U A"));
-        static readonly string[] Foods = Steps("key I", "frames 2", HostRun.Keys("U2 A"));
-        static readonly string[] Smokes = Steps("key I", "frames 2", HostRun.Keys("U3 A"));
+        static readonly string[] Drinks = HostRun.Keys("key I", "frames 2", "U A");
+        static readonly string[] Foods = HostRun.Keys("key I", "frames 2", "U2 A");
+        static readonly string[] Smokes = HostRun.Keys("key I", "frames 2", "U3 A");
 
         [Fact]
         public void EatingUsesOneFromInventoryAndFillsHungerUpToAHundred()
@@ -186,7 +186,7 @@ namespace ProjectIxtatra.Tests
         }
 
         // Inventory › "$5 Scratchcard" is the fifth entry from the top (separators are passed over).
-        static readonly string[] UseScratchcard = Steps("key I", "frames 2", HostRun.Keys("D4 A"));
+        static readonly string[] UseScratchcard = HostRun.Keys("key I", "frames 2", "D4 A");
 
         [Fact]
         public void ScratchcardRevealsSixSlotsAndPaysAWinIntoTheBank()
@@ -216,8 +216,8 @@ namespace ProjectIxtatra.Tests
         public void ArmorCounterSellsFromTheBankAndThePlateIsPutOnFromHealing()
         {
             HostRun run = HostRun.Started("[MONEY]\nBank Balance = 500\n");
-            string output = run.Play(Steps(AmmuNation, "frames 2", HostRun.Keys("control Context", "W2", "A C"),
-                "key I", "frames 2", HostRun.Keys("A D A"), "state"));
+            string output = run.Play(HostRun.Keys(AmmuNation, "frames 2", "control Context", "W2", "A C",
+                "key I", "frames 2", "A D A", "state"));
 
             Assert.Contains("[text] 1 Small Armor Plate added You have 1 out of 5 in inventory", output);
             Assert.Contains("[text] Small armor put on", output);
