@@ -107,10 +107,14 @@ namespace ProjectIxtatra
                 {
                     LsCustomsMenuOpen = false;
                     Game.Player.IgnoredByEveryone = false;
-                    // This reads CurrentVehicle at close time. If the player has left the car, it
-                    // is null and the call throws.
-                    Game.Player.Character.CurrentVehicle.CanBeVisiblyDamaged = true;
-                    Game.Player.Character.CurrentVehicle.IsBurnoutForced = false;
+                    // This reads the player's last vehicle at close time, so the car is restored
+                    // even after the player has left it.
+                    Vehicle shopVehicle = Game.Player.Character.LastVehicle;
+                    if (shopVehicle != null)
+                    {
+                        shopVehicle.CanBeVisiblyDamaged = true;
+                        shopVehicle.IsBurnoutForced = false;
+                    }
                 }
                 LsMenu.DisableControls = false;
                 CustomiseMenu.DisableControls = false;
