@@ -32,8 +32,8 @@ namespace ProjectIxtatra
                 MenuPool.Add(ModSlotMenu0);
                 CustomiseMenu.Add(ModSlotMenu0);
 
-                // The loop starts at -1 so the first item is the stock part. Menu index i then
-                // stands for mod index i - 1 (item 0 is stock, item 1 is mod 0).
+                // The loop starts at -1 so the first item is the stock part; the later items are
+                // the listed mods, exclusive parts skipped.
                 for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 0); j++)
                 {
                     string gxtname = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, GTA.Game.Player.Character.CurrentVehicle, 0, j); // GXT Label for the mod name
@@ -120,12 +120,12 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Previews the highlighted part in slot 0. The menu index is shifted down by one to get
-        /// the mod index, so item 0 (Stock) gives -1.
+        /// Previews the highlighted part in slot 0. The menu index is mapped to the mod index,
+        /// skipping exclusive parts, so item 0 (Stock) gives -1.
         /// </summary>
         private void SetSlot0(object sender, SelectedEventArgs e)
         {
-            int id = this.ModSlotMenu0.SelectedIndex - 1;
+            int id = MenuIndexToMod(GTA.Game.Player.Character.CurrentVehicle, 0, this.ModSlotMenu0.SelectedIndex);
             // The value -1 removes the part and leaves the stock one in place.
             if (id == -1)
             {
@@ -162,7 +162,7 @@ namespace ProjectIxtatra
                 MenuPool.Add(ModSlotMenu1);
                 CustomiseMenu.Add(ModSlotMenu1);
 
-                // Menu item i stands for mod i - 1, with item 0 as stock.
+                // Menu item 0 is stock; the later items are the listed mods.
                 for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 1); j++)
                 {
                     string gxtname = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, GTA.Game.Player.Character.CurrentVehicle, 1, j); // GXT Label for the mod name
@@ -235,11 +235,11 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Previews slot 1. Item 0 maps to -1 (stock), and item n maps to mod n - 1.
+        /// Previews slot 1. Item 0 maps to -1 (stock), and later items map to the listed mods.
         /// </summary>
         private void SetSlot1(object sender, SelectedEventArgs e)
         {
-            int id = this.ModSlotMenu1.SelectedIndex - 1;
+            int id = MenuIndexToMod(GTA.Game.Player.Character.CurrentVehicle, 1, this.ModSlotMenu1.SelectedIndex);
             if (id == -1)
             {
                 Vehicle car = GTA.Game.Player.Character.CurrentVehicle;
@@ -275,7 +275,7 @@ namespace ProjectIxtatra
                 MenuPool.Add(ModSlotMenu2);
                 CustomiseMenu.Add(ModSlotMenu2);
 
-                // Menu item i stands for mod i - 1, with item 0 as stock.
+                // Menu item 0 is stock; the later items are the listed mods.
                 for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 2); j++)
                 {
                     string gxtname = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, GTA.Game.Player.Character.CurrentVehicle, 2, j); // GXT Label for the mod name
@@ -349,11 +349,11 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Previews slot 2. Item 0 maps to -1 (stock), and item n maps to mod n - 1.
+        /// Previews slot 2. Item 0 maps to -1 (stock), and later items map to the listed mods.
         /// </summary>
         private void SetSlot2(object sender, SelectedEventArgs e)
         {
-            int id = this.ModSlotMenu2.SelectedIndex - 1;
+            int id = MenuIndexToMod(GTA.Game.Player.Character.CurrentVehicle, 2, this.ModSlotMenu2.SelectedIndex);
             if (id == -1)
             {
                 Vehicle car = GTA.Game.Player.Character.CurrentVehicle;
@@ -389,7 +389,7 @@ namespace ProjectIxtatra
                 MenuPool.Add(ModSlotMenu3);
                 CustomiseMenu.Add(ModSlotMenu3);
 
-                // Menu item i stands for mod i - 1, with item 0 as stock.
+                // Menu item 0 is stock; the later items are the listed mods.
                 for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 3); j++)
                 {
                     string gxtname = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, GTA.Game.Player.Character.CurrentVehicle, 3, j); // GXT Label for the mod name
@@ -462,11 +462,11 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Previews slot 3. Item 0 maps to -1 (stock), and item n maps to mod n - 1.
+        /// Previews slot 3. Item 0 maps to -1 (stock), and later items map to the listed mods.
         /// </summary>
         private void SetSlot3(object sender, SelectedEventArgs e)
         {
-            int id = this.ModSlotMenu3.SelectedIndex - 1;
+            int id = MenuIndexToMod(GTA.Game.Player.Character.CurrentVehicle, 3, this.ModSlotMenu3.SelectedIndex);
             if (id == -1)
             {
                 Vehicle car = GTA.Game.Player.Character.CurrentVehicle;
@@ -501,7 +501,7 @@ namespace ProjectIxtatra
                 MenuPool.Add(ModSlotMenu4);
                 CustomiseMenu.Add(ModSlotMenu4);
 
-                // Menu item i stands for mod i - 1, with item 0 as stock.
+                // Menu item 0 is stock; the later items are the listed mods.
                 for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 4); j++)
                 {
                     string gxtname = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, GTA.Game.Player.Character.CurrentVehicle, 4, j); // GXT Label for the mod name
@@ -574,11 +574,11 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Previews slot 4. Item 0 maps to -1 (stock), and item n maps to mod n - 1.
+        /// Previews slot 4. Item 0 maps to -1 (stock), and later items map to the listed mods.
         /// </summary>
         private void SetSlot4(object sender, SelectedEventArgs e)
         {
-            int id = this.ModSlotMenu4.SelectedIndex - 1;
+            int id = MenuIndexToMod(GTA.Game.Player.Character.CurrentVehicle, 4, this.ModSlotMenu4.SelectedIndex);
             if (id == -1)
             {
                 Vehicle car = GTA.Game.Player.Character.CurrentVehicle;
@@ -591,6 +591,25 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_MOD_KIT, car, 0);
                 Function.Call(Hash.SET_VEHICLE_MOD, car, 4, id, false);
             }
+        }
+
+        /// <summary>
+        /// Maps a menu index to a mod index, skipping exclusive parts as the menu build does.
+        /// </summary>
+        private static int MenuIndexToMod(Vehicle car, int slot, int index)
+        {
+            for (int j = -1; j < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, slot); j++)
+            {
+                if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, slot, j))
+                {
+                    if (index == 0)
+                    {
+                        return j;
+                    }
+                    index--;
+                }
+            }
+            return -1;
         }
     }
 }
