@@ -71,9 +71,9 @@ namespace ProjectIxtatra
                     var modName = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 28, i);
                     var barename = Function.Call<string>(Hash.GET_LABEL_TEXT, modName);
 
-                    // A mod the game reports as already installed gets no row. Every row after it
-                    // then sits one place earlier than the mod index it fits.
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 28, i))
+                    // A mod the game reports as already installed still gets its row, marked as
+                    // owned, so every row keeps the place of the mod index it fits.
+                    var installed = Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 28, i);
                     {
                         // When a label has no text, the game's label lookup returns "NULL". That
                         // entry is shown as "Stock".
@@ -88,6 +88,11 @@ namespace ProjectIxtatra
                         var item = new NativeItem($"{barename}", "", "$15");
                         ModSlotMenu28.Add(item);
                         item.Selected += SetSlot28;
+                        if (installed)
+                        {
+                            item.RightBadgeSet = newbadge;
+                            item.AltTitle = "";
+                        }
 
                     }
                 }
@@ -222,7 +227,7 @@ namespace ProjectIxtatra
                     var modName = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 29, i);
                     var barename = Function.Call<string>(Hash.GET_LABEL_TEXT, modName);
 
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 29, i))
+                    var installed = Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 29, i);
                     {
                         if (barename == "NULL")
                         {
@@ -232,6 +237,11 @@ namespace ProjectIxtatra
                         var item = new NativeItem($"{barename}", "", $"$350");
                         ModSlotMenu29.Add(item);
                         item.Selected += SetSlot29;
+                        if (installed)
+                        {
+                            item.RightBadgeSet = newbadge;
+                            item.AltTitle = "";
+                        }
 
                     }
                 }
@@ -344,7 +354,7 @@ namespace ProjectIxtatra
                     var modName = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 30, i);
                     var barename = Function.Call<string>(Hash.GET_LABEL_TEXT, modName);
 
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 30, i))
+                    var installed = Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 30, i);
                     {
                         if (barename == "NULL")
                         {
@@ -354,6 +364,11 @@ namespace ProjectIxtatra
                         var item = new NativeItem($"{barename}", "", "$75");
                         ModSlotMenu30.Add(item);
                         item.Selected += SetSlot30;
+                        if (installed)
+                        {
+                            item.RightBadgeSet = newbadge;
+                            item.AltTitle = "";
+                        }
 
                     }
                 }
@@ -462,7 +477,7 @@ namespace ProjectIxtatra
                     var modName = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 31, i);
                     var barename = Function.Call<string>(Hash.GET_LABEL_TEXT, modName);
 
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 31, i))
+                    var installed = Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 31, i);
                     {
                         if (barename == "NULL")
                         {
@@ -472,6 +487,11 @@ namespace ProjectIxtatra
                         var item = new NativeItem($"{barename}", "", "$250");
                         ModSlotMenu31.Add(item);
                         item.Selected += SetSlot31;
+                        if (installed)
+                        {
+                            item.RightBadgeSet = newbadge;
+                            item.AltTitle = "";
+                        }
 
                     }
                 }
@@ -580,7 +600,7 @@ namespace ProjectIxtatra
                     var modName = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 32, i);
                     var barename = Function.Call<string>(Hash.GET_LABEL_TEXT, modName);
 
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 32, i))
+                    var installed = Function.Call<bool>(Hash.IS_VEHICLE_MOD_INSTALLED, car, 32, i);
                     {
                         if (barename == "NULL")
                         {
@@ -590,6 +610,11 @@ namespace ProjectIxtatra
                         var item = new NativeItem($"{barename}", "", "$300");
                         ModSlotMenu32.Add(item);
                         item.Selected += SetSlot32;
+                        if (installed)
+                        {
+                            item.RightBadgeSet = newbadge;
+                            item.AltTitle = "";
+                        }
 
                     }
                 }
