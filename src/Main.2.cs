@@ -77,12 +77,12 @@ namespace ProjectIxtatra
         /// </summary>
         private void DrivingFeaturesOnTick()
         {
-            if (Game.Player.Character.IsInVehicle())
+            if (Game.Player.Character.IsInVehicle() || Game.Player.Character.LastVehicle != null)
             {
                 Vehicle personVeh = Game.Player.Character.CurrentVehicle;
                 // Everything in this branch applies only when the player is the driver. As a
-                // passenger, the hood/trunk branch below runs instead.
-                if (Game.Player.Character.CurrentVehicle.Driver == Game.Player.Character)
+                // passenger or on foot, the hood/trunk branch below runs instead.
+                if (Game.Player.Character.IsInVehicle() && Game.Player.Character.CurrentVehicle.Driver == Game.Player.Character)
                 {
                     if (personVeh.Type != VehicleType.Bicycle)
                     {
@@ -454,7 +454,7 @@ namespace ProjectIxtatra
                     }
                 }
             }
-            else
+            if (!Game.Player.Character.IsInVehicle())
             {
                 // Leaving the vehicle by any other means also unfastens the belt, so it is never
                 // still on when entering the next vehicle.
