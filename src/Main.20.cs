@@ -55,8 +55,7 @@ namespace ProjectIxtatra
                 {
                     // These prices match the labels built above for the first five positions, from
                     // $750 to $1750. num is the same variable the building loop used, captured by
-                    // this lambda. A later position keeps whatever value num last held, and every
-                    // assignment here carries over to the next activation.
+                    // this lambda. A later position is priced with the same 250 step per entry.
                     if (this.ModSlotMenu38.SelectedIndex == 0)
                         num = 750;
                     else if (this.ModSlotMenu38.SelectedIndex == 1)
@@ -67,6 +66,8 @@ namespace ProjectIxtatra
                         num = 1500;
                     else if (this.ModSlotMenu38.SelectedIndex == 4)
                         num = 1750;
+                    else
+                        num = 750 + 250 * this.ModSlotMenu38.SelectedIndex;
                     // The balance is read again from the config on every purchase, so a change
                     // saved elsewhere since the menu was built is taken into account.
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
@@ -122,12 +123,12 @@ namespace ProjectIxtatra
 
         /// <summary>
         /// Preview handler. It runs whenever an item is highlighted and fits the matching part
-        /// without charging for it. A position maps to a mod index by subtracting one, so position
-        /// 0 becomes -1, which is stock.
+        /// without charging for it. A position maps to a mod index by counting the listed mods,
+        /// skipping exclusive ones, so position 0 becomes -1, which is stock.
         /// </summary>
         private void SetSlot38(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu38.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 38, this.ModSlotMenu38.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
