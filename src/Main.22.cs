@@ -184,6 +184,9 @@ namespace ProjectIxtatra
             }
         }
 
+        // Latest selection action for each wheel submenu, run by the one handler added to that menu.
+        private readonly Dictionary<NativeMenu, Action> wheelMenuActions = new Dictionary<NativeMenu, Action>();
+
         //Populating wear submenus with correct data for wheels that autogenerates a tickmark under the current wheel type the player is driving on
         private void PopulateWheelsSubmenu(NativeMenu menu, int wheelType)
         {
@@ -221,10 +224,10 @@ namespace ProjectIxtatra
             // The current mod is looked up in wheelIndexes, not used as a position, because the
             // stock entry shifts every mod down by one; mod 4 is shown at position 5. A mod
             // outside the list gives -1 here.
-            menu.SelectedIndex = wheelIndexes.IndexOf(currentWheel);
-            // Each call adds another handler and never removes the earlier ones, so a menu filled
-            // more than once runs all of them on a change, each with its own list and wheel type.
-            menu.SelectedIndexChanged += (sender, args) =>
+            // The handler is added once per menu and runs the latest action, so a menu filled
+            // more than once uses only its newest list, wheel type and vehicle.
+            bool subscribed = wheelMenuActions.ContainsKey(menu);
+            wheelMenuActions[menu] = () =>
             {
 
                 // SelectedIndex is a menu position, and wheelIndexes maps it to a mod value, so
@@ -237,6 +240,8 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_WHEEL_TYPE, vehicle, wheelType);
                 Function.Call(Hash.SET_VEHICLE_MOD, vehicle, 23, selectedWheelIndex, false);
             };
+            menu.SelectedIndex = wheelIndexes.IndexOf(currentWheel);
+            if (!subscribed) menu.SelectedIndexChanged += (sender, args) => wheelMenuActions[menu]();
         }
 
         private void PopulateWheelsSubmenuRear(NativeMenu menu, int wheelType)
@@ -266,8 +271,8 @@ namespace ProjectIxtatra
             // Rear wheels use mod type 24 and follow the same index mapping as the front menu.
             int currentWheelRear = Function.Call<int>(Hash.GET_VEHICLE_MOD, vehicle, 24);
 
-            menu.SelectedIndex = wheelIndexes.IndexOf(currentWheelRear);
-            menu.SelectedIndexChanged += (sender, args) =>
+            bool subscribed = wheelMenuActions.ContainsKey(menu);
+            wheelMenuActions[menu] = () =>
             {
                 // This maps the menu position to the mod value with the rear list, so position 0
                 // gives -1 (stock).
@@ -276,6 +281,8 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_WHEEL_TYPE, vehicle, wheelType);
                 Function.Call(Hash.SET_VEHICLE_MOD, vehicle, 24, selectedWheelIndex, false);
             };
+            menu.SelectedIndex = wheelIndexes.IndexOf(currentWheelRear);
+            if (!subscribed) menu.SelectedIndexChanged += (sender, args) => wheelMenuActions[menu]();
         }
 
 
