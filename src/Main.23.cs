@@ -4464,7 +4464,7 @@ namespace ProjectIxtatra
                             // one fault, guarded by failedToStopPractical.
                             if (curCheckpointl == 5)
                             {
-                                if (carTestVehicle.Position.DistanceTo(new Vector3(-678.7155f, -83.23857f, 37.22078f)) == 4f)
+                                if (carTestVehicle.Position.DistanceTo(new Vector3(-678.7155f, -83.23857f, 37.22078f)) <= 4f)
                                 {
                                     if (speed >= 25f)
                                     {
@@ -4486,7 +4486,7 @@ namespace ProjectIxtatra
 
                             if (curCheckpointl == 9)
                             {
-                                if (carTestVehicle.Position.DistanceTo(new Vector3(-523.0106f, -10.83525f, 43.8513f)) == 4f)
+                                if (carTestVehicle.Position.DistanceTo(new Vector3(-523.0106f, -10.83525f, 43.8513f)) <= 4f)
                                 {
                                     if (speed >= 25f)
                                     {
