@@ -179,7 +179,7 @@ namespace ProjectIxtatra
                     float areaMin = viwhcklie.Heading - 15.0f;
                     float areaMax = viwhcklie.Heading + 15.0f;
 
-                    if (Game.Player.Character.CurrentVehicle.Heading >= areaMin && Game.Player.Character.CurrentVehicle.Heading <= areaMax)
+                    if (Game.Player.Character.CurrentVehicle != null && Game.Player.Character.CurrentVehicle.Heading >= areaMin && Game.Player.Character.CurrentVehicle.Heading <= areaMax)
                     {
                         // The player only counts as running the light when moving at 30 or more
                         // while pointing the same way as a car stopped at the lights nearby.
