@@ -18,6 +18,8 @@ namespace ProjectIxtatra
 {
     public partial class Main : Script
     {
+        private Ped skinTargetPed;
+
         #region HuntingMain
         /// <summary>
         /// Runs once at startup to load saved state, build the menu tree, wire the handlers and
@@ -458,6 +460,7 @@ namespace ProjectIxtatra
                                         GTA.Native.Function.Call(Hash.FREEZE_ENTITY_POSITION, ped, true);
                                         Game.Player.Character.Task.PlayAnimation("missarmenian3_gardener", "idle_a", 8.0f, 10000, (AnimationFlags)8);
                                         isSkinning = true;
+                                        skinTargetPed = ped;
                                         // Records the start time. For example, pressing at
                                         // GameTime 50000 finishes skinning once GameTime is 58000
                                         // or more.
@@ -479,24 +482,25 @@ namespace ProjectIxtatra
                     }
 
                 }
+            }
 
-                if (isSkinning == true)
+            if (isSkinning == true)
+            {
+                // 8 * 1000 = 8000 ms after the key press.
+                if (Game.GameTime >= startSkinTimer + 8 * 1000)
                 {
-                    // 8 * 1000 = 8000 ms after the key press.
-                    if (Game.GameTime >= startSkinTimer + 8 * 1000)
-                    {
 
-                        // Passes the model hash and the cause of death to GivePelt, which decides
-                        // what items are given.
-                        GivePelt(ped.Model.Hash, ped.CauseOfDeath);
-                        // The corpse is deleted after giving the items so the same body cannot be
-                        // skinned twice.
-                        ped.Delete();
-                        // Clearing the flag ends the timed skin, so the items are given once per
-                        // key press.
-                        isSkinning = false;
+                    // Passes the model hash and the cause of death to GivePelt, which decides
+                    // what items are given.
+                    GivePelt(skinTargetPed.Model.Hash, skinTargetPed.CauseOfDeath);
+                    // The corpse is deleted after giving the items so the same body cannot be
+                    // skinned twice.
+                    skinTargetPed.Delete();
+                    // Clearing the flag ends the timed skin, so the items are given once per
+                    // key press.
+                    isSkinning = false;
+                    skinTargetPed = null;
 
-                    }
                 }
             }
 
