@@ -30,7 +30,7 @@ namespace ProjectIxtatra
             if (amountOfChickenHawkFeathers >= 1)
             {
                 amountOfChickenHawkFeathers -= 1;
-                BankBalance += 7;
+                BankBalance += 3;
                 UltimateConfig.SetValue<int>("MONEY", "Bank Balance", BankBalance);
                 UltimateConfig.Save();
 
