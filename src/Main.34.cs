@@ -20,6 +20,8 @@ namespace ProjectIxtatra
 {
     public partial class Main
     {
+        private Vehicle jerryCanVehicle;
+
         /// <summary>
         /// Runs every frame while a card is shown. Each SkipCutscene press reveals the
         /// lowest-numbered slot that is still hidden. After the sixth slot the card is scored, paid
@@ -737,9 +739,9 @@ namespace ProjectIxtatra
                     {
                         jerryTimer = Game.GameTime;
                         currentFuelLevel = currentFuelLevel + 4;
-                        // Fuel goes into LastVehicle, not the vehicle found near the player.
+                        // Fuel goes into the vehicle found near the player when the refill began.
                         // currentFuelLevel only tracks the amount for the gauge and the cap.
-                        Game.Player.Character.LastVehicle.FuelLevel = Game.Player.Character.LastVehicle.FuelLevel + 4;
+                        jerryCanVehicle.FuelLevel = jerryCanVehicle.FuelLevel + 4;
                         Game.Player.Character.Weapons.Current.AmmoInClip = Game.Player.Character.Weapons.Current.AmmoInClip - 100;
                     }
                     else
@@ -1013,6 +1015,7 @@ namespace ProjectIxtatra
                                         // at the right length and does not slide.
                                         currentFuelLevel = (int)nearestVehicle.FuelLevel;
                                         FuelBars.Size = new SizeF(currentFuelLevel, 12);
+                                        jerryCanVehicle = nearestVehicle;
                                         isUsingJerryCan = true;
 
                                         // The pour animation loops until the task is cleared,
