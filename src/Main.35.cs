@@ -360,7 +360,7 @@ namespace ProjectIxtatra
                                 DrawMarker(29, boltPassenger.AbovePosition + new Vector3(0f, 0f, 1.2f), 1f, 0, 255, 255, 255, true, false);
 
                                 //Check if stopped
-                                if (Game.Player.Character.CurrentVehicle.Speed <= 5f)
+                                if (Game.Player.Character.CurrentVehicle?.Speed <= 5f)
                                 {
                                     Screen.ShowHelpTextThisFrame("Beep your horn to alert the rider");
                                     //If presses horn - E
@@ -663,9 +663,8 @@ namespace ProjectIxtatra
                     }
                 }
 
-                // This compares against GameTime plus 10 s, so the offer closes only if
-                // timeToAcceptOrder lies more than 10 s ahead.
-                if (timeToAcceptOrder >= Game.GameTime + 10000)
+                // The offer closes once 10 s have passed since timeToAcceptOrder.
+                if (Game.GameTime >= timeToAcceptOrder + 10000)
                 {
                     acceptOrderTime = false;
                 }
