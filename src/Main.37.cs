@@ -537,10 +537,10 @@ namespace ProjectIxtatra
                 }
             }
 
-            // Runs only when not selling, not picking up and not inside the house.
-            if (!isSellingDrugs && !isPickingUpDrugs && !isInsideStashHouse)
+            // Runs only when not selling and not picking up.
+            if (!isSellingDrugs && !isPickingUpDrugs)
             {
-                if (isShowingDrugUI)
+                if (isShowingDrugUI && !isInsideStashHouse)
                 {
                     isShowingDrugUI = false;
                 }
@@ -548,10 +548,9 @@ namespace ProjectIxtatra
                 if (Game.GameTime >= timeToLowerHeat + 180000)
                 {
                     timeToLowerHeat = Game.GameTime;
-                    // Never true here, because the enclosing condition requires
-                    // !isInsideStashHouse. Neither heat reduction branch below is reached from
-                    // this block.
-                    if (isInsideStashHouse)
+                    // Outside the house, heat drops by 3 every 180 seconds. Inside, the branch
+                    // below lowers it faster.
+                    if (!isInsideStashHouse)
                     {
                         if (HeatReputation >= 1)
                         {
@@ -720,9 +719,8 @@ namespace ProjectIxtatra
                     case DrugSaleStates.CheckIfInVechile:
                         if (salePed.IsAlive)
                         {
-                            // Any listed cop within 20 units cancels the sale. The trade code
-                            // below still runs this same frame, because the state change does not
-                            // exit the case.
+                            // Any listed cop within 20 units cancels the sale, and the trade code
+                            // below is then skipped.
                             foreach (Ped cops in World.GetAllPeds(new Model[] { (Model)PedHash.Cop01SFY, (Model)(PedHash)1762753038, (Model)PedHash.Cop01SMY }))
                             {
                                 if (cops.Position.DistanceTo(Game.Player.Character.Position) <= 20f)
@@ -730,6 +728,10 @@ namespace ProjectIxtatra
                                     drugSaleStates = DrugSaleStates.wanderoff;
                                     notifyAboveMap("Dealing", "Sale", "Shit its the cops! i don't know you", "CHAR_DEFAULT", "CHAR_DEFAULT");
                                 }
+                            }
+                            if (drugSaleStates == DrugSaleStates.wanderoff)
+                            {
+                                break;
                             }
                             if (Game.Player.Character.IsInVehicle())
                             {
@@ -969,11 +971,15 @@ namespace ProjectIxtatra
                             if (salePed != null)
                             {
                                 // If the reference is non-null but the ped no longer exists,
-                                // doingDrugSale stays true. The state still resets to NearSale,
-                                // where the next frame reads salePed.
+                                // the sale still ends here.
                                 if (salePed.Exists())
                                 {
                                     salePed.Delete();
+                                    doingDrugSale = false;
+                                    hasProductToSell = false;
+                                }
+                                else
+                                {
                                     doingDrugSale = false;
                                     hasProductToSell = false;
                                 }
