@@ -323,6 +323,7 @@ namespace ProjectIxtatra
             amountOfCalicoBass = UltimateConfig.GetValue<int>("FISHING", "Calico Bass", 0);
             amountOfSandBass = UltimateConfig.GetValue<int>("FISHING", "Sand Bass", 0);
             amountOfFlyingFish = UltimateConfig.GetValue<int>("FISHING", "Flying Fish", 0);
+            amountOfAnchovy = UltimateConfig.GetValue<int>("FISHING", "Anchovy", 0);
             amountOfStingrayMeat = UltimateConfig.GetValue<int>("FISHING", "Stingray", 0);
             amountOfTigerSharkMeat = UltimateConfig.GetValue<int>("FISHING", "Tiger Shark Meat", 0);
             amountOfTigerSharkTeeth = UltimateConfig.GetValue<int>("FISHING", "Tiger Shark Teeth", 0);
