@@ -412,12 +412,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// The counts are reloaded from the file before they are written. The values saved are
-        /// whatever the file held at that moment. Cigs and SpliffKyklopes are not written here.
+        /// The settings file is reloaded before the counts are written. The values saved are the
+        /// counts currently held in memory, including Cigs and SpliffKyklopes.
         /// </summary>
         private void SaveSmokeInventory()
         {
-            LoadSmokeInventory();
+            LoadSettingsFile();
 
             UltimateConfig.SetValue("INVENTORY", "SpliffHC", AmountOfSpliffHeadcrusher);
             UltimateConfig.SetValue("INVENTORY", "SpliffEF", AmountOfSpliffExocticFruits);
@@ -425,6 +425,8 @@ namespace ProjectIxtatra
             UltimateConfig.SetValue("INVENTORY", "SpliffLTG", AmountOfSpliffLTGChronic);
             UltimateConfig.SetValue("INVENTORY", "SpliffZoZo", AmountOfSpliffZoZo);
             UltimateConfig.SetValue("INVENTORY", "SpliffJMC", AmountOfSpliffReaper);
+            UltimateConfig.SetValue("INVENTORY", "SpliffKyklopes", AmountOfSpliffKyklopes);
+            UltimateConfig.SetValue("INVENTORY", "Cigs", AmountOfCigs);
 
             UltimateConfig.Save();
         }
