@@ -229,7 +229,7 @@ namespace ProjectIxtatra
         /// </summary>
         public void SaveFoodInventory()
         {
-            LoadFoodInventory();
+            LoadSettingsFile();
 
             // Save updated values
             UltimateConfig.SetValue("INVENTORY", "Burger", AmountOfBurger);
