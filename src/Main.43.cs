@@ -133,8 +133,8 @@ namespace ProjectIxtatra
         // Save updated drink values back to the ini file
         public void SaveDrinkInventory()
         {
-            // First refresh local variables with current INI values
-            LoadDrinkInventory();
+            // First refresh the menu titles with the current in-memory values
+            UpdateDrinkInventory();
             
             // Now save all the current variables back to the INI
             UltimateConfig.SetValue<int>("INVENTORY", "Water", amountOfWater);
