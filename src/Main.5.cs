@@ -21,6 +21,8 @@ namespace ProjectIxtatra
     public partial class Main : Script
     {
         #region Generate Catch
+        private static readonly Random catchRandom = new Random();
+
         /// <summary>
         /// Rolls one entry from PossibleCatches, sets its weight or junk despawn timer, then
         /// records it as a fish, junk or shark according to its list position. It always ends by
@@ -28,7 +30,7 @@ namespace ProjectIxtatra
         /// </summary>
         private void GenerateCatch()
         {
-            string PossibleCatch = PossibleCatches[new Random().Next(PossibleCatches.Count)];
+            string PossibleCatch = PossibleCatches[catchRandom.Next(PossibleCatches.Count)];
 
             // The branches below are chosen by list position, not name: 0-20 are fish, 21-23 are
             // junk and 24 and up are sharks. Reordering or inserting entries in PossibleCatches
@@ -454,9 +456,10 @@ namespace ProjectIxtatra
                 }
                 else
                 {
-                    // Rerolls until a non-shark is drawn. Each nested call also runs
-                    // StopFishingAnim at its end before returning here.
+                    // Rerolls until a non-shark is drawn. The nested call runs StopFishingAnim
+                    // itself, so this one returns without it.
                     GenerateCatch(); // lets keep generating random catch if they are not allowed to catch sharks
+                    return;
                 }
             }
 
@@ -641,6 +644,7 @@ namespace ProjectIxtatra
             amountOfCalicoBass = UltimateConfig.GetValue<int>("FISHING", "Calico Bass", 0);
             amountOfSandBass = UltimateConfig.GetValue<int>("FISHING", "Sand Bass", 0);
             amountOfFlyingFish = UltimateConfig.GetValue<int>("FISHING", "Flying Fish", 0);
+            amountOfAnchovy = UltimateConfig.GetValue<int>("FISHING", "Anchovy", 0);
             amountOfStingrayMeat = UltimateConfig.GetValue<int>("FISHING", "Stingray", 0);
             amountOfTigerSharkMeat = UltimateConfig.GetValue<int>("FISHING", "Tiger Shark Meat", 0);
             amountOfTigerSharkTeeth = UltimateConfig.GetValue<int>("FISHING", "Tiger Shark Teeth", 0);
