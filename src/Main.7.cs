@@ -97,7 +97,7 @@ namespace ProjectIxtatra
                 else { PlayAmbientSpeech(0, "GENERIC_CURSE_MED"); }
             }
 
-			if (dumpsterLoot == 6)
+			else if (dumpsterLoot == 6)
 			{
 				Game.Player.Character.Health -= 40;
 				ShowCustomNoti2("~r~You got bit by a rat", Color.Red);
