@@ -379,15 +379,44 @@ namespace ProjectIxtatra
             LoadClothing();
         }
 
+        private int clothingLoadedModelHash;
+
+        private void ResetClothingList(NativeListItem<int> list, ItemChangedEventHandler<int> handler)
+        {
+            for (int i = 0; i < list.Items.Count; i++)
+            {
+                list.ItemChanged -= handler;
+            }
+            list.Items.Clear();
+        }
+
         private void LoadClothing()
         {
 
-            // Runs only once per script lifetime: the lists are filled from the character loaded
-            // the first time the shop opens, so a later character with different drawable counts
-            // keeps the first character's entries.
+            // The lists are filled from the character present when the shop opens and refilled
+            // when a character with a different model opens it later.
+            if (justLoadedClothing && Game.Player.Character.Model.Hash != clothingLoadedModelHash)
+            {
+                ResetClothingList(ListHatsShop, SetHatOnPed);
+                ResetClothingList(ListMasksShop, SetMaskOnPed);
+                ResetClothingList(ListGlassesShop, SetGlassesOnPed);
+                ResetClothingList(ListEarsShop, SetEarsOnPed);
+                ResetClothingList(ListWatchesShop, SetWatchesOnPed);
+                ResetClothingList(ListBanglesShop, SetBanglesOnPed);
+                ResetClothingList(ListShoesShop, SetShoesOnPed);
+                ResetClothingList(ListPantsShop, SetPantsOnPed);
+                ResetClothingList(ListBagsShop, SetBagOnPed);
+                ResetClothingList(ListVestShop, SetVestOnPed);
+                ResetClothingList(listUndeshirtShops, SetUndershirtOnPed);
+                ResetClothingList(ListTopsShop, SetTopOnPed);
+                ResetClothingList(ListTops2Shop, SetTopOnPed2);
+                ResetClothingList(ListJewelryShop, SetJewelryOnPed);
+                justLoadedClothing = false;
+            }
             if (!justLoadedClothing)
             {
                 Ped plm = Game.Player.Character;
+                clothingLoadedModelHash = plm.Model.Hash;
                 // Prop slot 0 is read with the PROP natives; masks, shoes, pants, bags, vests,
                 // undershirts, tops and jewelry below use component slots with the non-prop
                 // natives, which take different set/clear calls.
