@@ -351,9 +351,9 @@ namespace ProjectIxtatra
         /// </summary>
         private void SaveOutFits(object sender, EventArgs e)
         {
-            // The name is not checked before use; an empty or cancelled entry is saved as an
-            // outfit with that name.
+            // An empty or cancelled entry saves nothing.
             string outfitName = Game.GetUserInput("");
+            if (string.IsNullOrWhiteSpace(outfitName)) return;
             Ped player = Game.Player.Character;
 
             // Props are read with the PROP natives and components with the DRAWABLE/TEXTURE
