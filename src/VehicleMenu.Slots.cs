@@ -31,8 +31,8 @@ namespace ProjectIxtatra
 				ModSlotMenu5 = new NativeMenu("", id ?? "");
 				MenuPool.Add(ModSlotMenu5);
 				CustomiseMenu.Add(ModSlotMenu5);
-				// The loop starts at -1, the stock part, so menu item 0 is stock and item n is mod
-				// n-1. SetSlot5 relies on this offset.
+				// The loop starts at -1, the stock part, so menu item 0 is stock. SetSlot5 maps the
+				// menu index back to the mod, skipping the same flagged parts.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 5); i++)
 				{
 					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 5, i);
@@ -113,12 +113,12 @@ namespace ProjectIxtatra
 			}
 		}
 		/// <summary>
-		/// Previews the highlighted part on the player's current vehicle. The menu index is shifted
-		/// by one, so item 0 fits stock (-1) and item 3 fits mod 2.
+		/// Previews the highlighted part on the player's current vehicle. The menu index is mapped
+		/// back to the mod, skipping flagged parts, so item 0 fits stock (-1).
 		/// </summary>
 		void SetSlot5(object sender, SelectedEventArgs e)
 		{
-			var mod_id = ModSlotMenu5.SelectedIndex - 1;
+			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 5, ModSlotMenu5.SelectedIndex);
 			if (mod_id == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
@@ -154,8 +154,8 @@ namespace ProjectIxtatra
 				ModSlotMenu6 = new NativeMenu("", id ?? "");
 				MenuPool.Add(ModSlotMenu6);
 				CustomiseMenu.Add(ModSlotMenu6);
-				// As in slot 5, the loop starts at -1 so item 0 is stock and SetSlot6 subtracts
-				// one.
+				// As in slot 5, the loop starts at -1 so item 0 is stock and SetSlot6 maps the
+				// index back to the mod.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 6); i++)
 				{
 					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 6, i);
@@ -217,11 +217,11 @@ namespace ProjectIxtatra
 			}
 		}
 		/// <summary>
-		/// Previews slot 6 parts. Item n fits mod n-1.
+		/// Previews slot 6 parts. Item n fits the nth listed part, with item 0 as stock.
 		/// </summary>
 		void SetSlot6(object sender, SelectedEventArgs e)
 		{
-			var mod_id = ModSlotMenu6.SelectedIndex - 1;
+			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 6, ModSlotMenu6.SelectedIndex);
 			if (mod_id == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
@@ -256,7 +256,7 @@ namespace ProjectIxtatra
 				ModSlotMenu7 = new NativeMenu("", id ?? "");
 				MenuPool.Add(ModSlotMenu7);
 				CustomiseMenu.Add(ModSlotMenu7);
-				// The loop starts at -1 so the stock entry is first. This matches the minus one in
+				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot7.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 7); i++)
 				{
@@ -318,11 +318,11 @@ namespace ProjectIxtatra
 			}
 		}
 		/// <summary>
-		/// Previews slot 7 parts. Item n fits mod n-1.
+		/// Previews slot 7 parts. Item n fits the nth listed part, with item 0 as stock.
 		/// </summary>
 		void SetSlot7(object sender, SelectedEventArgs e)
 		{
-			var mod_id = ModSlotMenu7.SelectedIndex - 1;
+			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 7, ModSlotMenu7.SelectedIndex);
 			if (mod_id == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
@@ -358,7 +358,7 @@ namespace ProjectIxtatra
 				ModSlotMenu8 = new NativeMenu("", id ?? "");
 				MenuPool.Add(ModSlotMenu8);
 				CustomiseMenu.Add(ModSlotMenu8);
-				// The loop starts at -1 so the stock entry is first. This matches the minus one in
+				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot8.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 8); i++)
 				{
@@ -420,11 +420,11 @@ namespace ProjectIxtatra
 			}
 		}
 		/// <summary>
-		/// Previews slot 8 parts. Item n fits mod n-1.
+		/// Previews slot 8 parts. Item n fits the nth listed part, with item 0 as stock.
 		/// </summary>
 		void SetSlot8(object sender, SelectedEventArgs e)
 		{
-			var mod_id = ModSlotMenu8.SelectedIndex - 1;
+			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 8, ModSlotMenu8.SelectedIndex);
 			if (mod_id == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
@@ -459,7 +459,7 @@ namespace ProjectIxtatra
 				ModSlotMenu9 = new NativeMenu("", id ?? "");
 				MenuPool.Add(ModSlotMenu9);
 				CustomiseMenu.Add(ModSlotMenu9);
-				// The loop starts at -1 so the stock entry is first. This matches the minus one in
+				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot9.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 9); i++)
 				{
@@ -521,11 +521,11 @@ namespace ProjectIxtatra
 			}
 		}
 		/// <summary>
-		/// Previews slot 9 parts. Item n fits mod n-1.
+		/// Previews slot 9 parts. Item n fits the nth listed part, with item 0 as stock.
 		/// </summary>
 		void SetSlot9(object sender, SelectedEventArgs e)
 		{
-			var mod_id = ModSlotMenu9.SelectedIndex - 1;
+			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 9, ModSlotMenu9.SelectedIndex);
 			if (mod_id == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
