@@ -140,9 +140,9 @@ namespace ProjectIxtatra
 
         private void SetSlot10(object sender, SelectedEventArgs e)
         {
-            // Menu row 0 is the stock entry built for mod index -1, so row n maps to mod index n -
-            // 1. Row 0 gives -1 and removes the spoiler; row 3 gives index 2.
-            int SelCat = ModSlotMenu10.SelectedIndex - 1;
+            // Menu row 0 is the stock entry built for mod index -1, and later rows map to the
+            // listed mods, skipping exclusive ones. Row 0 gives -1 and removes the spoiler.
+            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 10, ModSlotMenu10.SelectedIndex);
 
             if (SelCat == -1)
             {
@@ -250,8 +250,7 @@ namespace ProjectIxtatra
                         }
                         ModSlotMenu11.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu11.SelectedItem.AltTitle = "";
-                        // slot11 keeps the vehicle's mod index, not the row index: a purchase of
-                        // row n stores n - 1.
+                        // slot11 keeps the vehicle's mod index, not the row index.
                         slot11 = Function.Call<int>(GTA.Native.Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 11);
 
                         ShowCustomNoti($"Purchased for ${price}", Color.Aqua);
@@ -285,8 +284,8 @@ namespace ProjectIxtatra
         private void SetSlot11(object sender, SelectedEventArgs e)
         {
 
-            // As in slot 10, row 0 is the stock entry (mod index -1) and row n fits mod n - 1.
-            int SelCat = ModSlotMenu11.SelectedIndex - 1;
+            // As in slot 10, row 0 is the stock entry (mod index -1) and later rows fit the listed mods.
+            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 11, ModSlotMenu11.SelectedIndex);
 
             if (SelCat == -1)
             {
@@ -409,7 +408,7 @@ namespace ProjectIxtatra
         private void SetSlot12(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = ModSlotMenu12.SelectedIndex - 1;
+            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 12, ModSlotMenu12.SelectedIndex);
 
             if (SelCat == -1)
             {
@@ -531,7 +530,7 @@ namespace ProjectIxtatra
         private void SetSlot13(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = ModSlotMenu13.SelectedIndex - 1;
+            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 13, ModSlotMenu13.SelectedIndex);
 
             if (SelCat == -1)
             {
@@ -640,8 +639,8 @@ namespace ProjectIxtatra
         private void SetSlot14(object sender, SelectedEventArgs e)
         {
 
-            // This uses the same row-to-index mapping as slots 10 to 13: row n fits mod n - 1.
-            int SelCat = ModSlotMenu14.SelectedIndex - 1;
+            // This uses the same row-to-index mapping as slots 10 to 13.
+            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 14, ModSlotMenu14.SelectedIndex);
 
             if (SelCat == -1)
             {

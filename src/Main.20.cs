@@ -219,12 +219,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. The menu position minus one is the mod index, and position 0
-        /// (index -1) means stock.
+        /// Preview on highlight. The menu position maps to the listed mods, skipping exclusive
+        /// ones, and position 0 (index -1) means stock.
         /// </summary>
         private void SetSlot39(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu39.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 39, this.ModSlotMenu39.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -331,12 +331,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. Position 0 is stock (-1), and later positions are the mod index
-        /// plus one.
+        /// Preview on highlight. Position 0 is stock (-1), and later positions map to the listed
+        /// mods.
         /// </summary>
         private void SetSlot40(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu40.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 40, this.ModSlotMenu40.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -423,12 +423,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight, with the menu position shifted by one so the stock entry maps to
-        /// -1.
+        /// Preview on highlight, with the menu position mapped to the listed mods so the stock
+        /// entry maps to -1.
         /// </summary>
         private void SetSlot41(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu41.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 41, this.ModSlotMenu41.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -514,12 +514,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. Position 0 is stock (-1), and later positions are the mod index
-        /// plus one.
+        /// Preview on highlight. Position 0 is stock (-1), and later positions map to the listed
+        /// mods.
         /// </summary>
         private void SetSlot42(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu42.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 42, this.ModSlotMenu42.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
