@@ -154,6 +154,19 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void PawnShopFeatherSalePaysThePriceItShows()
+        {
+            HostRun run = HostRun.Started("HasHuntingLicence = True\n[MONEY]\nBank Balance = 0\n[CHICKENHAWK]\nFeathers = 1\n");
+            // Sell > Animal Parts > Feathers > ChickenHawk (2nd).
+            string output = run.Play(HostRun.Keys("frames 5", PawnShop, "control Context", "frames 1", "D", "A2", "D", "A", "D", "A"));
+
+            Assert.Contains("Sell ChickenHawk Feathers  [$3]", output);
+            Assert.Contains("[notification] TRANSACTION - MAZE BANK: You got $3 from the pawn shop", output);
+            Assert.Equal("3", Value(run.Ini(), "MONEY", "Bank Balance"));
+            Assert.Equal("0", Value(run.Ini(), "CHICKENHAWK", "Feathers"));
+        }
+
+        [Fact]
         public void DumpsterDiveAnnouncesTheLootOnceADay()
         {
             string output = HostRun.Started().Play("frames 5", "goto 1500 1500 30", "prop prop_dumpster_01a",

@@ -10,12 +10,13 @@ namespace ProjectIxtatra.Tests
         [Fact]
         public void InventoryKeyOpensTheInventoryAndItsSubmenus()
         {
-            string output = HostRun.Started().Play(Away, "frames 2", "key I", "control FrontendDown", "frames 1", "control FrontendAccept", "frames 2");
+            string output = HostRun.Started("[FISHING]\nAnchovy = 3\n").Play(Away, "frames 2", "key I", "control FrontendDown", "frames 1", "control FrontendAccept", "frames 2");
 
             Assert.Contains("MENU:  | Player Inventory", output);
             Assert.Contains("   Healing  >>", output);
             Assert.Contains("MENU:  | Fish", output);
             Assert.Contains("Tuna  [0]", output);
+            Assert.Contains("Anchovy  [3]", output);
             Assert.DoesNotContain("[error]", output);
         }
 

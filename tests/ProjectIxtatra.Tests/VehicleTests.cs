@@ -59,6 +59,15 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void OnFootAtTheFrontOfTheLastCarContextOpensTheHood()
+        {
+            string output = HostRun.Started().Play("frames 5", "goto 500 500 30", "vehicle taxi", "exit", "goto 500 501 30", "frames 2",
+                "control Context", "wait 2000", "state");
+
+            Assert.Contains("doors open [Hood]", output);
+        }
+
+        [Fact]
         public void ExcludedVehicleIsLoadedAtStartAndCanUseFuelAgain()
         {
             var run = HostRun.Started();
@@ -108,6 +117,18 @@ namespace ProjectIxtatra.Tests
 
             Assert.Contains("Press ~INPUT_CONTEXT_SECONDARY~ to start refueling", output);
             Assert.Contains("fuel 89", output);
+        }
+
+        [Fact]
+        public void JerryCanFillsTheCarBesideThePlayerNotTheLastOneDriven()
+        {
+            string output = HostRun.Started().Play("frames 5", "vehicle taxi", "exit", "goto 300 300 30", "traffic rumpo 301.5 300 30",
+                "weapon PetrolCan 1000", "frames 2", "control ContextSecondary", "wait 3000", "state");
+
+            Assert.Contains("Press ~INPUT_CONTEXT~ to stop refueling", output);
+            // The taxi, the last car driven, keeps the 65 it had before the can was used.
+            Assert.Contains(" fuel 65 ", output.Substring(output.LastIndexOf("[state] car plate")));
+            Assert.DoesNotContain("[error]", output);
         }
 
         [Fact]

@@ -144,6 +144,19 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void DrugSaleWithACopNearbyIsCalledOffAndTakesNothing()
+        {
+            var run = HostRun.Started("[DRUGS]\nWeedGrams = 100\nCokeGrams = 100\nPills = 100\n");
+            string output = run.Play(
+                "call Dealer", "frames 2", "control FrontendDown", "frames 20", "control FrontendAccept", "frames 2",
+                "wait 150000", "control Context", "frames 2", "follow", "ped s_m_y_cop_01", "frames 3");
+
+            Assert.Contains("Shit its the cops! i don't know you", output);
+            Assert.DoesNotContain("Reputation Increased", output);
+            Assert.Matches(@"WeedGrams = 100\s+CokeGrams = 100\s+Pills = 100", run.Ini());
+        }
+
+        [Fact]
         public void DrugSaleRejectedSpawnsNoBuyer()
         {
             string output = HostRun.Started().Play(
