@@ -55,8 +55,7 @@ namespace ProjectIxtatra
                 {
                     // These prices match the labels built above for the first five positions, from
                     // $750 to $1750. num is the same variable the building loop used, captured by
-                    // this lambda. A later position keeps whatever value num last held, and every
-                    // assignment here carries over to the next activation.
+                    // this lambda. A later position is priced with the same 250 step per entry.
                     if (this.ModSlotMenu38.SelectedIndex == 0)
                         num = 750;
                     else if (this.ModSlotMenu38.SelectedIndex == 1)
@@ -67,6 +66,8 @@ namespace ProjectIxtatra
                         num = 1500;
                     else if (this.ModSlotMenu38.SelectedIndex == 4)
                         num = 1750;
+                    else
+                        num = 750 + 250 * this.ModSlotMenu38.SelectedIndex;
                     // The balance is read again from the config on every purchase, so a change
                     // saved elsewhere since the menu was built is taken into account.
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
@@ -122,12 +123,12 @@ namespace ProjectIxtatra
 
         /// <summary>
         /// Preview handler. It runs whenever an item is highlighted and fits the matching part
-        /// without charging for it. A position maps to a mod index by subtracting one, so position
-        /// 0 becomes -1, which is stock.
+        /// without charging for it. A position maps to a mod index by counting the listed mods,
+        /// skipping exclusive ones, so position 0 becomes -1, which is stock.
         /// </summary>
         private void SetSlot38(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu38.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 38, this.ModSlotMenu38.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -218,12 +219,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. The menu position minus one is the mod index, and position 0
-        /// (index -1) means stock.
+        /// Preview on highlight. The menu position maps to the listed mods, skipping exclusive
+        /// ones, and position 0 (index -1) means stock.
         /// </summary>
         private void SetSlot39(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu39.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 39, this.ModSlotMenu39.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -330,12 +331,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. Position 0 is stock (-1), and later positions are the mod index
-        /// plus one.
+        /// Preview on highlight. Position 0 is stock (-1), and later positions map to the listed
+        /// mods.
         /// </summary>
         private void SetSlot40(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu40.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 40, this.ModSlotMenu40.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -422,12 +423,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight, with the menu position shifted by one so the stock entry maps to
-        /// -1.
+        /// Preview on highlight, with the menu position mapped to the listed mods so the stock
+        /// entry maps to -1.
         /// </summary>
         private void SetSlot41(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu41.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 41, this.ModSlotMenu41.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
@@ -513,12 +514,12 @@ namespace ProjectIxtatra
         }
 
         /// <summary>
-        /// Preview on highlight. Position 0 is stock (-1), and later positions are the mod index
-        /// plus one.
+        /// Preview on highlight. Position 0 is stock (-1), and later positions map to the listed
+        /// mods.
         /// </summary>
         private void SetSlot42(object sender, SelectedEventArgs e)
         {
-            int index = this.ModSlotMenu42.SelectedIndex - 1;
+            int index = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 42, this.ModSlotMenu42.SelectedIndex);
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
