@@ -545,7 +545,7 @@ namespace ProjectIxtatra
             primaryColor = car.Mods.PrimaryColor;
             // The colour submenu is built only when this check on the car returns true. Otherwise
             // PrimaryMenu gets no Classic entry.
-            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, (InputArgument)(Entity)car))
+            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, car))
             {
                 ClassicColorMenu = new NativeMenu("", "Classic");
                 MenuPool.Add(ClassicColorMenu);
@@ -571,25 +571,25 @@ namespace ProjectIxtatra
         /// </summary>
         private void SetPrimaryClassicColor(Vehicle vehicle, int colorIndex)
         {
-            Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)vehicle, (InputArgument)0);
+            Function.Call(Hash.SET_VEHICLE_MOD_KIT, vehicle, 0);
             if (vehicle.Mods.IsSecondaryColorCustom)
             {
                 Color customSecondaryColor = vehicle.Mods.CustomSecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)0, (InputArgument)colorIndex, (InputArgument)0);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 0, colorIndex, 0);
                 // SET_VEHICLE_COLOURS needs a secondary value. When the secondary is a custom RGB,
                 // a placeholder index is passed and the custom colour is written back straight
                 // after, so it is kept.
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)134);
-                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, (InputArgument)(Entity)vehicle, (InputArgument)customSecondaryColor.R, (InputArgument)customSecondaryColor.G, (InputArgument)customSecondaryColor.B);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, 134);
+                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, vehicle, customSecondaryColor.R, customSecondaryColor.G, customSecondaryColor.B);
 
             }
             else
             {
                 VehicleColor vehicleColor = vehicle.Mods.SecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)0, (InputArgument)colorIndex, (InputArgument)0);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 0, colorIndex, 0);
                 // Without a custom secondary, the current secondary colour is passed back
                 // unchanged, so only the primary changes.
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)(Enum)vehicleColor);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, vehicleColor);
               
             }
 
@@ -597,7 +597,7 @@ namespace ProjectIxtatra
 
         private void GetMetallicColors(Vehicle car)
         {
-            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, (InputArgument)(Entity)car))
+            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, car))
             {
 
                 MetallicMenu = new NativeMenu("", "Metallic");
@@ -620,28 +620,28 @@ namespace ProjectIxtatra
         /// </summary>
         private void SetPrimaryMetallicColor(Vehicle vehicle, int colorIndex)
         {
-            Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)vehicle, (InputArgument)0);
+            Function.Call(Hash.SET_VEHICLE_MOD_KIT, vehicle, 0);
 
             if (vehicle.Mods.IsSecondaryColorCustom)
             {
                 Color customSecondaryColor = vehicle.Mods.CustomSecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)1, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)134);
-                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, (InputArgument)(Entity)vehicle, (InputArgument)customSecondaryColor.R, (InputArgument)customSecondaryColor.G, (InputArgument)customSecondaryColor.B);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 1, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, 134);
+                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, vehicle, customSecondaryColor.R, customSecondaryColor.G, customSecondaryColor.B);
 
             }
             else
             {
                 VehicleColor vehicleColor = vehicle.Mods.SecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)1, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)(Enum)vehicleColor);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 1, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, vehicleColor);
 
             }
         }
 
         private void GetMatteColors(Vehicle car)
         {
-            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, (InputArgument)(Entity)car))
+            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, car))
             {
                 MatteColorMenu = new NativeMenu("", "Matte");
                 MenuPool.Add(MatteColorMenu);
@@ -663,27 +663,27 @@ namespace ProjectIxtatra
         /// </summary>
         private void SetPrimaryMatteColor(Vehicle vehicle, int colorIndex)
         {
-            Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)vehicle, (InputArgument)0);
+            Function.Call(Hash.SET_VEHICLE_MOD_KIT, vehicle, 0);
             if (vehicle.Mods.IsSecondaryColorCustom)
             {
                 Color customSecondaryColor = vehicle.Mods.CustomSecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)3, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)134);
-                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, (InputArgument)(Entity)vehicle, (InputArgument)customSecondaryColor.R, (InputArgument)customSecondaryColor.G, (InputArgument)customSecondaryColor.B);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 3, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, 134);
+                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, vehicle, customSecondaryColor.R, customSecondaryColor.G, customSecondaryColor.B);
 
             }
             else
             {
                 VehicleColor vehicleColor = vehicle.Mods.SecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)3, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)(Enum)vehicleColor);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 3, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, vehicleColor);
 
             }
         }
         private void GetMetalColors(Vehicle car)
         {
 
-            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, (InputArgument)(Entity)car))
+            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, car))
             {
 
                 MetalColorMenu = new NativeMenu("", "Metals");
@@ -706,26 +706,26 @@ namespace ProjectIxtatra
         /// </summary>
         private void SetPrimaryMetalColor(Vehicle vehicle, int colorIndex)
         {
-            Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)vehicle, (InputArgument)0);
+            Function.Call(Hash.SET_VEHICLE_MOD_KIT, vehicle, 0);
             if (vehicle.Mods.IsSecondaryColorCustom)
             {
                 Color customSecondaryColor = vehicle.Mods.CustomSecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)4, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)134);
-                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, (InputArgument)(Entity)vehicle, (InputArgument)customSecondaryColor.R, (InputArgument)customSecondaryColor.G, (InputArgument)customSecondaryColor.B);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 4, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, 134);
+                Function.Call(Hash.SET_VEHICLE_CUSTOM_SECONDARY_COLOUR, vehicle, customSecondaryColor.R, customSecondaryColor.G, customSecondaryColor.B);
 
             }
             else
             {
                 VehicleColor vehicleColor = vehicle.Mods.SecondaryColor;
-                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, (InputArgument)(Entity)vehicle, (InputArgument)4, (InputArgument)colorIndex, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_COLOURS, (InputArgument)(Entity)vehicle, (InputArgument)colorIndex, (InputArgument)(Enum)vehicleColor);
+                Function.Call(Hash.SET_VEHICLE_MOD_COLOR_1, vehicle, 4, colorIndex, 0);
+                Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, colorIndex, vehicleColor);
 
             }
         }
         private void GetUtilColors(Vehicle car)
         {
-            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, (InputArgument)(Entity)car))
+            if (Function.Call<bool>((Hash)0x8D474C8FAEFF6CDE, car))
             {
                 UtilColorMenu = new NativeMenu("", "Utility");
                 MenuPool.Add(UtilColorMenu);

@@ -14,44 +14,44 @@ namespace ProjectIxtatra
     {
         private void GetSlot38(Vehicle car)
         {
-            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, (InputArgument)(Entity)car, (InputArgument)38);
-            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)38);
+            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 38);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 38);
             if (modCount > 0)
             {
                 int num = 500;
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu38 = new NativeMenu("", "Hydraulics");
-                MenuPool.Add((IProcessable)this.ModSlotMenu38);
+                MenuPool.Add(this.ModSlotMenu38);
                 Main.CustomiseMenu.Add(this.ModSlotMenu38);
                 // The loop starts at -1 so the first menu item is the stock part; SetSlot38 relies
                 // on this, since it turns a menu position into a mod index by subtracting one.
-                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)38); ++index)
+                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 38); ++index)
                 {
                     // The price rises by 250 per entry, counting the stock entry. Stock is shown
                     // at $750, mod 0 at $1000 and mod 1 at $1250.
                     num += 250;
                     // Labels are read from the player's current vehicle, not from car, so this
                     // assumes the player is sitting in the vehicle whose menu is being built.
-                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)38, (InputArgument)index);
-                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, (InputArgument)modTextLabel);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 38, index);
+                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
                     // Mods the game flags as exclusive get no menu item, but the price counter
                     // above has already moved on for them.
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, (InputArgument)(Entity)car, (InputArgument)38, (InputArgument)index))
+                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 38, index))
                     {
                         // The game returns the text "NULL" when a mod has no text label, which is
                         // what the stock entry at index -1 gets, so that entry is given a readable
                         // name here.
                         if (labelText == "NULL")
                             labelText = "Stock Hydraulics";
-                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", (object)num));
+                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", num));
                         this.ModSlotMenu38.Add(nativeItem);
-                        nativeItem.Selected += new SelectedEventHandler(this.SetSlot38);
+                        nativeItem.Selected += SetSlot38;
                     }
                 }
                 // The purchase charges the part that is already on the vehicle. Highlighting an
                 // item runs SetSlot38 and fits that part before it is activated.
-                this.ModSlotMenu38.ItemActivated += (ItemActivatedEventHandler)((sender, e) =>
+                this.ModSlotMenu38.ItemActivated += (sender, e) =>
                 {
                     // These prices match the labels built above for the first five positions, from
                     // $750 to $1750. num is the same variable the building loop used, captured by
@@ -87,8 +87,8 @@ namespace ProjectIxtatra
                     foreach (NativeItem nativeItem in this.ModSlotMenu38)
                     {
                         num1 += 250;
-                        nativeItem.RightBadgeSet = (BadgeSet)null;
-                        nativeItem.AltTitle = string.Format("${0}", (object)num1);
+                        nativeItem.RightBadgeSet = null;
+                        nativeItem.AltTitle = string.Format("${0}", num1);
                     }
                     // The owned item is marked with a badge, and its price is blanked in place of
                     // the reset label.
@@ -96,28 +96,28 @@ namespace ProjectIxtatra
                     this.ModSlotMenu38.SelectedItem.AltTitle = "";
                     // The owned mod is read back from the vehicle rather than worked out from the
                     // menu position. This is the value the Closed handler puts back.
-                    this.slot38 = Function.Call<int>(Hash.GET_VEHICLE_MOD, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)38);
-                    this.ShowCustomNoti(string.Format("Purchased for ${0}", (object)num), Color.Aqua);
-                });
+                    this.slot38 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 38);
+                    this.ShowCustomNoti(string.Format("Purchased for ${0}", num), Color.Aqua);
+                };
                 // On close, any part that was only previewed is swapped back for the owned one. A
                 // slot value of -1 means stock.
-                this.ModSlotMenu38.Closed += (EventHandler)((sender, e) =>
+                this.ModSlotMenu38.Closed += (sender, e) =>
                 {
                     if (this.slot38 == -1)
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
                         // The mod kit is set to 0 before each SET_VEHICLE_MOD call, because the
                         // game ignores mod changes on a vehicle that has no kit set.
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)38, (InputArgument)(-1), (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 38, -1, false);
                     }
                     else
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)38, (InputArgument)this.slot38, (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 38, this.slot38, false);
                     }
-                });
+                };
             }
         }
 
@@ -132,14 +132,14 @@ namespace ProjectIxtatra
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)38, (InputArgument)(-1), (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 38, -1, false);
             }
             else
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)38, (InputArgument)index, (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 38, index, false);
             }
         }
 
@@ -149,32 +149,32 @@ namespace ProjectIxtatra
         /// </summary>
         private void GetSlot39(Vehicle car)
         {
-            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, (InputArgument)(Entity)car, (InputArgument)39);
-            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)39);
+            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 39);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 39);
             if (modCount > 0)
             {
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu39 = new NativeMenu("", "Engine Block");
-                MenuPool.Add((IProcessable)this.ModSlotMenu39);
+                MenuPool.Add(this.ModSlotMenu39);
                 Main.CustomiseMenu.Add(this.ModSlotMenu39);
-                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)39); ++index)
+                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 39); ++index)
                 {
-                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)39, (InputArgument)index);
-                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, (InputArgument)modTextLabel);
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, (InputArgument)(Entity)car, (InputArgument)39, (InputArgument)index))
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 39, index);
+                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 39, index))
                     {
                         // The stock entry at index -1 has no text label and comes back as "NULL".
                         if (labelText == "NULL")
                             labelText = "Stock";
                         NativeItem nativeItem = new NativeItem(labelText ?? "", "", "$700");
                         this.ModSlotMenu39.Add(nativeItem);
-                        nativeItem.Selected += new SelectedEventHandler(this.SetSlot39);
+                        nativeItem.Selected += SetSlot39;
                     }
                 }
                 // The part being charged for is the one SetSlot39 fitted when the item was
                 // highlighted.
-                this.ModSlotMenu39.ItemActivated += (ItemActivatedEventHandler)((sender, e) =>
+                this.ModSlotMenu39.ItemActivated += (sender, e) =>
                 {
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
                     // With less than $700 the purchase is dropped silently. The Closed handler
@@ -187,7 +187,7 @@ namespace ProjectIxtatra
                     this.ClearBadges(this.ModSlotMenu39);
                     foreach (NativeItem nativeItem in this.ModSlotMenu39)
                     {
-                        nativeItem.RightBadgeSet = (BadgeSet)null;
+                        nativeItem.RightBadgeSet = null;
                         // Every label goes back to $700, and then the owned item is badged and its
                         // price blanked.
                         nativeItem.AltTitle = "$700";
@@ -196,25 +196,25 @@ namespace ProjectIxtatra
                     this.ModSlotMenu39.SelectedItem.AltTitle = "";
                     // The owned mod is read from the vehicle, so the Closed handler restores
                     // exactly the part that was bought.
-                    this.slot39 = Function.Call<int>(Hash.GET_VEHICLE_MOD, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)39);
+                    this.slot39 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 39);
                     this.ShowCustomNoti("Purchased for $700", Color.Aqua);
-                });
-                this.ModSlotMenu39.Closed += (EventHandler)((sender, e) =>
+                };
+                this.ModSlotMenu39.Closed += (sender, e) =>
                 {
                     if (this.slot39 == -1)
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
                         // The mod kit must be set before SET_VEHICLE_MOD takes effect.
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)39, (InputArgument)(-1), (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 39, -1, false);
                     }
                     else
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)39, (InputArgument)this.slot39, (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 39, this.slot39, false);
                     }
-                });
+                };
             }
         }
 
@@ -228,14 +228,14 @@ namespace ProjectIxtatra
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)39, (InputArgument)(-1), (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 39, -1, false);
             }
             else
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)39, (InputArgument)index, (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 39, index, false);
             }
         }
 
@@ -244,33 +244,33 @@ namespace ProjectIxtatra
         /// </summary>
         private void GetSlot40(Vehicle car)
         {
-            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, (InputArgument)(Entity)car, (InputArgument)40);
-            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)40);
+            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 40);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 40);
             if (modCount > 0)
             {
                 int num = 50;
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu40 = new NativeMenu("", "Air Filters");
-                MenuPool.Add((IProcessable)this.ModSlotMenu40);
+                MenuPool.Add(this.ModSlotMenu40);
                 Main.CustomiseMenu.Add(this.ModSlotMenu40);
-                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)40); ++index)
+                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 40); ++index)
                 {
                     // The step runs before the label is made, so the stock entry is 50 + 75 =
                     // $125, mod 0 is $200, and mod 1 is $275.
                     num += 75;
-                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)40, (InputArgument)index);
-                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, (InputArgument)modTextLabel);
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, (InputArgument)(Entity)car, (InputArgument)40, (InputArgument)index))
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 40, index);
+                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 40, index))
                     {
                         if (labelText == "NULL")
                             labelText = "Stock";
-                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", (object)num));
+                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", num));
                         this.ModSlotMenu40.Add(nativeItem);
-                        nativeItem.Selected += new SelectedEventHandler(this.SetSlot40);
+                        nativeItem.Selected += SetSlot40;
                     }
                 }
-                this.ModSlotMenu40.ItemActivated += (ItemActivatedEventHandler)((sender, e) =>
+                this.ModSlotMenu40.ItemActivated += (sender, e) =>
                 {
                     // The first five positions match the labels. Any later position is charged a
                     // flat $500, whatever its label says.
@@ -301,32 +301,32 @@ namespace ProjectIxtatra
                     foreach (NativeItem nativeItem in this.ModSlotMenu40)
                     {
                         num1 += 75;
-                        nativeItem.RightBadgeSet = (BadgeSet)null;
-                        nativeItem.AltTitle = string.Format("${0}", (object)num1);
+                        nativeItem.RightBadgeSet = null;
+                        nativeItem.AltTitle = string.Format("${0}", num1);
                     }
                     this.ModSlotMenu40.SelectedItem.RightBadgeSet = this.newbadge;
                     this.ModSlotMenu40.SelectedItem.AltTitle = "";
                     // The value comes from the vehicle, where the highlighted part was already
                     // fitted by SetSlot40.
-                    this.slot40 = Function.Call<int>(Hash.GET_VEHICLE_MOD, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)40);
-                    this.ShowCustomNoti(string.Format("Purchased for ${0}", (object)num), Color.Aqua);
-                });
-                this.ModSlotMenu40.Closed += (EventHandler)((sender, e) =>
+                    this.slot40 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 40);
+                    this.ShowCustomNoti(string.Format("Purchased for ${0}", num), Color.Aqua);
+                };
+                this.ModSlotMenu40.Closed += (sender, e) =>
                 {
                     if (this.slot40 == -1)
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
                         // Without a mod kit the game ignores SET_VEHICLE_MOD.
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)40, (InputArgument)(-1), (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 40, -1, false);
                     }
                     else
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)40, (InputArgument)this.slot40, (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 40, this.slot40, false);
                     }
-                });
+                };
             }
         }
 
@@ -340,14 +340,14 @@ namespace ProjectIxtatra
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)40, (InputArgument)(-1), (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 40, -1, false);
             }
             else
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)40, (InputArgument)index, (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 40, index, false);
             }
         }
 
@@ -356,30 +356,30 @@ namespace ProjectIxtatra
         /// </summary>
         private void GetSlot41(Vehicle car)
         {
-            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, (InputArgument)(Entity)car, (InputArgument)41);
-            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)41);
+            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 41);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 41);
             if (modCount > 0)
             {
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu41 = new NativeMenu("", "Struts");
-                MenuPool.Add((IProcessable)this.ModSlotMenu41);
+                MenuPool.Add(this.ModSlotMenu41);
                 Main.CustomiseMenu.Add(this.ModSlotMenu41);
-                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)41); ++index)
+                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 41); ++index)
                 {
-                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)41, (InputArgument)index);
-                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, (InputArgument)modTextLabel);
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, (InputArgument)(Entity)car, (InputArgument)41, (InputArgument)index))
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 41, index);
+                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 41, index))
                     {
                         if (labelText == "NULL")
                             labelText = "Stock";
                         NativeItem nativeItem = new NativeItem(labelText ?? "", "", "$350");
                         this.ModSlotMenu41.Add(nativeItem);
-                        nativeItem.Selected += new SelectedEventHandler(this.SetSlot41);
+                        nativeItem.Selected += SetSlot41;
                     }
                 }
                 // The part being charged for is the one SetSlot41 fitted on highlight.
-                this.ModSlotMenu41.ItemActivated += (ItemActivatedEventHandler)((sender, e) =>
+                this.ModSlotMenu41.ItemActivated += (sender, e) =>
                 {
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
                     // With less than $350 the purchase is dropped silently, and the previewed part
@@ -392,33 +392,33 @@ namespace ProjectIxtatra
                     this.ClearBadges(this.ModSlotMenu41);
                     foreach (NativeItem nativeItem in this.ModSlotMenu41)
                     {
-                        nativeItem.RightBadgeSet = (BadgeSet)null;
+                        nativeItem.RightBadgeSet = null;
                         nativeItem.AltTitle = "$350";
                     }
                     this.ModSlotMenu41.SelectedItem.RightBadgeSet = this.newbadge;
                     this.ModSlotMenu41.SelectedItem.AltTitle = "";
                     // Stored so the Closed handler can put this part back after any later
                     // previews.
-                    this.slot41 = Function.Call<int>(Hash.GET_VEHICLE_MOD, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)41);
+                    this.slot41 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 41);
                     this.ShowCustomNoti("Purchased for $350", Color.Aqua);
-                });
-                this.ModSlotMenu41.Closed += (EventHandler)((sender, e) =>
+                };
+                this.ModSlotMenu41.Closed += (sender, e) =>
                 {
                     if (this.slot41 == -1)
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
                         // The mod kit is set first, because SET_VEHICLE_MOD has no effect without
                         // one.
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)41, (InputArgument)(-1), (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 41, -1, false);
                     }
                     else
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)41, (InputArgument)this.slot41, (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 41, this.slot41, false);
                     }
-                });
+                };
             }
         }
 
@@ -432,14 +432,14 @@ namespace ProjectIxtatra
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)41, (InputArgument)(-1), (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 41, -1, false);
             }
             else
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)41, (InputArgument)index, (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 41, index, false);
             }
         }
 
@@ -448,30 +448,30 @@ namespace ProjectIxtatra
         /// </summary>
         private void GetSlot42(Vehicle car)
         {
-            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, (InputArgument)(Entity)car, (InputArgument)42);
-            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)42);
+            string name = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 42);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 42);
             if (modCount > 0)
             {
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu42 = new NativeMenu("", "Arch Covers");
-                MenuPool.Add((IProcessable)this.ModSlotMenu42);
+                MenuPool.Add(this.ModSlotMenu42);
                 Main.CustomiseMenu.Add(this.ModSlotMenu42);
-                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, (InputArgument)(Entity)car, (InputArgument)42); ++index)
+                for (int index = -1; index < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 42); ++index)
                 {
-                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)42, (InputArgument)index);
-                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, (InputArgument)modTextLabel);
-                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, (InputArgument)(Entity)car, (InputArgument)42, (InputArgument)index))
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 42, index);
+                    string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+                    if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 42, index))
                     {
                         if (labelText == "NULL")
                             labelText = "Stock";
                         NativeItem nativeItem = new NativeItem(labelText ?? "", "", "$150");
                         this.ModSlotMenu42.Add(nativeItem);
-                        nativeItem.Selected += new SelectedEventHandler(this.SetSlot42);
+                        nativeItem.Selected += SetSlot42;
                     }
                 }
                 // The part being charged for is the one SetSlot42 fitted on highlight.
-                this.ModSlotMenu42.ItemActivated += (ItemActivatedEventHandler)((sender, e) =>
+                this.ModSlotMenu42.ItemActivated += (sender, e) =>
                 {
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
                     // With less than $150 the purchase is dropped silently, and the owned part
@@ -484,32 +484,32 @@ namespace ProjectIxtatra
                     this.ClearBadges(this.ModSlotMenu42);
                     foreach (NativeItem nativeItem in this.ModSlotMenu42)
                     {
-                        nativeItem.RightBadgeSet = (BadgeSet)null;
+                        nativeItem.RightBadgeSet = null;
                         nativeItem.AltTitle = "$150";
                     }
                     this.ModSlotMenu42.SelectedItem.RightBadgeSet = this.newbadge;
                     this.ModSlotMenu42.SelectedItem.AltTitle = "";
                     // Stored so the Closed handler can restore the bought part after any later
                     // previews.
-                    this.slot42 = Function.Call<int>(Hash.GET_VEHICLE_MOD, (InputArgument)(Entity)Game.Player.Character.CurrentVehicle, (InputArgument)42);
+                    this.slot42 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 42);
                     this.ShowCustomNoti("Purchased for $150", Color.Aqua);
-                });
-                this.ModSlotMenu42.Closed += (EventHandler)((sender, e) =>
+                };
+                this.ModSlotMenu42.Closed += (sender, e) =>
                 {
                     if (this.slot42 == -1)
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
                         // The mod kit is set before the mod so the game applies it.
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)42, (InputArgument)(-1), (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 42, -1, false);
                     }
                     else
                     {
                         Vehicle context = Game.Player.Character.CurrentVehicle;
-                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                        Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)42, (InputArgument)this.slot42, (InputArgument)false);
+                        Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                        Function.Call(Hash.SET_VEHICLE_MOD, context, 42, this.slot42, false);
                     }
-                });
+                };
             }
         }
 
@@ -523,14 +523,14 @@ namespace ProjectIxtatra
             if (index == -1)
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)42, (InputArgument)(-1), (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 42, -1, false);
             }
             else
             {
                 Vehicle context = Game.Player.Character.CurrentVehicle;
-                Function.Call(Hash.SET_VEHICLE_MOD_KIT, (InputArgument)(Entity)context, (InputArgument)0);
-                Function.Call(Hash.SET_VEHICLE_MOD, (InputArgument)(Entity)context, (InputArgument)42, (InputArgument)index, (InputArgument)false);
+                Function.Call(Hash.SET_VEHICLE_MOD_KIT, context, 0);
+                Function.Call(Hash.SET_VEHICLE_MOD, context, 42, index, false);
             }
         }
     }
