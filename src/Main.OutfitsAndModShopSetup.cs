@@ -492,11 +492,11 @@ namespace ProjectIxtatra
                 // overwritten.
                 XElement newFile = new XElement(
                     "TuningShopLocations",
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(-340.4892578125)), new XAttribute("Y", -137), new XAttribute("Z", 38)),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(730.8936767578125)), new XAttribute("Y", -1088), new XAttribute("Z", 22)),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(1174.7305908203125)), new XAttribute("Y", 2640), new XAttribute("Z", 38)),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(111.02619171142578)), new XAttribute("Y", 6627), new XAttribute("Z", 32)),
-                    new XElement("Location", new XAttribute("X", (int)Math.Round(-48.353145599365234)), new XAttribute("Y", -1077), new XAttribute("Z", 26))
+                    new XElement("Location", new XAttribute("X", -340), new XAttribute("Y", -137), new XAttribute("Z", 38)),
+                    new XElement("Location", new XAttribute("X", 731), new XAttribute("Y", -1088), new XAttribute("Z", 22)),
+                    new XElement("Location", new XAttribute("X", 1175), new XAttribute("Y", 2640), new XAttribute("Z", 38)),
+                    new XElement("Location", new XAttribute("X", 111), new XAttribute("Y", 6627), new XAttribute("Z", 32)),
+                    new XElement("Location", new XAttribute("X", -48), new XAttribute("Y", -1077), new XAttribute("Z", 26))
                 );
                 newFile.Save(tuningShopPath);
             }
