@@ -20,36 +20,36 @@ namespace ProjectIxtatra
 		{
 			// The raw slot name becomes the menu subtitle. PartNames replaces it with a friendlier
 			// title when it has one, and unmapped names are kept as they are.
-			var id = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 5);
+			var slotName = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 5);
 			var mod_count = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 5);
 			if (mod_count > 0)
 			{
-				if (PartNames.ContainsKey(id))
+				if (PartNames.ContainsKey(slotName))
 				{
-					id = PartNames[id];
+					slotName = PartNames[slotName];
 				}
-				ModSlotMenu5 = new NativeMenu("", id ?? "");
+				ModSlotMenu5 = new NativeMenu("", slotName ?? "");
 				MenuPool.Add(ModSlotMenu5);
 				CustomiseMenu.Add(ModSlotMenu5);
 				// The loop starts at -1, the stock part, so menu item 0 is stock. SetSlot5 maps the
 				// menu index back to the mod, skipping the same flagged parts.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 5); i++)
 				{
-					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 5, i);
+					var modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 5, i);
 					// This turns the part's text label into display text. When it gives "NULL", as
 					// for the stock entry, the item is shown as "Stock" instead.
-					var mod_type = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, mod_id);
+					var modName = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
 					// Parts flagged by IS_VEHICLE_MOD_GEN9_EXCLUSIVE get no menu item.
-					var mod_boughts = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 5, i);
-					if(mod_boughts == false)
+					var isExclusive = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 5, i);
+					if(isExclusive == false)
                     {
-						if (mod_type == "NULL")
+						if (modName == "NULL")
 						{
-							mod_type = "Stock";
+							modName = "Stock";
 						}
 						// The alt title shows the fixed price of 200. It must match the amount
 						// checked and deducted below.
-						var mItem = new NativeItem(mod_type ?? "", "", "$200");
+						var mItem = new NativeItem(modName ?? "", "", "$200");
 						ModSlotMenu5.Add(mItem);
 						mItem.Selected += SetSlot5;
 					}
@@ -118,8 +118,8 @@ namespace ProjectIxtatra
 		/// </summary>
 		void SetSlot5(object sender, SelectedEventArgs e)
 		{
-			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 5, ModSlotMenu5.SelectedIndex);
-			if (mod_id == -1)
+			var modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 5, ModSlotMenu5.SelectedIndex);
+			if (modIndex == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
@@ -129,7 +129,7 @@ namespace ProjectIxtatra
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-				Function.Call(Hash.SET_VEHICLE_MOD, veh, 5, mod_id, false);
+				Function.Call(Hash.SET_VEHICLE_MOD, veh, 5, modIndex, false);
 			}
 		}
 
@@ -143,31 +143,31 @@ namespace ProjectIxtatra
 		/// </summary>
 		void GetSlot6(Vehicle car)
 		{
-			var id = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 6);
+			var slotName = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 6);
 			var mod_count = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 6);
 			if (mod_count > 0)
 			{
-				if (PartNames.ContainsKey(id))
+				if (PartNames.ContainsKey(slotName))
 				{
-					id = PartNames[id];
+					slotName = PartNames[slotName];
 				}
-				ModSlotMenu6 = new NativeMenu("", id ?? "");
+				ModSlotMenu6 = new NativeMenu("", slotName ?? "");
 				MenuPool.Add(ModSlotMenu6);
 				CustomiseMenu.Add(ModSlotMenu6);
 				// As in slot 5, the loop starts at -1 so item 0 is stock and SetSlot6 maps the
 				// index back to the mod.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 6); i++)
 				{
-					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 6, i);
-					var mod_type = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, mod_id);
-					var mod_boughts = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 6, i);
-					if (mod_boughts == false)
+					var modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 6, i);
+					var modName = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+					var isExclusive = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 6, i);
+					if (isExclusive == false)
 					{
-						if (mod_type == "NULL")
+						if (modName == "NULL")
 						{
-							mod_type = "Stock";
+							modName = "Stock";
 						}
-						var mItem = new NativeItem(mod_type ?? "", "", "$100");
+						var mItem = new NativeItem(modName ?? "", "", "$100");
 						ModSlotMenu6.Add(mItem);
 						mItem.Selected += SetSlot6;
 					}
@@ -221,8 +221,8 @@ namespace ProjectIxtatra
 		/// </summary>
 		void SetSlot6(object sender, SelectedEventArgs e)
 		{
-			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 6, ModSlotMenu6.SelectedIndex);
-			if (mod_id == -1)
+			var modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 6, ModSlotMenu6.SelectedIndex);
+			if (modIndex == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
@@ -232,7 +232,7 @@ namespace ProjectIxtatra
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-				Function.Call(Hash.SET_VEHICLE_MOD, veh, 6, mod_id, false);
+				Function.Call(Hash.SET_VEHICLE_MOD, veh, 6, modIndex, false);
 			}
 		}
 		#endregion
@@ -245,31 +245,31 @@ namespace ProjectIxtatra
 		/// </summary>
 		void GetSlot7(Vehicle car)
 		{
-			var id = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 7);
+			var slotName = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 7);
 			var mod_count = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 7);
 			if (mod_count > 0)
 			{
-				if (PartNames.ContainsKey(id))
+				if (PartNames.ContainsKey(slotName))
 				{
-					id = PartNames[id];
+					slotName = PartNames[slotName];
 				}
-				ModSlotMenu7 = new NativeMenu("", id ?? "");
+				ModSlotMenu7 = new NativeMenu("", slotName ?? "");
 				MenuPool.Add(ModSlotMenu7);
 				CustomiseMenu.Add(ModSlotMenu7);
 				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot7.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 7); i++)
 				{
-					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 7, i);
-					var mod_type = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, mod_id);
-					var mod_boughts = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 7, i);
-					if (mod_boughts == false)
+					var modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 7, i);
+					var modName = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+					var isExclusive = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 7, i);
+					if (isExclusive == false)
 					{
-						if (mod_type == "NULL")
+						if (modName == "NULL")
 						{
-							mod_type = "Stock";
+							modName = "Stock";
 						}
-						var mItem = new NativeItem(mod_type ?? "", "", "$135");
+						var mItem = new NativeItem(modName ?? "", "", "$135");
 						ModSlotMenu7.Add(mItem);
 						mItem.Selected += SetSlot7;
 					}
@@ -322,8 +322,8 @@ namespace ProjectIxtatra
 		/// </summary>
 		void SetSlot7(object sender, SelectedEventArgs e)
 		{
-			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 7, ModSlotMenu7.SelectedIndex);
-			if (mod_id == -1)
+			var modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 7, ModSlotMenu7.SelectedIndex);
+			if (modIndex == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
@@ -333,7 +333,7 @@ namespace ProjectIxtatra
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-				Function.Call(Hash.SET_VEHICLE_MOD, veh, 7, mod_id, false);
+				Function.Call(Hash.SET_VEHICLE_MOD, veh, 7, modIndex, false);
 			}
 		}
 
@@ -347,31 +347,31 @@ namespace ProjectIxtatra
 		/// </summary>
 		void GetSlot8(Vehicle car)
 		{
-			var id = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 8);
+			var slotName = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 8);
 			var mod_count = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 8);
 			if (mod_count > 0)
 			{
-				if (PartNames.ContainsKey(id))
+				if (PartNames.ContainsKey(slotName))
 				{
-					id = PartNames[id];
+					slotName = PartNames[slotName];
 				}
-				ModSlotMenu8 = new NativeMenu("", id ?? "");
+				ModSlotMenu8 = new NativeMenu("", slotName ?? "");
 				MenuPool.Add(ModSlotMenu8);
 				CustomiseMenu.Add(ModSlotMenu8);
 				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot8.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 8); i++)
 				{
-					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 8, i);
-					var mod_type = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, mod_id);
-					var mod_boughts = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 8, i);
-					if (mod_boughts == false)
+					var modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 8, i);
+					var modName = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+					var isExclusive = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 8, i);
+					if (isExclusive == false)
 					{
-						if (mod_type == "NULL")
+						if (modName == "NULL")
 						{
-							mod_type = "Stock";
+							modName = "Stock";
 						}
-						var mItem = new NativeItem(mod_type ?? "", "", "$310");
+						var mItem = new NativeItem(modName ?? "", "", "$310");
 						ModSlotMenu8.Add(mItem);
 						mItem.Selected += SetSlot8;
 					}
@@ -424,8 +424,8 @@ namespace ProjectIxtatra
 		/// </summary>
 		void SetSlot8(object sender, SelectedEventArgs e)
 		{
-			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 8, ModSlotMenu8.SelectedIndex);
-			if (mod_id == -1)
+			var modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 8, ModSlotMenu8.SelectedIndex);
+			if (modIndex == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
@@ -435,7 +435,7 @@ namespace ProjectIxtatra
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-				Function.Call(Hash.SET_VEHICLE_MOD, veh, 8, mod_id, false);
+				Function.Call(Hash.SET_VEHICLE_MOD, veh, 8, modIndex, false);
 			}
 		}
 		#endregion
@@ -448,31 +448,31 @@ namespace ProjectIxtatra
 		/// </summary>
 		void GetSlot9(Vehicle car)
 		{
-			var id = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 9);
+			var slotName = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 9);
 			var mod_count = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 9);
 			if (mod_count > 0)
 			{
-				if (PartNames.ContainsKey(id))
+				if (PartNames.ContainsKey(slotName))
 				{
-					id = PartNames[id];
+					slotName = PartNames[slotName];
 				}
-				ModSlotMenu9 = new NativeMenu("", id ?? "");
+				ModSlotMenu9 = new NativeMenu("", slotName ?? "");
 				MenuPool.Add(ModSlotMenu9);
 				CustomiseMenu.Add(ModSlotMenu9);
 				// The loop starts at -1 so the stock entry is first. This matches the mapping in
 				// SetSlot9.
 				for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 9); i++)
 				{
-					var mod_id = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 9, i);
-					var mod_type = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, mod_id);
-					var mod_boughts = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 9, i);
-					if (mod_boughts == false)
+					var modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 9, i);
+					var modName = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
+					var isExclusive = Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 9, i);
+					if (isExclusive == false)
 					{
-						if (mod_type == "NULL")
+						if (modName == "NULL")
 						{
-							mod_type = "Stock";
+							modName = "Stock";
 						}
-						var mItem = new NativeItem(mod_type ?? "", "", "$250");
+						var mItem = new NativeItem(modName ?? "", "", "$250");
 						ModSlotMenu9.Add(mItem);
 						mItem.Selected += SetSlot9;
 					}
@@ -525,8 +525,8 @@ namespace ProjectIxtatra
 		/// </summary>
 		void SetSlot9(object sender, SelectedEventArgs e)
 		{
-			var mod_id = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 9, ModSlotMenu9.SelectedIndex);
-			if (mod_id == -1)
+			var modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 9, ModSlotMenu9.SelectedIndex);
+			if (modIndex == -1)
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
@@ -536,7 +536,7 @@ namespace ProjectIxtatra
 			{
 				Vehicle veh = Game.Player.Character.CurrentVehicle;
 				Function.Call(Hash.SET_VEHICLE_MOD_KIT, veh, 0);
-				Function.Call(Hash.SET_VEHICLE_MOD, veh, 9, mod_id, false);
+				Function.Call(Hash.SET_VEHICLE_MOD, veh, 9, modIndex, false);
 			}
 		}
 		#endregion
