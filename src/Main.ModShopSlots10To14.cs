@@ -26,22 +26,22 @@ namespace ProjectIxtatra
     {
         private void GetSlot10(Vehicle car)
         {
-            string CurrentSpoilers = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 10);
-            int Partcount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 10);
+            string slotName = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 10);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 10);
 
             // When the vehicle has no parts in this slot, no submenu is created and ModSlotMenu10
             // keeps its earlier value.
-            if(Partcount > 0)
+            if(modCount > 0)
             {
                 
                 // The menu title is swapped for a friendlier name when PartNames knows the slot
                 // name. If it does not, the raw game slot name is shown.
-                if (PartNames.ContainsKey(CurrentSpoilers))
+                if (PartNames.ContainsKey(slotName))
                 {
-                    CurrentSpoilers = PartNames[CurrentSpoilers];
+                    slotName = PartNames[slotName];
                 }
 
-                ModSlotMenu10 = new NativeMenu("", CurrentSpoilers);
+                ModSlotMenu10 = new NativeMenu("", slotName);
                 MenuPool.Add(ModSlotMenu10);
                 CustomiseMenu.Add(ModSlotMenu10);
 
@@ -53,8 +53,8 @@ namespace ProjectIxtatra
 
                     // The label is read from the player's current vehicle rather than from car, so
                     // the two must be the same vehicle.
-                    string CurrentMod = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 10, i);
-                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, CurrentMod);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 10, i);
+                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
 
                     if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 10, i))
                     {
@@ -142,9 +142,9 @@ namespace ProjectIxtatra
         {
             // Menu row 0 is the stock entry built for mod index -1, and later rows map to the
             // listed mods, skipping exclusive ones. Row 0 gives -1 and removes the spoiler.
-            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 10, ModSlotMenu10.SelectedIndex);
+            int modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 10, ModSlotMenu10.SelectedIndex);
 
-            if (SelCat == -1)
+            if (modIndex == -1)
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
@@ -155,24 +155,24 @@ namespace ProjectIxtatra
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
-                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 10, SelCat, false);
+                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 10, modIndex, false);
             }
         }
 
         private void GetSlot11(Vehicle car)
         {
 
-            string CurrentSpoilers = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 11);
-            int Partcount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 11);
-            if (Partcount > 0)
+            string slotName = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 11);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 11);
+            if (modCount > 0)
             {
                 // The price starts at this base value, and the loop raises it before each row is
                 // added.
                 int price = 800;
 
-                if (PartNames.ContainsKey(CurrentSpoilers))
+                if (PartNames.ContainsKey(slotName))
                 {
-                    CurrentSpoilers = PartNames[CurrentSpoilers];
+                    slotName = PartNames[slotName];
                 }
                 
                 ModSlotMenu11 = new NativeMenu("", "Engine Upgrades");
@@ -186,8 +186,8 @@ namespace ProjectIxtatra
                 for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 11); i++)
                 {
                     price += 500;
-                    string CurrentMod = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 11, i);
-                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, CurrentMod);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 11, i);
+                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
                     
                     
 
@@ -285,9 +285,9 @@ namespace ProjectIxtatra
         {
 
             // As in slot 10, row 0 is the stock entry (mod index -1) and later rows fit the listed mods.
-            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 11, ModSlotMenu11.SelectedIndex);
+            int modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 11, ModSlotMenu11.SelectedIndex);
 
-            if (SelCat == -1)
+            if (modIndex == -1)
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
@@ -298,24 +298,24 @@ namespace ProjectIxtatra
             {
                  Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                  Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
-                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 11, SelCat, false);
+                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 11, modIndex, false);
             }
         }
 
         private void GetSlot12(Vehicle car)
         {
 
-            string CurrentSpoilers = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 12);
-            int Partcount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 12);
-            if (Partcount > 0)
+            string slotName = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 12);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 12);
+            if (modCount > 0)
             {
                 // The first row shows 285, because 75 is added before each row, and each later row
                 // costs 75 more.
                 int price = 210;
 
-                if (PartNames.ContainsKey(CurrentSpoilers))
+                if (PartNames.ContainsKey(slotName))
                 {
-                    CurrentSpoilers = PartNames[CurrentSpoilers];
+                    slotName = PartNames[slotName];
                 }
 
                 ModSlotMenu12 = new NativeMenu("", "Brake Upgrades");
@@ -325,8 +325,8 @@ namespace ProjectIxtatra
                 for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 12); i++)
                 {   
                     price += 75;
-                    string CurrentMod = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 12, i);
-                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, CurrentMod);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 12, i);
+                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
 
                     
 
@@ -408,9 +408,9 @@ namespace ProjectIxtatra
         private void SetSlot12(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 12, ModSlotMenu12.SelectedIndex);
+            int modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 12, ModSlotMenu12.SelectedIndex);
 
-            if (SelCat == -1)
+            if (modIndex == -1)
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
@@ -421,24 +421,24 @@ namespace ProjectIxtatra
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
-                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 12, SelCat, false);
+                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 12, modIndex, false);
             }
         }
 
         private void GetSlot13(Vehicle car)
         {
 
-            string CurrentSpoilers = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 13);
-            int Partcount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 13);
-            if (Partcount > 0)
+            string slotName = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 13);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 13);
+            if (modCount > 0)
             {
                 // The first row shows 900, because 300 is added before each row, and each later
                 // row costs 300 more.
                 int price = 600;
 
-                if (PartNames.ContainsKey(CurrentSpoilers))
+                if (PartNames.ContainsKey(slotName))
                 {
-                    CurrentSpoilers = PartNames[CurrentSpoilers];
+                    slotName = PartNames[slotName];
                 }
 
                 ModSlotMenu13 = new NativeMenu("", "Transmission Upgrade");
@@ -448,8 +448,8 @@ namespace ProjectIxtatra
                 for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 13); i++)
                 {
                     price += 300;
-                    string CurrentMod = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 13, i);
-                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, CurrentMod);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 13, i);
+                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
 
 
 
@@ -530,9 +530,9 @@ namespace ProjectIxtatra
         private void SetSlot13(object sender, SelectedEventArgs e)
         {
 
-            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 13, ModSlotMenu13.SelectedIndex);
+            int modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 13, ModSlotMenu13.SelectedIndex);
 
-            if (SelCat == -1)
+            if (modIndex == -1)
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
@@ -543,22 +543,22 @@ namespace ProjectIxtatra
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
-                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 13, SelCat, false);
+                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 13, modIndex, false);
             }
         }
 
         private void GetSlot14(Vehicle car)
         {
 
-            string CurrentSpoilers = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 14);
-            int Partcount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 14);
+            string slotName = Function.Call<string>(GTA.Native.Hash.GET_MOD_SLOT_NAME, car, 14);
+            int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 14);
 
-            if (Partcount > 0)
+            if (modCount > 0)
             {
 
-                if (PartNames.ContainsKey(CurrentSpoilers))
+                if (PartNames.ContainsKey(slotName))
                 {
-                    CurrentSpoilers = PartNames[CurrentSpoilers];
+                    slotName = PartNames[slotName];
                 }
 
                 ModSlotMenu14 = new NativeMenu("", "Horns");
@@ -568,8 +568,8 @@ namespace ProjectIxtatra
                 for (int i = -1; i < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 14); i++)
                 {
 
-                    string CurrentMod = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 14, i);
-                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, CurrentMod);
+                    string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 14, i);
+                    string modName = Function.Call<string>(GTA.Native.Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
 
                     if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 14, i))
                     {
@@ -640,9 +640,9 @@ namespace ProjectIxtatra
         {
 
             // This uses the same row-to-index mapping as slots 10 to 13.
-            int SelCat = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 14, ModSlotMenu14.SelectedIndex);
+            int modIndex = MenuIndexToMod(Game.Player.Character.CurrentVehicle, 14, ModSlotMenu14.SelectedIndex);
 
-            if (SelCat == -1)
+            if (modIndex == -1)
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
@@ -653,7 +653,7 @@ namespace ProjectIxtatra
             {
                 Vehicle MyCar = Game.Player.Character.CurrentVehicle;
                 Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD_KIT, MyCar, 0);
-                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 14, SelCat, false);
+                Function.Call(GTA.Native.Hash.SET_VEHICLE_MOD, MyCar, 14, modIndex, false);
             }
         }
     }
