@@ -21,8 +21,8 @@ namespace ProjectIxtatra
         void GetSlot15(Vehicle car)
         {
             var modname = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 15);
-            var max2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 15);
-            if (max2 > 0)
+            var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 15);
+            if (modCount > 0)
             {
                 // Base price. Each listed item adds 105 first, so the entry for x = -1 shows $305,
                 // x = 0 shows $410, x = 1 shows $515, and so on.
@@ -104,12 +104,12 @@ namespace ProjectIxtatra
                         ClearBadges(ModSlotMenu15);
                         // Rewrites every price label with the same 200 + 105 steps as the build
                         // loop, because the item that was bought earlier had its price cleared.
-                        int po = 200;
+                        int labelPrice = 200;
                         foreach (NativeItem c in ModSlotMenu15)
                         {
-                            po += 105;
+                            labelPrice += 105;
                             c.RightBadgeSet = null;
-                            c.AltTitle = string.Format("${0}", po);
+                            c.AltTitle = string.Format("${0}", labelPrice);
                         }
                         ModSlotMenu15.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu15.SelectedItem.AltTitle = "";
@@ -170,8 +170,8 @@ namespace ProjectIxtatra
         void GetSlot16(Vehicle car)
         {
             var modname = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 16);
-            var max2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 16);
-            if (max2 > 0)
+            var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 16);
+            if (modCount > 0)
             {
                 // Each item adds 500 first. Level 1 costs $1000, level 2 $1500, level 3 $2000.
                 int price = 500;
@@ -235,12 +235,12 @@ namespace ProjectIxtatra
                         ClearBadges(ModSlotMenu16);
                         // Restores the price labels with the same 500 + 500n rule used when the
                         // menu was built.
-                        int po = 500;
+                        int labelPrice = 500;
                         foreach (NativeItem c in ModSlotMenu16)
                         {
-                            po += 500;
+                            labelPrice += 500;
                             c.RightBadgeSet = null;
-                            c.AltTitle = string.Format("${0}", po);
+                            c.AltTitle = string.Format("${0}", labelPrice);
                         }
                         ModSlotMenu16.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu16.SelectedItem.AltTitle = "";
@@ -290,8 +290,8 @@ namespace ProjectIxtatra
         void GetSlot17(Vehicle car)
         {
             var modname = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 17);
-            var max2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 17);
-            if (max2 > 0)
+            var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 17);
+            if (modCount > 0)
             {
                 // Each item adds 250 first: $750, $1000, $1250, and so on, matching the list
                 // priced in ItemActivated.
@@ -354,12 +354,12 @@ namespace ProjectIxtatra
                         ClearBadges(ModSlotMenu17);
                         // Uses the same 500 + 250n steps as the build loop, so the restored labels
                         // match the original prices.
-                        int po = 500;
+                        int labelPrice = 500;
                         foreach (NativeItem c in ModSlotMenu17)
                         {
-                            po += 250;
+                            labelPrice += 250;
                             c.RightBadgeSet = null;
-                            c.AltTitle = string.Format("${0}", po);
+                            c.AltTitle = string.Format("${0}", labelPrice);
                         }
                         ModSlotMenu17.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu17.SelectedItem.AltTitle = "";
@@ -409,7 +409,7 @@ namespace ProjectIxtatra
         void GetSlot18(Vehicle car)
         {
             var modname = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 18);
-            var max2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 18);
+            var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 18);
             for (int x = -1; x < Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 18); x++)
             {
                 var s = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 18, x);
@@ -423,8 +423,8 @@ namespace ProjectIxtatra
                         turboUpgrade.CheckboxChanged += SetSlot18;
                         // Syncs the checkbox with the car before it is shown. The native returns 1
                         // when the toggle mod is on.
-                        int iLocal_404 = Function.Call<int>(Hash.IS_TOGGLE_MOD_ON, Game.Player.Character.CurrentVehicle.Handle, 18);
-                        if (iLocal_404 == 1)
+                        int turboOn = Function.Call<int>(Hash.IS_TOGGLE_MOD_ON, Game.Player.Character.CurrentVehicle.Handle, 18);
+                        if (turboOn == 1)
                         {
                             turboUpgrade.Checked = true;
                         }
@@ -477,8 +477,8 @@ namespace ProjectIxtatra
         void GetSlot19(Vehicle car)
         {
             var modname = Function.Call<string>(Hash.GET_MOD_SLOT_NAME, car, 19);
-            var max2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 19);
-            if (max2 > 0)
+            var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 19);
+            if (modCount > 0)
             {
                 if (PartNames.ContainsKey(modname))
                 {
