@@ -18,7 +18,7 @@ namespace ProjectIxtatra
             int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 38);
             if (modCount > 0)
             {
-                int num = 500;
+                int price = 500;
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu38 = new NativeMenu("", "Hydraulics");
@@ -30,7 +30,7 @@ namespace ProjectIxtatra
                 {
                     // The price rises by 250 per entry, counting the stock entry. Stock is shown
                     // at $750, mod 0 at $1000 and mod 1 at $1250.
-                    num += 250;
+                    price += 250;
                     // Labels are read from the player's current vehicle, not from car, so this
                     // assumes the player is sitting in the vehicle whose menu is being built.
                     string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 38, index);
@@ -44,7 +44,7 @@ namespace ProjectIxtatra
                         // name here.
                         if (labelText == "NULL")
                             labelText = "Stock Hydraulics";
-                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", num));
+                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", price));
                         this.ModSlotMenu38.Add(nativeItem);
                         nativeItem.Selected += SetSlot38;
                     }
@@ -54,41 +54,41 @@ namespace ProjectIxtatra
                 this.ModSlotMenu38.ItemActivated += (sender, e) =>
                 {
                     // These prices match the labels built above for the first five positions, from
-                    // $750 to $1750. num is the same variable the building loop used, captured by
+                    // $750 to $1750. price is the same variable the building loop used, captured by
                     // this lambda. A later position is priced with the same 250 step per entry.
                     if (this.ModSlotMenu38.SelectedIndex == 0)
-                        num = 750;
+                        price = 750;
                     else if (this.ModSlotMenu38.SelectedIndex == 1)
-                        num = 1000;
+                        price = 1000;
                     else if (this.ModSlotMenu38.SelectedIndex == 2)
-                        num = 1250;
+                        price = 1250;
                     else if (this.ModSlotMenu38.SelectedIndex == 3)
-                        num = 1500;
+                        price = 1500;
                     else if (this.ModSlotMenu38.SelectedIndex == 4)
-                        num = 1750;
+                        price = 1750;
                     else
-                        num = 750 + 250 * this.ModSlotMenu38.SelectedIndex;
+                        price = 750 + 250 * this.ModSlotMenu38.SelectedIndex;
                     // The balance is read again from the config on every purchase, so a change
                     // saved elsewhere since the menu was built is taken into account.
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
                     // With too little money the purchase is dropped silently. The previewed part
                     // stays fitted until the menu closes and the owned part is put back.
-                    if (this.BankBalance < num)
+                    if (this.BankBalance < price)
                         return;
                     // The config is written and saved straight away, so the deduction holds even
                     // if the script stops before the menu closes.
-                    this.BankBalance -= num;
+                    this.BankBalance -= price;
                     this.UltimateConfig.SetValue<int>("MONEY", "Bank Balance", this.BankBalance);
                     this.UltimateConfig.Save();
                     this.ClearBadges(this.ModSlotMenu38);
                     // This repeats the label formula above (500 plus 250 per item), so the prices
                     // are shown again on every item except the one now owned.
-                    int num1 = 500;
+                    int labelPrice = 500;
                     foreach (NativeItem nativeItem in this.ModSlotMenu38)
                     {
-                        num1 += 250;
+                        labelPrice += 250;
                         nativeItem.RightBadgeSet = null;
-                        nativeItem.AltTitle = string.Format("${0}", num1);
+                        nativeItem.AltTitle = string.Format("${0}", labelPrice);
                     }
                     // The owned item is marked with a badge, and its price is blanked in place of
                     // the reset label.
@@ -97,7 +97,7 @@ namespace ProjectIxtatra
                     // The owned mod is read back from the vehicle rather than worked out from the
                     // menu position. This is the value the Closed handler puts back.
                     this.slot38 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 38);
-                    this.ShowCustomNoti(string.Format("Purchased for ${0}", num), Color.Aqua);
+                    this.ShowCustomNoti(string.Format("Purchased for ${0}", price), Color.Aqua);
                 };
                 // On close, any part that was only previewed is swapped back for the owned one. A
                 // slot value of -1 means stock.
@@ -248,7 +248,7 @@ namespace ProjectIxtatra
             int modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 40);
             if (modCount > 0)
             {
-                int num = 50;
+                int price = 50;
                 if (PartNames.ContainsKey(name))
                     name = PartNames[name];
                 this.ModSlotMenu40 = new NativeMenu("", "Air Filters");
@@ -258,14 +258,14 @@ namespace ProjectIxtatra
                 {
                     // The step runs before the label is made, so the stock entry is 50 + 75 =
                     // $125, mod 0 is $200, and mod 1 is $275.
-                    num += 75;
+                    price += 75;
                     string modTextLabel = Function.Call<string>(Hash.GET_MOD_TEXT_LABEL, Game.Player.Character.CurrentVehicle, 40, index);
                     string labelText = Function.Call<string>(Hash.GET_FILENAME_FOR_AUDIO_CONVERSATION, modTextLabel);
                     if (!Function.Call<bool>(Hash.IS_VEHICLE_MOD_GEN9_EXCLUSIVE, car, 40, index))
                     {
                         if (labelText == "NULL")
                             labelText = "Stock";
-                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", num));
+                        NativeItem nativeItem = new NativeItem(labelText ?? "", "", string.Format("${0}", price));
                         this.ModSlotMenu40.Add(nativeItem);
                         nativeItem.Selected += SetSlot40;
                     }
@@ -275,41 +275,41 @@ namespace ProjectIxtatra
                     // The first five positions match the labels. Any later position is charged a
                     // flat $500, whatever its label says.
                     if (this.ModSlotMenu40.SelectedIndex == 0)
-                        num = 125;
+                        price = 125;
                     else if (this.ModSlotMenu40.SelectedIndex == 1)
-                        num = 200;
+                        price = 200;
                     else if (this.ModSlotMenu40.SelectedIndex == 2)
-                        num = 275;
+                        price = 275;
                     else if (this.ModSlotMenu40.SelectedIndex == 3)
-                        num = 350;
+                        price = 350;
                     else if (this.ModSlotMenu40.SelectedIndex == 4)
-                        num = 425;
+                        price = 425;
                     else
-                        num = 500;
+                        price = 500;
                     // The balance is read again from the config, so changes saved elsewhere are
                     // seen before the check.
                     this.BankBalance = this.UltimateConfig.GetValue<int>("MONEY", "Bank Balance", 0);
-                    if (this.BankBalance < num)
+                    if (this.BankBalance < price)
                         return;
-                    this.BankBalance -= num;
+                    this.BankBalance -= price;
                     this.UltimateConfig.SetValue<int>("MONEY", "Bank Balance", this.BankBalance);
                     this.UltimateConfig.Save();
                     this.ClearBadges(this.ModSlotMenu40);
                     // Rebuilds the same 50 + 75·n labels on every item before the owned one is
                     // badged.
-                    int num1 = 50;
+                    int labelPrice = 50;
                     foreach (NativeItem nativeItem in this.ModSlotMenu40)
                     {
-                        num1 += 75;
+                        labelPrice += 75;
                         nativeItem.RightBadgeSet = null;
-                        nativeItem.AltTitle = string.Format("${0}", num1);
+                        nativeItem.AltTitle = string.Format("${0}", labelPrice);
                     }
                     this.ModSlotMenu40.SelectedItem.RightBadgeSet = this.newbadge;
                     this.ModSlotMenu40.SelectedItem.AltTitle = "";
                     // The value comes from the vehicle, where the highlighted part was already
                     // fitted by SetSlot40.
                     this.slot40 = Function.Call<int>(Hash.GET_VEHICLE_MOD, Game.Player.Character.CurrentVehicle, 40);
-                    this.ShowCustomNoti(string.Format("Purchased for ${0}", num), Color.Aqua);
+                    this.ShowCustomNoti(string.Format("Purchased for ${0}", price), Color.Aqua);
                 };
                 this.ModSlotMenu40.Closed += (sender, e) =>
                 {
