@@ -186,14 +186,14 @@ namespace ProjectIxtatra
                 };
             }
 
-            if (Function.Call<bool>(Hash.DOES_EXTRA_EXIST, car, DrugDealingRepIncreaseLevel))
+            if (Function.Call<bool>(Hash.DOES_EXTRA_EXIST, car, 10))
             {
                 var extra10 = new NativeCheckboxItem("Extra 10");
                 ModSlotMenu53.Add(extra10);
                 extra10.CheckboxChanged += (sender, e) =>
                 {
                     float damagelevel = car.FuelLevel;
-                    Function.Call(Hash.SET_VEHICLE_EXTRA, car, DrugDealingRepIncreaseLevel, extra10.Checked == true ? 0 : 1);
+                    Function.Call(Hash.SET_VEHICLE_EXTRA, car, 10, extra10.Checked == true ? 0 : 1);
                     car.FuelLevel = damagelevel;
                 };
             }
