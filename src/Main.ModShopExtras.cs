@@ -40,11 +40,11 @@ namespace ProjectIxtatra
 
             foreach (var p in this.CustomColorsList)
             {
-                var name = p.Key; int v = p.Value.R; int x = p.Value.G; int @as = p.Value.B;
+                var name = p.Key; int red = p.Value.R; int green = p.Value.G; int blue = p.Value.B;
                 TyreSmokeColor.Add(name);
                 // These copies are per iteration, so each handler keeps this entry's colour rather
                 // than a later one.
-                int localR = v; int localG = x; int localB = @as;
+                int localR = red; int localG = green; int localB = blue;
                 // Every preset adds its own handler, and each one compares the selection with its
                 // own captured name, so only the matching preset applies. It also moves the RGB
                 // sliders to the preset's values so they show the current colour.
@@ -70,11 +70,11 @@ namespace ProjectIxtatra
                 {
                     // The fuel level is read before the extra changes and written back afterwards,
                     // so toggling an extra leaves it as it was.
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     // SET_VEHICLE_EXTRA takes 0 to turn an extra on and 1 to turn it off, so a
                     // checked box maps to 0.
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 0, extra0.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -84,9 +84,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra1);
                 extra1.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 1, extra1.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -96,9 +96,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra2);
                 extra2.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 2, extra2.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -108,9 +108,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra3);
                 extra3.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 3, extra3.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -120,9 +120,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra4);
                 extra4.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 4, extra4.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -132,9 +132,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra5);
                 extra5.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 5, extra5.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -144,9 +144,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra6);
                 extra6.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 6, extra6.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -156,9 +156,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra7);
                 extra7.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 7, extra7.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -168,9 +168,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra8);
                 extra8.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 8, extra8.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -180,9 +180,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra9);
                 extra9.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 9, extra9.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -192,9 +192,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra10);
                 extra10.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 10, extra10.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -204,9 +204,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra11);
                 extra11.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 11, extra11.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -216,9 +216,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra12);
                 extra12.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 12, extra12.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -228,9 +228,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra13);
                 extra13.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 13, extra13.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -240,9 +240,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra14);
                 extra14.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 14, extra14.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
 
@@ -252,9 +252,9 @@ namespace ProjectIxtatra
                 ModSlotMenu53.Add(extra15);
                 extra15.CheckboxChanged += (sender, e) =>
                 {
-                    float damagelevel = car.FuelLevel;
+                    float fuelLevel = car.FuelLevel;
                     Function.Call(Hash.SET_VEHICLE_EXTRA, car, 15, extra15.Checked == true ? 0 : 1);
-                    car.FuelLevel = damagelevel;
+                    car.FuelLevel = fuelLevel;
                 };
             }
         }
