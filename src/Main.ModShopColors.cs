@@ -170,9 +170,9 @@ namespace ProjectIxtatra
             }
             // Holds the current primary colour, which is passed back so the primary stays
             // unchanged.
-            var pearlColor = vehicle.Mods.PrimaryColor;
+            var primaryColor = vehicle.Mods.PrimaryColor;
             Function.Call(Hash.SET_VEHICLE_MOD_COLOR_2, vehicle, 1, ColorIndex, 0);
-            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, pearlColor, ColorIndex);
+            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, primaryColor, ColorIndex);
         }
 
         void GetMatteColors2(Vehicle car)
@@ -212,9 +212,9 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_CUSTOM_PRIMARY_COLOUR, vehicle, c.R, c.G, c.B);
                 return;
             }
-            var pearlColor = vehicle.Mods.PrimaryColor;
+            var primaryColor = vehicle.Mods.PrimaryColor;
             Function.Call(Hash.SET_VEHICLE_MOD_COLOR_2, vehicle, 3, ColorIndex, 0);
-            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, pearlColor, ColorIndex);
+            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, primaryColor, ColorIndex);
         }
 
         void GetMetalColors2(Vehicle car)
@@ -254,9 +254,9 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_CUSTOM_PRIMARY_COLOUR, vehicle, c.R, c.G, c.B);
                 return;
             }
-            var pearlColor = vehicle.Mods.PrimaryColor;
+            var primaryColor = vehicle.Mods.PrimaryColor;
             Function.Call(Hash.SET_VEHICLE_MOD_COLOR_2, vehicle, 4, ColorIndex, 0);
-            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, pearlColor, ColorIndex);
+            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, primaryColor, ColorIndex);
         }
 
         void GetUtilColors2(Vehicle car)
@@ -296,9 +296,9 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_CUSTOM_PRIMARY_COLOUR, vehicle, c.R, c.G, c.B);
                 return;
             }
-            var pearlColor = vehicle.Mods.PrimaryColor;
+            var primaryColor = vehicle.Mods.PrimaryColor;
             Function.Call(Hash.SET_VEHICLE_MOD_COLOR_2, vehicle, 1, ColorIndex, 0);
-            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, pearlColor, ColorIndex);
+            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, primaryColor, ColorIndex);
         }
 
         /// <summary>
@@ -342,9 +342,9 @@ namespace ProjectIxtatra
                 Function.Call(Hash.SET_VEHICLE_CUSTOM_PRIMARY_COLOUR, vehicle, c.R, c.G, c.B);
                 return;
             }
-            var pearlColor = vehicle.Mods.PrimaryColor;
+            var primaryColor = vehicle.Mods.PrimaryColor;
             Function.Call(Hash.SET_VEHICLE_MOD_COLOR_2, vehicle, -1, ColorIndex, 0);
-            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, pearlColor, ColorIndex);
+            Function.Call(Hash.SET_VEHICLE_COLOURS, vehicle, primaryColor, ColorIndex);
         }
 
         /// <summary>
