@@ -231,10 +231,10 @@ namespace ProjectIxtatra
 
                         zenonUpgrade.CheckboxChanged += SetSlot22;
 
-                        int Zenon = Function.Call<int>(Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, Game.Player.Character.CurrentVehicle);
+                        int xenonColor = Function.Call<int>(Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, Game.Player.Character.CurrentVehicle);
                         // A xenon colour of 255 is taken to mean no xenon lights, so the box
                         // starts unchecked. Any other value starts it checked.
-                        if (Zenon == 255)
+                        if (xenonColor == 255)
                         {
                             zenonUpgrade.Checked = false;
                         }
