@@ -36,8 +36,7 @@ namespace ProjectIxtatra
         private void PersistenceMain()
         {
             this.EnsureXMLExists();
-            bool flag = !File.Exists(this.carSavePath);
-            if (flag)
+            if (!File.Exists(this.carSavePath))
             {
                 new XElement("Vehicles").Save(this.carSavePath);
             }
@@ -52,8 +51,7 @@ namespace ProjectIxtatra
         /// </summary>
         private void SaveVehicle(Vehicle vehicle)
         {
-            bool flag = vehicle == null;
-            if (!flag)
+            if (!(vehicle == null))
             {
                 XElement xElement = File.Exists(this.carSavePath) ? XElement.Load(this.carSavePath) : new XElement("Vehicles");
                 string text = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
@@ -121,8 +119,7 @@ namespace ProjectIxtatra
                 xElement.Add(content);
                 xElement.Save(this.carSavePath);
                 // Only adds a blip when none exists, so saving again never stacks blips.
-                bool flag2 = vehicle.AttachedBlip == null;
-                if (flag2)
+                if (vehicle.AttachedBlip == null)
                 {
                     vehicle.AddBlip();
                     // Sprite 227 and the short-range flag match the blips made by LoadAllVehicles
@@ -152,8 +149,7 @@ namespace ProjectIxtatra
 
         private void LoadAllVehicles()
         {
-            bool flag = !File.Exists(this.carSavePath);
-            if (flag)
+            if (!File.Exists(this.carSavePath))
             {
                 Screen.ShowSubtitle("No saved vehicles found!", 3000);
             }
@@ -176,8 +172,7 @@ namespace ProjectIxtatra
                     // skips that car and the rest still load.
                     try
                     {
-                        bool flag2 = xelement2.Element("Model") == null || xelement2.Element("Position") == null;
-                        if (flag2)
+                        if (xelement2.Element("Model") == null || xelement2.Element("Position") == null)
                         {
                             Screen.ShowSubtitle("Error: Missing model or position data!", 3000);
                         }
@@ -186,8 +181,7 @@ namespace ProjectIxtatra
                             // A missing or zero Model skips the record without any message. A
                             // non-numeric value throws and is caught below.
                             int modelHash = int.Parse(xelement2.Element("Model")?.Value ?? "0");
-                            bool flag3 = modelHash == 0;
-                            if (!flag3)
+                            if (!(modelHash == 0))
                             {
                                 XElement xelement3 = xelement2.Element("Position");
                                 // Coordinates are parsed with the current culture, while XElement
@@ -203,13 +197,11 @@ namespace ProjectIxtatra
                                 // skipped, so reloading never spawns a duplicate. The plate is
                                 // upper-cased on the world side only, so the saved plate must
                                 // already be upper-case to match.
-                                bool flag4 = World.GetAllVehicles(Array.Empty<Model>()).Any((Vehicle v) => v.Exists() && v.Model.Hash == modelHash && v.Mods.LicensePlate.Trim().ToUpperInvariant() == plate);
-                                if (!flag4)
+                                if (!World.GetAllVehicles(Array.Empty<Model>()).Any((Vehicle v) => v.Exists() && v.Model.Hash == modelHash && v.Mods.LicensePlate.Trim().ToUpperInvariant() == plate))
                                 {
                                     Model model = new Model(modelHash);
                                     model.Request(10000);
-                                    bool isLoaded = model.IsLoaded;
-                                    if (isLoaded)
+                                    if (model.IsLoaded)
                                     {
                                         Vehicle vehicle = World.CreateVehicle(model, new Vector3(x, y, z), heading);
                                         vehicle.Mods.LicensePlate = plate;
@@ -217,8 +209,7 @@ namespace ProjectIxtatra
                                         // set. Otherwise the Mods slot writes below have no
                                         // effect.
                                         vehicle.Mods.InstallModKit();
-                                        bool flag5 = xelement2.Element("WindowTint") != null;
-                                        if (flag5)
+                                        if (xelement2.Element("WindowTint") != null)
                                         {
                                             vehicle.Mods.WindowTint = (VehicleWindowTint)int.Parse(xelement2.Element("WindowTint").Value);
                                         }
@@ -231,32 +222,27 @@ namespace ProjectIxtatra
                                         vehicle.FuelLevel = float.Parse(xelement2.Element("FuelLevel")?.Value ?? "100");
                                         vehicle.OilLevel = float.Parse(xelement2.Element("OilLevel")?.Value ?? "100");
                                         vehicle.DirtLevel = float.Parse(xelement2.Element("DirtLevel")?.Value ?? "0");
-                                        bool flag6 = xelement2.Element("Livery") != null;
-                                        if (flag6)
+                                        if (xelement2.Element("Livery") != null)
                                         {
                                             vehicle.Mods.Livery = int.Parse(xelement2.Element("Livery").Value);
                                         }
-                                        bool flag7 = xelement2.Element("LockStatus") != null;
-                                        if (flag7)
+                                        if (xelement2.Element("LockStatus") != null)
                                         {
                                             vehicle.LockStatus = (VehicleLockStatus)int.Parse(xelement2.Element("LockStatus").Value);
                                             // The raw value is applied first, then 1 and 2 are
                                             // mapped again through the enum, so any other stored
                                             // value stays as the raw cast.
-                                            bool flag8 = int.Parse(xelement2.Element("LockStatus").Value) == 1;
-                                            if (flag8)
+                                            if (int.Parse(xelement2.Element("LockStatus").Value) == 1)
                                             {
                                                 vehicle.LockStatus = VehicleLockStatus.Unlocked;
                                             }
-                                            bool flag9 = int.Parse(xelement2.Element("LockStatus").Value) == 2;
-                                            if (flag9)
+                                            if (int.Parse(xelement2.Element("LockStatus").Value) == 2)
                                             {
                                                 vehicle.LockStatus = VehicleLockStatus.Locked;
                                             }
                                         }
                                         XElement mods = xelement2.Element("Mods");
-                                        bool flag10 = mods != null;
-                                        if (flag10)
+                                        if (mods != null)
                                         {
                                             this.LoadModSafely(vehicle, mods, VehicleModType.FrontBumper, "FrontBumper");
                                             this.LoadModSafely(vehicle, mods, VehicleModType.RearBumper, "RearBumper");
@@ -280,20 +266,17 @@ namespace ProjectIxtatra
                                             // wheel indices are then written again below, because
                                             // changing the wheel type can reset the wheel mod
                                             // slots.
-                                            bool flag11 = xelement2.Element("WheelType") != null;
-                                            if (flag11)
+                                            if (xelement2.Element("WheelType") != null)
                                             {
                                                 vehicle.Mods.WheelType = (VehicleWheelType)int.Parse(xelement2.Element("WheelType").Value);
                                             }
                                             // FrontWheels and RearWheels are read from Mods,
                                             // where SaveVehicle writes them.
-                                            bool flag12 = mods.Element("FrontWheels") != null && vehicle.Mods[VehicleModType.FrontWheel] != null;
-                                            if (flag12)
+                                            if (mods.Element("FrontWheels") != null && vehicle.Mods[VehicleModType.FrontWheel] != null)
                                             {
                                                 vehicle.Mods[VehicleModType.FrontWheel].Index = int.Parse(mods.Element("FrontWheels").Value);
                                             }
-                                            bool flag13 = mods.Element("RearWheels") != null && vehicle.Mods[VehicleModType.RearWheel] != null;
-                                            if (flag13)
+                                            if (mods.Element("RearWheels") != null && vehicle.Mods[VehicleModType.RearWheel] != null)
                                             {
                                                 vehicle.Mods[VehicleModType.RearWheel].Index = int.Parse(mods.Element("RearWheels").Value);
                                             }
@@ -303,8 +286,7 @@ namespace ProjectIxtatra
                                             // persistent.
                                             vehicle.AddBlip();
                                             vehicle.AttachedBlip.Sprite = (BlipSprite)227;
-                                            bool flag14 = vehicle.LockStatus == VehicleLockStatus.Locked;
-                                            if (flag14)
+                                            if (vehicle.LockStatus == VehicleLockStatus.Locked)
                                             {
                                                 vehicle.AttachedBlip.Color = BlipColor.Red;
                                             }
@@ -317,8 +299,7 @@ namespace ProjectIxtatra
                                             vehicle.IsPersistent = true;
                                         }
                                         XElement extras = xelement2.Element("Extras");
-                                        bool flag15 = extras != null;
-                                        if (flag15)
+                                        if (extras != null)
                                         {
                                             foreach (XElement xelement4 in extras.Elements("Extra"))
                                             {
@@ -326,8 +307,7 @@ namespace ProjectIxtatra
                                                 // are ignored. Save writes indices 0 to 14.
                                                 int num2 = int.Parse(xelement4.Attribute("Index")?.Value ?? "-1");
                                                 bool value = bool.Parse(xelement4.Attribute("Enabled")?.Value ?? "false");
-                                                bool flag16 = num2 >= 0;
-                                                if (flag16)
+                                                if (num2 >= 0)
                                                 {
                                                     vehicle.ToggleExtra(num2, value);
                                                 }
@@ -353,14 +333,12 @@ namespace ProjectIxtatra
 
         private void LoadModSafely(Vehicle vehicle, XElement mods, VehicleModType modType, string xmlTag)
         {
-            bool flag = mods.Element(xmlTag) != null;
-            if (flag)
+            if (mods.Element(xmlTag) != null)
             {
                 // A stored -1 means the stock part, so it is skipped and the spawned car keeps its
                 // default for that slot.
                 int num = int.Parse(mods.Element(xmlTag)?.Value ?? "-1");
-                bool flag2 = num >= 0;
-                if (flag2)
+                if (num >= 0)
                 {
                     vehicle.Mods[modType].Index = num;
                 }
@@ -369,8 +347,7 @@ namespace ProjectIxtatra
 
         private void EnsureXMLExists()
         {
-            bool flag = !File.Exists(this.carSavePath);
-            if (flag)
+            if (!File.Exists(this.carSavePath))
             {
                 new XElement("Vehicles").Save(this.carSavePath);
                 Screen.ShowSubtitle("Vehicle save file created!", 3000);
@@ -379,64 +356,54 @@ namespace ProjectIxtatra
 
         private void PersistenceTick()
         {
-            bool flag = this.justGotInVehicle;
-            if (flag)
+            if (this.justGotInVehicle)
             {
                 // The wait is 10 s after entering. Both branches clear the flag, so the in-vehicle
                 // check changes nothing.
-                bool flag2 = Game.GameTime >= this.timeTillCanPullVOver + 10000;
-                if (flag2)
+                if (Game.GameTime >= this.timeTillCanPullVOver + 10000)
                 {
                     this.justGotInVehicle = false;
-                    bool flag3 = !Game.Player.Character.IsInVehicle();
-                    if (flag3)
+                    if (!Game.Player.Character.IsInVehicle())
                     {
                         this.justGotInVehicle = false;
                     }
                 }
             }
             this.CheckNearbySavedVehicles();
-            bool flag4 = this.doingCarFobAnim;
-            if (flag4)
+            if (this.doingCarFobAnim)
             {
                 // The fob prop is deleted 1500 ms after a lock or unlock, the same length as the
                 // animation.
-                bool flag5 = Game.GameTime >= this.carAnimtimer + 1500;
-                if (flag5)
+                if (Game.GameTime >= this.carAnimtimer + 1500)
                 {
                     this.doingCarFobAnim = false;
                     this.theModel?.Delete();
                     this.theModel = null;
                 }
             }
-            bool flag6 = this.startingBool;
-            if (flag6)
+            if (this.startingBool)
             {
                 // Saved cars are spawned once, 3 s after startup, so they are not created while
                 // the game is still loading.
-                bool flag7 = Game.GameTime >= this.startingTimer + 3000;
-                if (flag7)
+                if (Game.GameTime >= this.startingTimer + 3000)
                 {
                     this.startingBool = false;
                     this.LoadAllVehicles();
                 }
             }
-            bool isEnteringVehicle = Game.Player.Character.IsEnteringVehicle;
-            if (isEnteringVehicle)
+            if (Game.Player.Character.IsEnteringVehicle)
             {
                 // Script.Wait blocks this script for 1.5 s so the enter task can finish before
                 // checking whether the player is seated.
                 Script.Wait(1500);
-                bool flag8 = Game.Player.Character.IsInVehicle();
-                if (flag8)
+                if (Game.Player.Character.IsInVehicle())
                 {
                     this.LoadFuel(Game.Player.Character.CurrentVehicle);
                     this.justGotInVehicle = true;
                     this.timeTillCanPullVOver = Game.GameTime;
                 }
             }
-            bool isExitingVehicle = Game.Player.Character.IsExitingVehicle;
-            if (isExitingVehicle)
+            if (Game.Player.Character.IsExitingVehicle)
             {
                 this.lastEnteredVehicle = Game.Player.Character.LastVehicle;
                 // Saving on exit records where the player left the car and its lock state.
@@ -444,8 +411,7 @@ namespace ProjectIxtatra
             }
             // Every 10 s all saved cars are written again, so positions and condition survive a
             // crash.
-            bool flag9 = Game.GameTime >= this.timetosavevehciles + 10000;
-            if (flag9)
+            if (Game.GameTime >= this.timetosavevehciles + 10000)
             {
                 this.UpdateAllSavedVehicles();
                 this.timetosavevehciles = Game.GameTime;
@@ -459,28 +425,24 @@ namespace ProjectIxtatra
         private void DeleteVehicleInGame(Vehicle lastVehicle)
         {
             lastVehicle = Game.Player.Character.CurrentVehicle;
-            bool flag = lastVehicle == null;
-            if (!flag)
+            if (!(lastVehicle == null))
             {
                 string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
                 {
                     lastVehicle.Handle
                 }).Trim();
                 int modelHash = lastVehicle.Model.Hash;
-                bool flag2 = !File.Exists(this.carSavePath);
-                if (!flag2)
+                if (File.Exists(this.carSavePath))
                 {
                     XElement xelement = XElement.Load(this.carSavePath);
                     // Matches on both plate and model, so a different model with the same plate is
                     // not removed.
                     XElement xelement2 = xelement.Elements("Vehicle").FirstOrDefault((XElement v) => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
-                    bool flag3 = xelement2 != null;
-                    if (flag3)
+                    if (xelement2 != null)
                     {
                         xelement2.Remove();
                         xelement.Save(this.carSavePath);
-                        bool flag4 = lastVehicle.AttachedBlip != null;
-                        if (flag4)
+                        if (lastVehicle.AttachedBlip != null)
                         {
                             lastVehicle.AttachedBlip.Delete();
                         }
@@ -501,23 +463,18 @@ namespace ProjectIxtatra
         private void CheckNearbySavedVehicles()
         {
             Vehicle nearbySavedVehicle = this.GetNearbySavedVehicle(3f);
-            bool flag = nearbySavedVehicle != null;
-            if (flag)
+            if (nearbySavedVehicle != null)
             {
-                bool flag2 = Game.Player.Character.IsInVehicle();
-                if (!flag2)
+                if (!Game.Player.Character.IsInVehicle())
                 {
-                    bool flag3 = nearbySavedVehicle.LockStatus == VehicleLockStatus.Unlocked;
-                    if (flag3)
+                    if (nearbySavedVehicle.LockStatus == VehicleLockStatus.Unlocked)
                     {
                         // The prompt is hidden while the petrol can is held, so the Context key is
                         // left for fuel use.
-                        bool flag4 = Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan;
-                        if (!flag4)
+                        if (!(Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan))
                         {
                             Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to lock ~y~~h~" + nearbySavedVehicle.DisplayName, false);
-                            bool flag5 = Game.IsControlJustPressed(GTA.Control.Context);
-                            if (flag5)
+                            if (Game.IsControlJustPressed(GTA.Control.Context))
                             {
                                 // The fob prop is attached to the right-hand bone. PersistenceTick
                                 // removes it after 1500 ms through doingCarFobAnim.
@@ -529,8 +486,7 @@ namespace ProjectIxtatra
                                 // Saving right away means the new lock state is in the file even
                                 // if the game quits before the next 10 s save.
                                 this.UpdateAllSavedVehicles();
-                                bool flag6 = nearbySavedVehicle.AttachedBlip == null;
-                                if (flag6)
+                                if (nearbySavedVehicle.AttachedBlip == null)
                                 {
                                     // A car without a blip gets a red one here, which marks a
                                     // locked car, matching LoadAllVehicles.
@@ -541,11 +497,9 @@ namespace ProjectIxtatra
                                 }
                                 else
                                 {
-                                    bool flag7 = nearbySavedVehicle.AttachedBlip != null;
-                                    if (flag7)
+                                    if (nearbySavedVehicle.AttachedBlip != null)
                                     {
-                                        bool flag8 = nearbySavedVehicle.AttachedBlip.Color != BlipColor.Red;
-                                        if (flag8)
+                                        if (nearbySavedVehicle.AttachedBlip.Color != BlipColor.Red)
                                         {
                                             nearbySavedVehicle.AttachedBlip.Color = BlipColor.Red;
                                         }
@@ -556,15 +510,12 @@ namespace ProjectIxtatra
                     }
                     else
                     {
-                        bool flag9 = nearbySavedVehicle.LockStatus == VehicleLockStatus.Locked;
-                        if (flag9)
+                        if (nearbySavedVehicle.LockStatus == VehicleLockStatus.Locked)
                         {
-                            bool flag10 = Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan;
-                            if (!flag10)
+                            if (!(Game.Player.Character.Weapons.Current.Hash == WeaponHash.PetrolCan))
                             {
                                 Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to unlock the your ~y~~h~" + nearbySavedVehicle.DisplayName, false);
-                                bool flag11 = Game.IsControlJustPressed(GTA.Control.Context);
-                                if (flag11)
+                                if (Game.IsControlJustPressed(GTA.Control.Context))
                                 {
                                     this.RequestModel(this.theModel, "lr_prop_carkey_fob");
                                     this.theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
@@ -574,11 +525,9 @@ namespace ProjectIxtatra
                                     this.UpdateAllSavedVehicles();
                                     // Unlocking only recolours an existing blip and never adds a
                                     // missing one.
-                                    bool flag12 = nearbySavedVehicle.AttachedBlip != null;
-                                    if (flag12)
+                                    if (nearbySavedVehicle.AttachedBlip != null)
                                     {
-                                        bool flag13 = nearbySavedVehicle.AttachedBlip.Color != BlipColor.Blue;
-                                        if (flag13)
+                                        if (nearbySavedVehicle.AttachedBlip.Color != BlipColor.Blue)
                                         {
                                             nearbySavedVehicle.AttachedBlip.Color = BlipColor.Blue;
                                         }
@@ -598,9 +547,8 @@ namespace ProjectIxtatra
         /// </summary>
         private Vehicle GetNearbySavedVehicle(float maxDistance = 5f)
         {
-            bool flag = !File.Exists(this.carSavePath);
             Vehicle result;
-            if (flag)
+            if (!File.Exists(this.carSavePath))
             {
                 result = null;
             }
@@ -620,12 +568,10 @@ namespace ProjectIxtatra
                         // plate string, so that record never matches.
                         string left = xelement2.Element("Registration")?.Value.Trim();
                         int num2 = int.Parse(xelement2.Element("Model")?.Value ?? "0");
-                        bool flag2 = left != right || hash != num2;
-                        if (!flag2)
+                        if (!(left != right || hash != num2))
                         {
                             float num3 = position.DistanceTo(vehicle2.Position);
-                            bool flag3 = num3 < num;
-                            if (flag3)
+                            if (num3 < num)
                             {
                                 num = num3;
                                 vehicle = vehicle2;
@@ -644,8 +590,7 @@ namespace ProjectIxtatra
         /// </summary>
         private void SaveVehicleTrigger(object sender, EventArgs e)
         {
-            bool flag = Game.Player.Character.IsSittingInVehicle();
-            if (flag)
+            if (Game.Player.Character.IsSittingInVehicle())
             {
                 this.SaveVehicle(Game.Player.Character.CurrentVehicle);
                 this.isSavingCar = true;
@@ -657,8 +602,7 @@ namespace ProjectIxtatra
 
         private void DeleteVehicleTrigger(object sender, EventArgs e)
         {
-            bool flag = Game.Player.Character.IsSittingInVehicle();
-            if (flag)
+            if (Game.Player.Character.IsSittingInVehicle())
             {
                 this.DeleteVehicleInGame(Game.Player.Character.CurrentVehicle);
             }
