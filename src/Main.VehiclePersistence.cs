@@ -53,8 +53,8 @@ namespace ProjectIxtatra
         {
             if (!(vehicle == null))
             {
-                XElement xElement = File.Exists(this.carSavePath) ? XElement.Load(this.carSavePath) : new XElement("Vehicles");
-                string text = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
+                XElement root = File.Exists(this.carSavePath) ? XElement.Load(this.carSavePath) : new XElement("Vehicles");
+                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
                 {
                     vehicle.Handle
                 }).Trim();
@@ -62,12 +62,12 @@ namespace ProjectIxtatra
                 // Registration is the key: any earlier entry with this plate is removed before the
                 // new one is added, so saving the same car twice keeps one record. Two different
                 // cars sharing a plate overwrite each other.
-                xElement.Elements("Vehicle").Where((XElement v) => v.Element("Registration").Value == text).Remove<XElement>();
+                root.Elements("Vehicle").Where((XElement v) => v.Element("Registration").Value == plate).Remove<XElement>();
                 XElement content = new XElement("Vehicle", new object[]
                 {
                     new XElement("Model", vehicle.Model.Hash),
                     new XElement("DisplayName", vehicle.DisplayName),
-                    new XElement("Registration", text),
+                    new XElement("Registration", plate),
                     new XElement("FuelLevel", vehicle.FuelLevel),
                     new XElement("OilLevel", vehicle.OilLevel),
                     new XElement("DirtLevel", vehicle.DirtLevel),
@@ -116,8 +116,8 @@ namespace ProjectIxtatra
                         new XAttribute("Enabled", vehicle.IsExtraOn(i))
                     }))
                 });
-                xElement.Add(content);
-                xElement.Save(this.carSavePath);
+                root.Add(content);
+                root.Save(this.carSavePath);
                 // Only adds a blip when none exists, so saving again never stacks blips.
                 if (vehicle.AttachedBlip == null)
                 {
@@ -134,7 +134,7 @@ namespace ProjectIxtatra
                     "Your ~y~~h~",
                     vehicle.DisplayName,
                     "~h~ ~s~with plate: ~b~~h~",
-                    text,
+                    plate,
                     "~h~ ~n~~s~has been ~g~saved"
                 }), Color.Green);
             }
@@ -155,24 +155,24 @@ namespace ProjectIxtatra
             }
             else
             {
-                XElement xelement;
+                XElement root;
                 try
                 {
-                    xelement = XElement.Load(this.carSavePath);
+                    root = XElement.Load(this.carSavePath);
                 }
                 catch (Exception ex)
                 {
                     Screen.ShowSubtitle("Error loading XML: " + ex.Message, 5000);
                     return;
                 }
-                int num = 0;
-                foreach (XElement xelement2 in xelement.Elements("Vehicle"))
+                int loadedCount = 0;
+                foreach (XElement vehicleElement in root.Elements("Vehicle"))
                 {
                     // Each record has its own try, so one bad number or value in the file only
                     // skips that car and the rest still load.
                     try
                     {
-                        if (xelement2.Element("Model") == null || xelement2.Element("Position") == null)
+                        if (vehicleElement.Element("Model") == null || vehicleElement.Element("Position") == null)
                         {
                             Screen.ShowSubtitle("Error: Missing model or position data!", 3000);
                         }
@@ -180,19 +180,19 @@ namespace ProjectIxtatra
                         {
                             // A missing or zero Model skips the record without any message. A
                             // non-numeric value throws and is caught below.
-                            int modelHash = int.Parse(xelement2.Element("Model")?.Value ?? "0");
+                            int modelHash = int.Parse(vehicleElement.Element("Model")?.Value ?? "0");
                             if (!(modelHash == 0))
                             {
-                                XElement xelement3 = xelement2.Element("Position");
+                                XElement positionElement = vehicleElement.Element("Position");
                                 // Coordinates are parsed with the current culture, while XElement
                                 // writes floats invariantly. A comma-decimal culture can misread
                                 // them.
-                                float x = float.Parse(xelement3.Element("X")?.Value ?? "0");
-                                float y = float.Parse(xelement3.Element("Y")?.Value ?? "0");
-                                float z = float.Parse(xelement3.Element("Z")?.Value ?? "0");
-                                float heading = float.Parse(xelement2.Element("Heading")?.Value ?? "0");
-                                string text = xelement2.Element("DisplayName")?.Value ?? "UNKNOWN";
-                                string plate = xelement2.Element("Registration")?.Value.Trim() ?? "UNKNOWN";
+                                float x = float.Parse(positionElement.Element("X")?.Value ?? "0");
+                                float y = float.Parse(positionElement.Element("Y")?.Value ?? "0");
+                                float z = float.Parse(positionElement.Element("Z")?.Value ?? "0");
+                                float heading = float.Parse(vehicleElement.Element("Heading")?.Value ?? "0");
+                                string displayName = vehicleElement.Element("DisplayName")?.Value ?? "UNKNOWN";
+                                string plate = vehicleElement.Element("Registration")?.Value.Trim() ?? "UNKNOWN";
                                 // A saved car already present with the same model and plate is
                                 // skipped, so reloading never spawns a duplicate. The plate is
                                 // upper-cased on the world side only, so the saved plate must
@@ -209,39 +209,39 @@ namespace ProjectIxtatra
                                         // set. Otherwise the Mods slot writes below have no
                                         // effect.
                                         vehicle.Mods.InstallModKit();
-                                        if (xelement2.Element("WindowTint") != null)
+                                        if (vehicleElement.Element("WindowTint") != null)
                                         {
-                                            vehicle.Mods.WindowTint = (VehicleWindowTint)int.Parse(xelement2.Element("WindowTint").Value);
+                                            vehicle.Mods.WindowTint = (VehicleWindowTint)int.Parse(vehicleElement.Element("WindowTint").Value);
                                         }
-                                        vehicle.Mods.PrimaryColor = (VehicleColor)int.Parse(xelement2.Element("PrimaryColor")?.Value ?? "0");
-                                        vehicle.Mods.SecondaryColor = (VehicleColor)int.Parse(xelement2.Element("SecondaryColor")?.Value ?? "0");
-                                        vehicle.Mods.PearlescentColor = (VehicleColor)int.Parse(xelement2.Element("PearlescentColor")?.Value ?? "0");
-                                        vehicle.Mods.RimColor = (VehicleColor)int.Parse(xelement2.Element("WheelColor")?.Value ?? "0");
-                                        vehicle.EngineHealth = float.Parse(xelement2.Element("EngineHealth")?.Value ?? "1000");
-                                        vehicle.BodyHealth = float.Parse(xelement2.Element("BodyHealth")?.Value ?? "1000");
-                                        vehicle.FuelLevel = float.Parse(xelement2.Element("FuelLevel")?.Value ?? "100");
-                                        vehicle.OilLevel = float.Parse(xelement2.Element("OilLevel")?.Value ?? "100");
-                                        vehicle.DirtLevel = float.Parse(xelement2.Element("DirtLevel")?.Value ?? "0");
-                                        if (xelement2.Element("Livery") != null)
+                                        vehicle.Mods.PrimaryColor = (VehicleColor)int.Parse(vehicleElement.Element("PrimaryColor")?.Value ?? "0");
+                                        vehicle.Mods.SecondaryColor = (VehicleColor)int.Parse(vehicleElement.Element("SecondaryColor")?.Value ?? "0");
+                                        vehicle.Mods.PearlescentColor = (VehicleColor)int.Parse(vehicleElement.Element("PearlescentColor")?.Value ?? "0");
+                                        vehicle.Mods.RimColor = (VehicleColor)int.Parse(vehicleElement.Element("WheelColor")?.Value ?? "0");
+                                        vehicle.EngineHealth = float.Parse(vehicleElement.Element("EngineHealth")?.Value ?? "1000");
+                                        vehicle.BodyHealth = float.Parse(vehicleElement.Element("BodyHealth")?.Value ?? "1000");
+                                        vehicle.FuelLevel = float.Parse(vehicleElement.Element("FuelLevel")?.Value ?? "100");
+                                        vehicle.OilLevel = float.Parse(vehicleElement.Element("OilLevel")?.Value ?? "100");
+                                        vehicle.DirtLevel = float.Parse(vehicleElement.Element("DirtLevel")?.Value ?? "0");
+                                        if (vehicleElement.Element("Livery") != null)
                                         {
-                                            vehicle.Mods.Livery = int.Parse(xelement2.Element("Livery").Value);
+                                            vehicle.Mods.Livery = int.Parse(vehicleElement.Element("Livery").Value);
                                         }
-                                        if (xelement2.Element("LockStatus") != null)
+                                        if (vehicleElement.Element("LockStatus") != null)
                                         {
-                                            vehicle.LockStatus = (VehicleLockStatus)int.Parse(xelement2.Element("LockStatus").Value);
+                                            vehicle.LockStatus = (VehicleLockStatus)int.Parse(vehicleElement.Element("LockStatus").Value);
                                             // The raw value is applied first, then 1 and 2 are
                                             // mapped again through the enum, so any other stored
                                             // value stays as the raw cast.
-                                            if (int.Parse(xelement2.Element("LockStatus").Value) == 1)
+                                            if (int.Parse(vehicleElement.Element("LockStatus").Value) == 1)
                                             {
                                                 vehicle.LockStatus = VehicleLockStatus.Unlocked;
                                             }
-                                            if (int.Parse(xelement2.Element("LockStatus").Value) == 2)
+                                            if (int.Parse(vehicleElement.Element("LockStatus").Value) == 2)
                                             {
                                                 vehicle.LockStatus = VehicleLockStatus.Locked;
                                             }
                                         }
-                                        XElement mods = xelement2.Element("Mods");
+                                        XElement mods = vehicleElement.Element("Mods");
                                         if (mods != null)
                                         {
                                             this.LoadModSafely(vehicle, mods, VehicleModType.FrontBumper, "FrontBumper");
@@ -266,9 +266,9 @@ namespace ProjectIxtatra
                                             // wheel indices are then written again below, because
                                             // changing the wheel type can reset the wheel mod
                                             // slots.
-                                            if (xelement2.Element("WheelType") != null)
+                                            if (vehicleElement.Element("WheelType") != null)
                                             {
-                                                vehicle.Mods.WheelType = (VehicleWheelType)int.Parse(xelement2.Element("WheelType").Value);
+                                                vehicle.Mods.WheelType = (VehicleWheelType)int.Parse(vehicleElement.Element("WheelType").Value);
                                             }
                                             // FrontWheels and RearWheels are read from Mods,
                                             // where SaveVehicle writes them.
@@ -298,25 +298,25 @@ namespace ProjectIxtatra
                                             vehicle.AttachedBlip.IsShortRange = true;
                                             vehicle.IsPersistent = true;
                                         }
-                                        XElement extras = xelement2.Element("Extras");
+                                        XElement extras = vehicleElement.Element("Extras");
                                         if (extras != null)
                                         {
-                                            foreach (XElement xelement4 in extras.Elements("Extra"))
+                                            foreach (XElement extraElement in extras.Elements("Extra"))
                                             {
                                                 // Extras without an Index attribute become -1 and
                                                 // are ignored. Save writes indices 0 to 14.
-                                                int num2 = int.Parse(xelement4.Attribute("Index")?.Value ?? "-1");
-                                                bool value = bool.Parse(xelement4.Attribute("Enabled")?.Value ?? "false");
-                                                if (num2 >= 0)
+                                                int extraIndex = int.Parse(extraElement.Attribute("Index")?.Value ?? "-1");
+                                                bool extraEnabled = bool.Parse(extraElement.Attribute("Enabled")?.Value ?? "false");
+                                                if (extraIndex >= 0)
                                                 {
-                                                    vehicle.ToggleExtra(num2, value);
+                                                    vehicle.ToggleExtra(extraIndex, extraEnabled);
                                                 }
                                             }
                                         }
                                         // The count goes up only for cars actually spawned.
                                         // Skipped duplicates, zero model hashes and models that
                                         // fail to load within 10 s are not counted.
-                                        num++;
+                                        loadedCount++;
                                     }
                                 }
                             }
@@ -327,7 +327,7 @@ namespace ProjectIxtatra
                         Screen.ShowSubtitle(" Error loading vehicle: " + ex2.Message, 3000);
                     }
                 }
-                this.ShowCustomNoti(string.Format("Loaded {0} vehicles!", num), Color.Green);
+                this.ShowCustomNoti(string.Format("Loaded {0} vehicles!", loadedCount), Color.Green);
             }
         }
 
@@ -337,10 +337,10 @@ namespace ProjectIxtatra
             {
                 // A stored -1 means the stock part, so it is skipped and the spawned car keeps its
                 // default for that slot.
-                int num = int.Parse(mods.Element(xmlTag)?.Value ?? "-1");
-                if (num >= 0)
+                int modIndex = int.Parse(mods.Element(xmlTag)?.Value ?? "-1");
+                if (modIndex >= 0)
                 {
-                    vehicle.Mods[modType].Index = num;
+                    vehicle.Mods[modType].Index = modIndex;
                 }
             }
         }
@@ -434,14 +434,14 @@ namespace ProjectIxtatra
                 int modelHash = lastVehicle.Model.Hash;
                 if (File.Exists(this.carSavePath))
                 {
-                    XElement xelement = XElement.Load(this.carSavePath);
+                    XElement root = XElement.Load(this.carSavePath);
                     // Matches on both plate and model, so a different model with the same plate is
                     // not removed.
-                    XElement xelement2 = xelement.Elements("Vehicle").FirstOrDefault((XElement v) => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
-                    if (xelement2 != null)
+                    XElement savedEntry = root.Elements("Vehicle").FirstOrDefault((XElement v) => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
+                    if (savedEntry != null)
                     {
-                        xelement2.Remove();
-                        xelement.Save(this.carSavePath);
+                        savedEntry.Remove();
+                        root.Save(this.carSavePath);
                         if (lastVehicle.AttachedBlip != null)
                         {
                             lastVehicle.AttachedBlip.Delete();
@@ -554,32 +554,32 @@ namespace ProjectIxtatra
             }
             else
             {
-                XElement xelement = XElement.Load(this.carSavePath);
+                XElement root = XElement.Load(this.carSavePath);
                 Vector3 position = Game.Player.Character.Position;
-                Vehicle vehicle = null;
-                float num = maxDistance;
-                foreach (Vehicle vehicle2 in World.GetAllVehicles(Array.Empty<Model>()))
+                Vehicle closestVehicle = null;
+                float closestDistance = maxDistance;
+                foreach (Vehicle candidate in World.GetAllVehicles(Array.Empty<Model>()))
                 {
-                    string right = vehicle2.Mods.LicensePlate.Trim();
-                    int hash = vehicle2.Model.Hash;
-                    foreach (XElement xelement2 in xelement.Elements("Vehicle"))
+                    string plate = candidate.Mods.LicensePlate.Trim();
+                    int hash = candidate.Model.Hash;
+                    foreach (XElement savedEntry in root.Elements("Vehicle"))
                     {
                         // A record with no Registration gives null here, which never equals a
                         // plate string, so that record never matches.
-                        string left = xelement2.Element("Registration")?.Value.Trim();
-                        int num2 = int.Parse(xelement2.Element("Model")?.Value ?? "0");
-                        if (!(left != right || hash != num2))
+                        string savedPlate = savedEntry.Element("Registration")?.Value.Trim();
+                        int savedModelHash = int.Parse(savedEntry.Element("Model")?.Value ?? "0");
+                        if (!(savedPlate != plate || hash != savedModelHash))
                         {
-                            float num3 = position.DistanceTo(vehicle2.Position);
-                            if (num3 < num)
+                            float distance = position.DistanceTo(candidate.Position);
+                            if (distance < closestDistance)
                             {
-                                num = num3;
-                                vehicle = vehicle2;
+                                closestDistance = distance;
+                                closestVehicle = candidate;
                             }
                         }
                     }
                 }
-                result = vehicle;
+                result = closestVehicle;
             }
             return result;
         }
