@@ -54,15 +54,12 @@ namespace ProjectIxtatra
             if (!(vehicle == null))
             {
                 XElement root = File.Exists(this.carSavePath) ? XElement.Load(this.carSavePath) : new XElement("Vehicles");
-                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
-                {
-                    vehicle.Handle
-                }).Trim();
+                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, vehicle.Handle).Trim();
                 VehicleLockStatus lockStatus = vehicle.LockStatus;
                 // Registration is the key: any earlier entry with this plate is removed before the
                 // new one is added, so saving the same car twice keeps one record. Two different
                 // cars sharing a plate overwrite each other.
-                root.Elements("Vehicle").Where((XElement v) => v.Element("Registration").Value == plate).Remove<XElement>();
+                root.Elements("Vehicle").Where(v => v.Element("Registration").Value == plate).Remove();
                 XElement content = new XElement("Vehicle", new object[]
                 {
                     new XElement("Model", vehicle.Model.Hash),
@@ -197,7 +194,7 @@ namespace ProjectIxtatra
                                 // skipped, so reloading never spawns a duplicate. The plate is
                                 // upper-cased on the world side only, so the saved plate must
                                 // already be upper-case to match.
-                                if (!World.GetAllVehicles(Array.Empty<Model>()).Any((Vehicle v) => v.Exists() && v.Model.Hash == modelHash && v.Mods.LicensePlate.Trim().ToUpperInvariant() == plate))
+                                if (!World.GetAllVehicles().Any(v => v.Exists() && v.Model.Hash == modelHash && v.Mods.LicensePlate.Trim().ToUpperInvariant() == plate))
                                 {
                                     Model model = new Model(modelHash);
                                     model.Request(10000);
@@ -427,17 +424,14 @@ namespace ProjectIxtatra
             lastVehicle = Game.Player.Character.CurrentVehicle;
             if (!(lastVehicle == null))
             {
-                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, new InputArgument[]
-                {
-                    lastVehicle.Handle
-                }).Trim();
+                string plate = Function.Call<string>(Hash.GET_VEHICLE_NUMBER_PLATE_TEXT, lastVehicle.Handle).Trim();
                 int modelHash = lastVehicle.Model.Hash;
                 if (File.Exists(this.carSavePath))
                 {
                     XElement root = XElement.Load(this.carSavePath);
                     // Matches on both plate and model, so a different model with the same plate is
                     // not removed.
-                    XElement savedEntry = root.Elements("Vehicle").FirstOrDefault((XElement v) => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
+                    XElement savedEntry = root.Elements("Vehicle").FirstOrDefault(v => ((v.Element("Registration")?.Value == plate) && (int.Parse(v.Element("Model")?.Value ?? "0") == modelHash)));
                     if (savedEntry != null)
                     {
                         savedEntry.Remove();
@@ -558,7 +552,7 @@ namespace ProjectIxtatra
                 Vector3 position = Game.Player.Character.Position;
                 Vehicle closestVehicle = null;
                 float closestDistance = maxDistance;
-                foreach (Vehicle candidate in World.GetAllVehicles(Array.Empty<Model>()))
+                foreach (Vehicle candidate in World.GetAllVehicles())
                 {
                     string plate = candidate.Mods.LicensePlate.Trim();
                     int hash = candidate.Model.Hash;
