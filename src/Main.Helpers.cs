@@ -524,8 +524,7 @@ public partial class Main : Script
 
     private void CreateBlipIfNotExists(string blipName, Vector3 position, BlipColor color, BlipSprite blipSprite, bool isShortRange, float blipScale)
     {
-        bool flag = DoesBlipExist(position, blipSprite);
-        if (!flag)
+        if (!DoesBlipExist(position, blipSprite))
         {
             Blip blip = World.CreateBlip(position);
             blip.Sprite = blipSprite;
@@ -649,8 +648,7 @@ public partial class Main : Script
     {
         // Peds are matched by model and by position within 1 unit, so a shop worker is spawned
         // only once per spot.
-        bool flag = DoesPedExist(position, pedHash);
-        if (!flag)
+        if (!DoesPedExist(position, pedHash))
         {
             Ped ped = World.CreatePed(pedHash, position, heading);
             // The worker cannot be killed, ignores events, cannot ragdoll and never flees, so the
