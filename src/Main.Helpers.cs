@@ -271,12 +271,10 @@ public partial class Main : Script
 
     public void PlayPedAnimationUpperBody(Ped ped, string animDict, string animName)
     {
-        string dictionaryName = animDict;
-        string animationName = animName;
         // The call waits, yielding one frame at a time, until the dictionary has loaded. If the
         // dictionary name never loads, the script stays in this loop.
-        Function.Call(Hash.REQUEST_ANIM_DICT, dictionaryName);
-        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, dictionaryName))
+        Function.Call(Hash.REQUEST_ANIM_DICT, animDict);
+        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, animDict))
         {
             Script.Yield();
         }
@@ -284,22 +282,20 @@ public partial class Main : Script
         // Flag 49 is loop (1) plus upper body only (16) plus secondary task (32), so the player
         // can keep walking while the animation plays. Duration -1 plays it until the task is
         // replaced.
-        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, dictionaryName, animationName, 8f, 8f, -1, 49, 0f);
+        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, animDict, animName, 8f, 8f, -1, 49, 0f);
     }
 
     public void PlayPedAnimation(Ped ped, string animDict, string animName)
     {
-        string dictionaryName = animDict;
-        string animationName = animName;
-        Function.Call(Hash.REQUEST_ANIM_DICT, dictionaryName);
-        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, dictionaryName))
+        Function.Call(Hash.REQUEST_ANIM_DICT, animDict);
+        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, animDict))
         {
             Script.Yield();
         }
 
         // Flag 1 loops the animation on the whole body. The blend in and out speed of 3 is slower
         // than the 8 used for the upper-body version.
-        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, dictionaryName, animationName, 3f, 3f, -1, 1, 0f);
+        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, animDict, animName, 3f, 3f, -1, 1, 0f);
     }
 
     public void EnableInventorySelection()
