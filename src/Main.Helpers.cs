@@ -413,8 +413,7 @@ public partial class Main : Script
             // closes after 5000 ms whether or not the bar is full.
             if (CustomNotiinner.Size.Width <= 378.75f)
             {
-                ScaledRectangle customNotiinner = CustomNotiinner;
-                customNotiinner.Size += new SizeF(1.35f, 0f);
+                CustomNotiinner.Size += new SizeF(1.35f, 0f);
             }
 
             // Both notification slots have their own timer and flag, so a message in slot 2 does
@@ -432,8 +431,7 @@ public partial class Main : Script
             CustomNotiinner2.Draw();
             if (CustomNotiinner2.Size.Width <= 378.75f)
             {
-                ScaledRectangle customNotiinner2 = CustomNotiinner2;
-                customNotiinner2.Size += new SizeF(1.35f, 0f);
+                CustomNotiinner2.Size += new SizeF(1.35f, 0f);
             }
 
             if (Game.GameTime >= customNotiTimer2 + 5000)
@@ -600,10 +598,9 @@ public partial class Main : Script
                     return;
                 }
 
-                ScaledRectangle progressBorderInner = ProgressBorderInner;
                 // Size is read, changed and written back through the property. The rectangle only
                 // grows if the new value is assigned back to Size.
-                progressBorderInner.Size += new SizeF(incrementBarValue / 20f, 0f);
+                ProgressBorderInner.Size += new SizeF(incrementBarValue / 20f, 0f);
                 progressBarTimer = Game.GameTime;
             }
         }
