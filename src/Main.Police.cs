@@ -40,25 +40,25 @@ namespace ProjectIxtatra
                             Vehicle currentVehicle1 = Game.Player.Character.CurrentVehicle;
                             // Offences are checked only when the player is the driver. Passengers
                             // are never stopped.
-                            if ((Entity)currentVehicle1.Driver == (Entity)Game.Player.Character)
+                            if (currentVehicle1.Driver == Game.Player.Character)
                             {
                                 bool using_mobile_phone =
                                     Function.Call<bool>((Hash)0x2AFE52F782F25775,
-                                        (InputArgument)(Entity)Game.Player.Character);
+                                        Game.Player.Character);
                                 bool front_bumper_damage =
-                                    Function.Call<bool>((Hash)0x27B926779DEB502D, (InputArgument)(Entity)currentVehicle1,
-                                        (InputArgument)true);
+                                    Function.Call<bool>((Hash)0x27B926779DEB502D, currentVehicle1,
+                                        true);
                                 bool back_bumper_damage =
-                                    Function.Call<bool>((Hash)0x27B926779DEB502D, (InputArgument)(Entity)currentVehicle1,
-                                        (InputArgument)false);
+                                    Function.Call<bool>((Hash)0x27B926779DEB502D, currentVehicle1,
+                                        false);
                                 int engine_health =
-                                    Function.Call<int>((Hash)0xC45D23BAF168AAB8, (InputArgument)(Entity)currentVehicle1);
+                                    Function.Call<int>((Hash)0xC45D23BAF168AAB8, currentVehicle1);
                                 // The engine counts as smoking at health 300 or below. A health of
                                 // 250 is flagged, while 301 is not.
                                 bool engine_smoke = (double)engine_health <= 300.0;
                                 bool handbrake_drift =
                                     Function.Call<bool>((Hash)0x1297A88E081430EB,
-                                        (InputArgument)(Entity)currentVehicle1);
+                                        currentVehicle1);
                                 bool wearing_helmet = Game.Player.Character.IsWearingHelmet;
                                 // A 10-unit ray from the player along the facing direction. Any
                                 // entity it hits is treated as the vehicle ahead for the
@@ -66,10 +66,10 @@ namespace ProjectIxtatra
                                 RaycastResult raycastResult = World.Raycast(
                                     Game.Player.Character.Position,
                                     Game.Player.Character.ForwardVector, 10f, (IntersectFlags)2,
-                                    (Entity)null);
+                                    null);
                                 Entity hitEntity1 = raycastResult.HitEntity;
                                 bool car_windows_intact = Function.Call<bool>((Hash)0x11D862A3E977A9EF,
-                                    (InputArgument)(Entity)currentVehicle1);
+                                    currentVehicle1);
                                 // Police vehicles must be within 50 units of the player's vehicle
                                 // to notice anything.
                                 Vehicle[] nearbyVehicles =
@@ -84,10 +84,10 @@ namespace ProjectIxtatra
                                     {
                                         if (!otherVehicles.IsSeatFree(VehicleSeat.Driver))
                                         {
-                                            if ((Entity)otherVehicles.Driver != (Entity)Game.Player.Character)
+                                            if (otherVehicles.Driver != Game.Player.Character)
                                             {
-                                                if (((Entity)otherVehicles.Driver).HasClearLineOfSightTo(
-                                                    (Entity)Game.Player.Character))
+                                                if (otherVehicles.Driver.HasClearLineOfSightTo(
+                                                    Game.Player.Character))
                                                 {
                                                     // Police boats, helicopters, planes and cycles never
                                                     // start a stop, because the pull-over follows the
@@ -155,9 +155,9 @@ namespace ProjectIxtatra
                                                             // the first burst one. Any number of burst tyres
                                                             // yields a single Popped Tyre entry.
                                                             if (Function.Call<bool>(Hash.IS_VEHICLE_TYRE_BURST,
-                                                                    (InputArgument)((PoolObject)currentVehicle1).Handle,
-                                                                    (InputArgument)index,
-                                                                    (InputArgument)false))
+                                                                    currentVehicle1.Handle,
+                                                                    index,
+                                                                    false))
                                                             {
                                                                 newViolations.Add(new TrafficViolation("Popped Tyre", 0,
                                                                     streetName, 75));
@@ -241,8 +241,8 @@ namespace ProjectIxtatra
 
 
                                                             Function.Call((Hash)0xAD738C3085FE7E11,
-                                                                (InputArgument)(Entity)otherVehicles, (InputArgument)true,
-                                                                (InputArgument)true);
+                                                                otherVehicles, true,
+                                                                true);
 
                                                             CopCar = otherVehicles;
                                                             cop = otherVehicles.Driver;
@@ -421,8 +421,8 @@ namespace ProjectIxtatra
 
                                         Wait(1000);
                                         Function.Call((Hash)0x3BCF567485E1971C,
-                                            (InputArgument)"CAMERA_secuirity", (InputArgument)1f);
-                                        Function.Call((Hash)0x82E7FFCD5B2326B3, (InputArgument)0.7f);
+                                            "CAMERA_secuirity", 1f);
+                                        Function.Call((Hash)0x82E7FFCD5B2326B3, 0.7f);
                                         cam = Camera.Create("DEFAULT_SCRIPTED_CAMERA", true);
                                         cam.PointAt(Game.Player.Character.Position);
                                         ScriptCameraDirector.StartRendering();
@@ -513,7 +513,7 @@ namespace ProjectIxtatra
                                                     VehicleMissionType.Ram, 60f,
                                                     VehicleDrivingFlags.UseShortCutLinks, 1.0f, 100f, true);
                                                 cop.Task.PerformSequence(taskSequence1);
-                                                ((Entity)cop).MarkAsNoLongerNeeded();
+                                                cop.MarkAsNoLongerNeeded();
                                             }
 
                                             // Stop the camera
@@ -1201,10 +1201,10 @@ namespace ProjectIxtatra
                                         cop.SetIsPersistentNoClearTask(false);
                                         cop.Task.ClearAllImmediately();
                                         cop.PlayAmbientSpeech("GENERIC_BYE", SpeechModifier.Standard);
-                                        ((Entity)cop).MarkAsNoLongerNeeded();
+                                        cop.MarkAsNoLongerNeeded();
                                     }
 
-                                    if (CopCar != null) ((Entity)CopCar).MarkAsNoLongerNeeded();
+                                    if (CopCar != null) CopCar.MarkAsNoLongerNeeded();
 
                                     notifyAboveMap("LSPD", "Notice", $"You are free to go ~h~~b~{TheNameOfMpPed}~h~, ~s~I don't want to be seeing you again.",
                                         "WEB_LOSSANTOSPOLICEDEPT", "WEB_LOSSANTOSPOLICEDEPT");
@@ -1230,7 +1230,7 @@ namespace ProjectIxtatra
                                 {
                                     cop.Task.ClearAllImmediately();
                                     cop.PlayAmbientSpeech("GENERIC_BYE", SpeechModifier.Standard);
-                                    ((Entity)cop).MarkAsNoLongerNeeded();
+                                    cop.MarkAsNoLongerNeeded();
                                 }
 
                                 if (CopCar != null)
@@ -1240,7 +1240,7 @@ namespace ProjectIxtatra
                                         CopCar.AttachedBlip.Alpha = 0;
                                         CopCar.AttachedBlip.Delete();
                                     }
-                                    ((Entity)CopCar).MarkAsNoLongerNeeded();
+                                    CopCar.MarkAsNoLongerNeeded();
                                 }
                
                                 isInChase = false;
