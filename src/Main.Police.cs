@@ -37,28 +37,28 @@ namespace ProjectIxtatra
                         // justGotInVehicle holds off detection right after entering a vehicle.
                         if (Game.Player.Character.IsInVehicle() && !justGotInVehicle)
                         {
-                            Vehicle currentVehicle1 = Game.Player.Character.CurrentVehicle;
+                            Vehicle playerVehicle = Game.Player.Character.CurrentVehicle;
                             // Offences are checked only when the player is the driver. Passengers
                             // are never stopped.
-                            if (currentVehicle1.Driver == Game.Player.Character)
+                            if (playerVehicle.Driver == Game.Player.Character)
                             {
                                 bool using_mobile_phone =
                                     Function.Call<bool>((Hash)0x2AFE52F782F25775,
                                         Game.Player.Character);
                                 bool front_bumper_damage =
-                                    Function.Call<bool>((Hash)0x27B926779DEB502D, currentVehicle1,
+                                    Function.Call<bool>((Hash)0x27B926779DEB502D, playerVehicle,
                                         true);
                                 bool back_bumper_damage =
-                                    Function.Call<bool>((Hash)0x27B926779DEB502D, currentVehicle1,
+                                    Function.Call<bool>((Hash)0x27B926779DEB502D, playerVehicle,
                                         false);
                                 int engine_health =
-                                    Function.Call<int>((Hash)0xC45D23BAF168AAB8, currentVehicle1);
+                                    Function.Call<int>((Hash)0xC45D23BAF168AAB8, playerVehicle);
                                 // The engine counts as smoking at health 300 or below. A health of
                                 // 250 is flagged, while 301 is not.
                                 bool engine_smoke = (double)engine_health <= 300.0;
                                 bool handbrake_drift =
                                     Function.Call<bool>((Hash)0x1297A88E081430EB,
-                                        currentVehicle1);
+                                        playerVehicle);
                                 bool wearing_helmet = Game.Player.Character.IsWearingHelmet;
                                 // A 10-unit ray from the player along the facing direction. Any
                                 // entity it hits is treated as the vehicle ahead for the
@@ -67,35 +67,35 @@ namespace ProjectIxtatra
                                     Game.Player.Character.Position,
                                     Game.Player.Character.ForwardVector, 10f, (IntersectFlags)2,
                                     null);
-                                Entity hitEntity1 = raycastResult.HitEntity;
+                                Entity hitEntity = raycastResult.HitEntity;
                                 bool car_windows_intact = Function.Call<bool>((Hash)0x11D862A3E977A9EF,
-                                    currentVehicle1);
+                                    playerVehicle);
                                 // Police vehicles must be within 50 units of the player's vehicle
                                 // to notice anything.
                                 Vehicle[] nearbyVehicles =
-                                    World.GetNearbyVehicles(currentVehicle1.Position, 50f);
+                                    World.GetNearbyVehicles(playerVehicle.Position, 50f);
 
-                                foreach (Vehicle otherVehicles in nearbyVehicles)
+                                foreach (Vehicle otherVehicle in nearbyVehicles)
                                 {
                                     // Each nearby vehicle must be a police vehicle with a driver
                                     // other than the player. That driver must have line of sight
                                     // to the player before any offence is recorded.
-                                    if (IsVehicleAPoliceVehicle(otherVehicles))
+                                    if (IsVehicleAPoliceVehicle(otherVehicle))
                                     {
-                                        if (!otherVehicles.IsSeatFree(VehicleSeat.Driver))
+                                        if (!otherVehicle.IsSeatFree(VehicleSeat.Driver))
                                         {
-                                            if (otherVehicles.Driver != Game.Player.Character)
+                                            if (otherVehicle.Driver != Game.Player.Character)
                                             {
-                                                if (otherVehicles.Driver.HasClearLineOfSightTo(
+                                                if (otherVehicle.Driver.HasClearLineOfSightTo(
                                                     Game.Player.Character))
                                                 {
                                                     // Police boats, helicopters, planes and cycles never
                                                     // start a stop, because the pull-over follows the
                                                     // player by road.
-                                                    if (otherVehicles.ClassType != VehicleClass.Boats &&
-                                                        otherVehicles.ClassType != VehicleClass.Helicopters &&
-                                                        otherVehicles.ClassType != VehicleClass.Planes &&
-                                                        otherVehicles.ClassType != VehicleClass.Cycles)
+                                                    if (otherVehicle.ClassType != VehicleClass.Boats &&
+                                                        otherVehicle.ClassType != VehicleClass.Helicopters &&
+                                                        otherVehicle.ClassType != VehicleClass.Planes &&
+                                                        otherVehicle.ClassType != VehicleClass.Cycles)
                                                     {
                                                         // A fresh list is built for every qualifying police
                                                         // vehicle. Offences reach the shared violations list
@@ -142,20 +142,20 @@ namespace ProjectIxtatra
                                                             newViolations.Add(new TrafficViolation("Smashed Window", 0, streetName, 95));
 
                                                         // Check if player is currently on a bike and is moving without a crash helmet
-                                                        if ((currentVehicle1.Type == VehicleType.Bike ||
-                                                             currentVehicle1.Type == VehicleType.QuadBike) &&
+                                                        if ((playerVehicle.Type == VehicleType.Bike ||
+                                                             playerVehicle.Type == VehicleType.QuadBike) &&
                                                             speed >= 3.0 && !wearing_helmet)
                                                             newViolations.Add(new TrafficViolation("No Helmet", 0,
                                                                 streetName, 80));
 
                                                         // Check if any tyre is popped/burst
-                                                        for (int index = 0; index < currentVehicle1.Wheels.Count; ++index)
+                                                        for (int index = 0; index < playerVehicle.Wheels.Count; ++index)
                                                         {
                                                             // Tyres are checked in order, and the loop stops at
                                                             // the first burst one. Any number of burst tyres
                                                             // yields a single Popped Tyre entry.
                                                             if (Function.Call<bool>(Hash.IS_VEHICLE_TYRE_BURST,
-                                                                    currentVehicle1.Handle,
+                                                                    playerVehicle.Handle,
                                                                     index,
                                                                     false))
                                                             {
@@ -196,7 +196,7 @@ namespace ProjectIxtatra
                                                         // Ensure HornCounter resets after a while
                                                         else if (HornCounter >= 1) HornCounter = 0;
                                                         // Check for tailgating
-                                                        if (hitEntity1 != null && speed >= 10.0)
+                                                        if (hitEntity != null && speed >= 10.0)
                                                         {
                                                             // Tailgating needs something within the 10-unit ray
                                                             // while moving at speed 10 or more for 500 counted
@@ -211,7 +211,7 @@ namespace ProjectIxtatra
                                                                 tailgatingCounter = 0;
                                                             }
                                                         }
-                                                        else if (hitEntity1 != null && speed <= 10.0)
+                                                        else if (hitEntity != null && speed <= 10.0)
                                                         {
                                                             if (tailgatingCounter >= 1) tailgatingCounter = 0;
                                                         }
@@ -241,11 +241,11 @@ namespace ProjectIxtatra
 
 
                                                             Function.Call((Hash)0xAD738C3085FE7E11,
-                                                                otherVehicles, true,
+                                                                otherVehicle, true,
                                                                 true);
 
-                                                            CopCar = otherVehicles;
-                                                            cop = otherVehicles.Driver;
+                                                            CopCar = otherVehicle;
+                                                            cop = otherVehicle.Driver;
                                                             isInChase = true;
                                                             // canBeChased is set back to true only by the
                                                             // cooldown check near the end of this method. Until
@@ -506,13 +506,13 @@ namespace ProjectIxtatra
 
                                                 Game.Player.Character.CurrentVehicle.IsEngineRunning = true;
                                                 cop.PlayAmbientSpeech("REQUEST_BACKUP", SpeechModifier.AllowRepeat);
-                                                TaskSequence taskSequence1 = new TaskSequence();
-                                                taskSequence1.AddTask.EnterVehicle(CopCar, VehicleSeat.Driver, -1,
+                                                TaskSequence taskSequence = new TaskSequence();
+                                                taskSequence.AddTask.EnterVehicle(CopCar, VehicleSeat.Driver, -1,
                                                     10.0f, EnterVehicleFlags.ResumeIfInterrupted);
-                                                taskSequence1.AddTask.StartVehicleMission(CopCar, Game.Player.Character,
+                                                taskSequence.AddTask.StartVehicleMission(CopCar, Game.Player.Character,
                                                     VehicleMissionType.Ram, 60f,
                                                     VehicleDrivingFlags.UseShortCutLinks, 1.0f, 100f, true);
-                                                cop.Task.PerformSequence(taskSequence1);
+                                                cop.Task.PerformSequence(taskSequence);
                                                 cop.MarkAsNoLongerNeeded();
                                             }
 
@@ -1063,9 +1063,9 @@ namespace ProjectIxtatra
                                                 // Dirty cash is capped at 5000 and only the excess
                                                 // is seized. For example, 7200 leaves 5000 and
                                                 // reports 2200. Below 5000, no cash is taken.
-                                                int dCash = dirtyCash;
+                                                int dirtyCashBefore = dirtyCash;
                                                 dirtyCash = 5000;
-                                                int cashDifference = dCash - dirtyCash;
+                                                int cashDifference = dirtyCashBefore - dirtyCash;
                                              
 
                                                 notifyAboveMap("LSPD", "ARREST",
