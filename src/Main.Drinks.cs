@@ -31,8 +31,8 @@ namespace ProjectIxtatra
                     Game.Player.Character.Task.ClearAll();
                     DrinkTimerBool = false;
                     // The null-conditional delete copes with a prop that was never created.
-                    theModel?.Delete();
-                    theModel = null;
+                    heldProp?.Delete();
+                    heldProp = null;
                     // Inventory selection is turned back on only here, once the drink has
                     // finished.
                     EnableInventorySelection();
@@ -158,8 +158,8 @@ namespace ProjectIxtatra
             if (amountOfWater >= 1)
             {
                 // A new prop is spawned for each drink. DrinkTick deletes it when the drink ends.
-                RequestModel(theModel, "ba_prop_club_water_bottle");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.05f), Vector3.Zero);
+                RequestModel(heldProp, "ba_prop_club_water_bottle");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.05f), Vector3.Zero);
                 // Water restores 20 hydration, capped at 100. For example, 90 + 20 gives 100.
                 DrinkAmount += 20;
                 if (DrinkAmount > 100)
@@ -190,8 +190,8 @@ namespace ProjectIxtatra
             {
                 // Coffee raises sprint speed by 25% until DrinkTick resets it 60 s later.
                 Function.Call(Hash.SET_RUN_SPRINT_MULTIPLIER_FOR_PLAYER, Game.Player.Handle, 1.25f);
-                RequestModel(theModel, "ng_proc_coffee_01a");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
+                RequestModel(heldProp, "ng_proc_coffee_01a");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
                 // Coffee restores 12 hydration, capped at 100.
                 DrinkAmount += 12;
                 if (DrinkAmount > 100)
@@ -219,8 +219,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfCola >= 1)
             {
-                RequestModel(theModel, "prop_food_bs_juice01");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
+                RequestModel(heldProp, "prop_food_bs_juice01");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
                 // Cola restores 11 hydration.
                 DrinkAmount += 11;
                 if (DrinkAmount > 100)
@@ -247,8 +247,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfWine >= 1)
             {
-                RequestModel(theModel, "prop_wine_bot_01");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.22f), Vector3.Zero);
+                RequestModel(heldProp, "prop_wine_bot_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.22f), Vector3.Zero);
                 DrinkAmount += 11;
                 if (DrinkAmount > 100)
                 {
@@ -284,8 +284,8 @@ namespace ProjectIxtatra
             if (AmountOfJunkEnergyDrinks >= 1)
             {
                 Function.Call(Hash.SET_RUN_SPRINT_MULTIPLIER_FOR_PLAYER, Game.Player.Handle, 1.25f);
-                RequestModel(theModel, "sf_p_sf_grass_gls_s_01a");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.07f), Vector3.Zero);
+                RequestModel(heldProp, "sf_p_sf_grass_gls_s_01a");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.07f), Vector3.Zero);
                 // The energy drink restores 14 hydration and gives the same 60 s sprint boost as
                 // coffee.
                 DrinkAmount += 14;
@@ -316,8 +316,8 @@ namespace ProjectIxtatra
                 // Milk attaches to bone 90 with a rotation, unlike the other drinks, which sit in
                 // the left hand.
                 EntityBone neckBone = Game.Player.Character.Bones[90];
-                RequestModel(theModel, "prop_cs_milk_01");
-                theModel.AttachTo(neckBone, new Vector3(0, -0.1f, 0), new Vector3(0, 45f, 45f));
+                RequestModel(heldProp, "prop_cs_milk_01");
+                heldProp.AttachTo(neckBone, new Vector3(0, -0.1f, 0), new Vector3(0, 45f, 45f));
                 DrinkAmount += 16;
                 if (DrinkAmount > 100)
                 {
@@ -345,8 +345,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfBeer >= 1)
             {
-                RequestModel(theModel, "prop_beer_bar");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
+                RequestModel(heldProp, "prop_beer_bar");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.06f), Vector3.Zero);
                 DrinkAmount += 10;
                 if (DrinkAmount > 100)
                 {
@@ -378,8 +378,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfWhiskey >= 1)
             {
-                RequestModel(theModel, "prop_whiskey_bottle");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.15f), Vector3.Zero);
+                RequestModel(heldProp, "prop_whiskey_bottle");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.15f), Vector3.Zero);
                 DrinkAmount += 10;
                 if (DrinkAmount > 100)
                 {
@@ -410,8 +410,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfTequila >= 1)
             {
-                RequestModel(theModel, "prop_tequila_bottle");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.14f), Vector3.Zero);
+                RequestModel(heldProp, "prop_tequila_bottle");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.14f), Vector3.Zero);
                 DrinkAmount += 11;
                 if (DrinkAmount > 100)
                 {
@@ -442,8 +442,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfRum >= 1)
             {
-                RequestModel(theModel, "prop_rum_bottle");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.15f), Vector3.Zero);
+                RequestModel(heldProp, "prop_rum_bottle");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.15f), Vector3.Zero);
                 DrinkAmount += 12;
                 if (DrinkAmount > 100)
                 {
@@ -474,8 +474,8 @@ namespace ProjectIxtatra
             LoadDrinkInventory();
             if (AmountOfVodka >= 1)
             {
-                RequestModel(theModel, "prop_vodka_bottle");
-                theModel.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.2f), Vector3.Zero);
+                RequestModel(heldProp, "prop_vodka_bottle");
+                heldProp.AttachTo(Game.Player.Character.Bones[GTA.Bone.SkelLeftHand], new Vector3(0, 0, -0.2f), Vector3.Zero);
                 DrinkAmount += 12;
                 if (DrinkAmount > 100)
                 {
@@ -631,9 +631,9 @@ namespace ProjectIxtatra
         {
             while (!modelRequest.IsLoaded)
                 Script.Wait(50);
-            // The prop is created at the player's position and assigned to the theModel field. The
+            // The prop is created at the player's position and assigned to the heldProp field. The
             // callers then attach it to a bone.
-            theModel = World.CreateProp(modelRequest, Game.Player.Character.Position, false, false);
+            heldProp = World.CreateProp(modelRequest, Game.Player.Character.Position, false, false);
 
         }
     }

@@ -167,8 +167,8 @@ namespace ProjectIxtatra
                     FoodTimerBool = false;
                     // Deletes the held prop and nulls the reference. The next eat handler then
                     // starts from an empty slot.
-                    theModel?.Delete();
-                    theModel = null;
+                    heldProp?.Delete();
+                    heldProp = null;
 
                     // Re-enables the inventory locked by the eat handler, so the player can only
                     // pick another item after this cleanup.
@@ -262,10 +262,10 @@ namespace ProjectIxtatra
 
             if (AmountOfBurger >= 1)
             {
-                // The prop is created into theModel and attached to the left-hand prop bone with
+                // The prop is created into heldProp and attached to the left-hand prop bone with
                 // no offset or rotation.
-                RequestModel(theModel, "prop_cs_burger_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new GTA.Math.Vector3(0.0f, 0.0f, 0.0f), new GTA.Math.Vector3(0.0f, 0.0f, 0.0f));
+                RequestModel(heldProp, "prop_cs_burger_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new GTA.Math.Vector3(0.0f, 0.0f, 0.0f), new GTA.Math.Vector3(0.0f, 0.0f, 0.0f));
 
                 // A burger restores 20 points. For example, hunger 90 becomes 110 and is then
                 // clamped to 100, so any excess is lost.
@@ -301,9 +301,9 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfLime >= 1)
             {
-                RequestModel(theModel, "h4_prop_h4_lime_01a");
+                RequestModel(heldProp, "h4_prop_h4_lime_01a");
                 // The lime, apple and orange props sit 0.05 lower in the hand than the others.
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
 
                 // A lime restores 8 points, clamped to 100.
                 FoodAmount += 8;
@@ -337,8 +337,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfApple >= 1)
             {
-                RequestModel(theModel, "sf_prop_sf_apple_01a");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
+                RequestModel(heldProp, "sf_prop_sf_apple_01a");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
 
                 // The hunger gain here is whatever DrugDealingRepIncreaseLevel holds at the time,
                 // not a fixed amount.
@@ -373,8 +373,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfOrange >= 1)
             {
-                RequestModel(theModel, "ng_proc_food_ornge1a");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
+                RequestModel(heldProp, "ng_proc_food_ornge1a");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
 
                 // An orange restores 9 points, clamped to 100.
                 FoodAmount += 9;
@@ -408,10 +408,10 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfChickenLeg >= 1)
             {
-                RequestModel(theModel, "prop_turkey_leg_01");
+                RequestModel(heldProp, "prop_turkey_leg_01");
                 // The chicken leg, taco and hotdog are rotated 30° and 90° on two axes so they sit
                 // in the hand at an angle.
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
 
                 // A chicken leg restores 13 points, clamped to 100.
                 FoodAmount += 13;
@@ -445,8 +445,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfSandwich >= 1)
             {
-                RequestModel(theModel, "prop_sandwich_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
+                RequestModel(heldProp, "prop_sandwich_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
 
                 // A sandwich restores 24 points, the largest fixed gain on this menu, clamped to
                 // 100.
@@ -482,8 +482,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfTaco >= 1)
             {
-                RequestModel(theModel, "prop_taco_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
+                RequestModel(heldProp, "prop_taco_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
 
                 // A taco restores 16 points, clamped to 100.
                 FoodAmount += 16;
@@ -517,8 +517,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfChocoBar >= 1)
             {
-                RequestModel(theModel, "prop_choc_meto");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(0.0f, 0.0f, 0.0f));
+                RequestModel(heldProp, "prop_choc_meto");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(0.0f, 0.0f, 0.0f));
 
                 // A chocolate bar restores 11 points, clamped to 100.
                 FoodAmount += 11;
@@ -552,10 +552,10 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfFries >= 1)
             {
-                RequestModel(theModel, "prop_food_chips");
+                RequestModel(heldProp, "prop_food_chips");
                 // The fries prop is offset 0.1 along one axis and rotated so the container faces
                 // the right way in the hand.
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.1f, 0.0f, 0.0f), new Vector3(-90.0f, 270.0f, 0.0f));
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.1f, 0.0f, 0.0f), new Vector3(-90.0f, 270.0f, 0.0f));
 
                 // Fries restore 14 points, clamped to 100.
                 FoodAmount += 14;
@@ -589,8 +589,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfDonut >= 1)
             {
-                RequestModel(theModel, "prop_donut_02");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
+                RequestModel(heldProp, "prop_donut_02");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
 
                 // A donut restores 12 points, clamped to 100.
                 FoodAmount += 12;
@@ -624,8 +624,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfBagel >= 1)
             {
-                RequestModel(theModel, "p_ing_bagel_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
+                RequestModel(heldProp, "p_ing_bagel_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
 
                 // Like the apple, the bagel adds DrugDealingRepIncreaseLevel rather than a fixed
                 // amount.
@@ -660,8 +660,8 @@ namespace ProjectIxtatra
             LoadFoodInventory();
             if (AmountOfHotdog >= 1)
             {
-                RequestModel(theModel, "prop_cs_hotdog_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
+                RequestModel(heldProp, "prop_cs_hotdog_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), new Vector3(30.0f, 0.0f, 90.0f));
 
                 // A hotdog restores 15 points, clamped to 100.
                 FoodAmount += 15;

@@ -250,8 +250,8 @@ namespace ProjectIxtatra
                 {
                     isPlayingEquipAnim = false;
                     Game.Player.Character.Task.ClearAll();
-                    theModel?.Delete();
-                    theModel = null;
+                    heldProp?.Delete();
+                    heldProp = null;
                     EnableInventorySelection();
                 }
             }

@@ -345,8 +345,8 @@ namespace ProjectIxtatra
                     Game.Player.Character.PlayAmbientSpeech("GENERIC_DRINK");
                     Game.Player.Character.Task.ClearAll();
                     SmokingAnimBool = false;
-                    theModel?.Delete();
-                    theModel = null;
+                    heldProp?.Delete();
+                    heldProp = null;
                     EnableInventorySelection();
                     hasBlewSmoke = false;
                 }
@@ -442,10 +442,10 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffHeadcrusher >= 1)
             {
-                // theModel is passed into RequestModel and used on the next line, so RequestModel
+                // heldProp is passed into RequestModel and used on the next line, so RequestModel
                 // must leave it set to a spawned prop before AttachTo is called.
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
 
                 // Drink and food are lowered and then raised back to 5 whenever they land at 4 or
                 // below. For example, a drink of 10 minus 13 gives -3, which becomes 5. Smoking
@@ -498,8 +498,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffCandyCane >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
 
                 DrinkAmount -= 14;
                 if (DrinkAmount <= 4)
@@ -540,8 +540,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffExocticFruits >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
                 DrinkAmount -= 15;
                 if (DrinkAmount <= 4)
                 {
@@ -583,8 +583,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffLTGChronic >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
                 DrinkAmount -= 17;
                 if (DrinkAmount <= 4)
                 {
@@ -624,8 +624,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffZoZo >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
                 DrinkAmount -= 18;
                 if (DrinkAmount <= 4)
                 {
@@ -665,8 +665,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffKyklopes >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
 
                 DrinkAmount -= 20;
                 if (DrinkAmount <= 4)
@@ -707,8 +707,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfSpliffReaper >= 1)
             {
-                RequestModel(theModel, "p_amb_joint_01");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "p_amb_joint_01");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
 
                 DrinkAmount -= 20;
                 if (DrinkAmount <= 4)
@@ -753,8 +753,8 @@ namespace ProjectIxtatra
             LoadSmokeInventory();
             if (AmountOfCigs >= 1)
             {
-                RequestModel(theModel, "ng_proc_cigarette01a");
-                theModel.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
+                RequestModel(heldProp, "ng_proc_cigarette01a");
+                heldProp.AttachTo(Game.Player.Character.Bones[Bone.SKEL_R_Hand], new Vector3(0.15f, 0.00f, -0.05f), new Vector3(30, 0, 90));
                 DrinkAmount -= 9;
                 if (DrinkAmount <= 4)
                 {

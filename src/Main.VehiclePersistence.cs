@@ -374,8 +374,8 @@ namespace ProjectIxtatra
                 if (Game.GameTime >= this.carAnimtimer + 1500)
                 {
                     this.doingCarFobAnim = false;
-                    this.theModel?.Delete();
-                    this.theModel = null;
+                    this.heldProp?.Delete();
+                    this.heldProp = null;
                 }
             }
             if (this.startingBool)
@@ -472,8 +472,8 @@ namespace ProjectIxtatra
                             {
                                 // The fob prop is attached to the right-hand bone. PersistenceTick
                                 // removes it after 1500 ms through doingCarFobAnim.
-                                this.RequestModel(this.theModel, "lr_prop_carkey_fob");
-                                this.theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
+                                this.RequestModel(this.heldProp, "lr_prop_carkey_fob");
+                                this.heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
                                 Game.Player.Character.Task.PlayAnimation("anim@mp_player_intmenu@key_fob@", "fob_click_fp", 10f, 1500, AnimationFlags.Loop | AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
                                 this.PlaySound(this.lockSound);
                                 nearbySavedVehicle.LockStatus = VehicleLockStatus.Locked;
@@ -511,8 +511,8 @@ namespace ProjectIxtatra
                                 Screen.ShowHelpTextThisFrame("Press ~INPUT_CONTEXT~ to unlock the your ~y~~h~" + nearbySavedVehicle.DisplayName, false);
                                 if (Game.IsControlJustPressed(GTA.Control.Context))
                                 {
-                                    this.RequestModel(this.theModel, "lr_prop_carkey_fob");
-                                    this.theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
+                                    this.RequestModel(this.heldProp, "lr_prop_carkey_fob");
+                                    this.heldProp.AttachTo(Game.Player.Character.Bones[Bone.PH_R_Hand], new Vector3(0f, 0f, 0f), Vector3.Zero);
                                     Game.Player.Character.Task.PlayAnimation("anim@mp_player_intmenu@key_fob@", "fob_click_fp", 10f, 1500, AnimationFlags.Loop | AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
                                     nearbySavedVehicle.LockStatus = VehicleLockStatus.Unlocked;
                                     this.PlaySound(this.unlockSound);

@@ -1674,7 +1674,7 @@ namespace ProjectIxtatra
         bool hasEnegyBurst = false;
         #endregion
 
-        Prop theModel;
+        Prop heldProp;
         /// <summary>
         /// This field starts at Off.
         /// </summary>
