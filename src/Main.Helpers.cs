@@ -271,12 +271,10 @@ public partial class Main : Script
 
     public void PlayPedAnimationUpperBody(Ped ped, string animDict, string animName)
     {
-        string dictionaryName = animDict;
-        string animationName = animName;
         // The call waits, yielding one frame at a time, until the dictionary has loaded. If the
         // dictionary name never loads, the script stays in this loop.
-        Function.Call(Hash.REQUEST_ANIM_DICT, dictionaryName);
-        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, dictionaryName))
+        Function.Call(Hash.REQUEST_ANIM_DICT, animDict);
+        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, animDict))
         {
             Script.Yield();
         }
@@ -284,22 +282,20 @@ public partial class Main : Script
         // Flag 49 is loop (1) plus upper body only (16) plus secondary task (32), so the player
         // can keep walking while the animation plays. Duration -1 plays it until the task is
         // replaced.
-        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, dictionaryName, animationName, 8f, 8f, -1, 49, 0f);
+        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, animDict, animName, 8f, 8f, -1, 49, 0f);
     }
 
     public void PlayPedAnimation(Ped ped, string animDict, string animName)
     {
-        string dictionaryName = animDict;
-        string animationName = animName;
-        Function.Call(Hash.REQUEST_ANIM_DICT, dictionaryName);
-        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, dictionaryName))
+        Function.Call(Hash.REQUEST_ANIM_DICT, animDict);
+        while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, animDict))
         {
             Script.Yield();
         }
 
         // Flag 1 loops the animation on the whole body. The blend in and out speed of 3 is slower
         // than the 8 used for the upper-body version.
-        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, dictionaryName, animationName, 3f, 3f, -1, 1, 0f);
+        Function.Call(Hash.TASK_PLAY_ANIM, Game.Player.Character, animDict, animName, 3f, 3f, -1, 1, 0f);
     }
 
     public void EnableInventorySelection()
@@ -417,8 +413,7 @@ public partial class Main : Script
             // closes after 5000 ms whether or not the bar is full.
             if (CustomNotiinner.Size.Width <= 378.75f)
             {
-                ScaledRectangle customNotiinner = CustomNotiinner;
-                customNotiinner.Size += new SizeF(1.35f, 0f);
+                CustomNotiinner.Size += new SizeF(1.35f, 0f);
             }
 
             // Both notification slots have their own timer and flag, so a message in slot 2 does
@@ -436,8 +431,7 @@ public partial class Main : Script
             CustomNotiinner2.Draw();
             if (CustomNotiinner2.Size.Width <= 378.75f)
             {
-                ScaledRectangle customNotiinner2 = CustomNotiinner2;
-                customNotiinner2.Size += new SizeF(1.35f, 0f);
+                CustomNotiinner2.Size += new SizeF(1.35f, 0f);
             }
 
             if (Game.GameTime >= customNotiTimer2 + 5000)
@@ -524,8 +518,7 @@ public partial class Main : Script
 
     private void CreateBlipIfNotExists(string blipName, Vector3 position, BlipColor color, BlipSprite blipSprite, bool isShortRange, float blipScale)
     {
-        bool flag = DoesBlipExist(position, blipSprite);
-        if (!flag)
+        if (!DoesBlipExist(position, blipSprite))
         {
             Blip blip = World.CreateBlip(position);
             blip.Sprite = blipSprite;
@@ -605,10 +598,9 @@ public partial class Main : Script
                     return;
                 }
 
-                ScaledRectangle progressBorderInner = ProgressBorderInner;
                 // Size is read, changed and written back through the property. The rectangle only
                 // grows if the new value is assigned back to Size.
-                progressBorderInner.Size += new SizeF(incrementBarValue / 20f, 0f);
+                ProgressBorderInner.Size += new SizeF(incrementBarValue / 20f, 0f);
                 progressBarTimer = Game.GameTime;
             }
         }
@@ -649,8 +641,7 @@ public partial class Main : Script
     {
         // Peds are matched by model and by position within 1 unit, so a shop worker is spawned
         // only once per spot.
-        bool flag = DoesPedExist(position, pedHash);
-        if (!flag)
+        if (!DoesPedExist(position, pedHash))
         {
             Ped ped = World.CreatePed(pedHash, position, heading);
             // The worker cannot be killed, ignores events, cannot ragdoll and never flees, so the
