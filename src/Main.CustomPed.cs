@@ -109,7 +109,7 @@ namespace ProjectIxtatra
                 UltimateConfig.SetValue("Persistent Settings", "Voice Name", voiceName);
                 UltimateConfig.Save();
             }
-            else if (voicePreviewData == DrugDealingRepIncreaseLevel)
+            else if (voicePreviewData == 10)
             {
                 GTA.Native.Function.Call(GTA.Native.Hash.PLAY_PED_AMBIENT_SPEECH_WITH_VOICE_NATIVE, Game.Player.Character, "GENERIC_HOWS_IT_GOING", "A_F_M_SOUCENT_01_BLACK_FULL_01", "SPEECH_PARAMS_FORCE_SHOUTED", 0);
                 voiceName = "A_F_M_SOUCENT_01_BLACK_FULL_01";

@@ -25,7 +25,7 @@ namespace ProjectIxtatra
         public void CheekBoneWidthChanged(object sender, LemonUI.Menus.ItemChangedEventArgs<float> e)
         {
             float cheekBoneWidthChange = CheekWidth.SelectedItem;
-            SetPedFaceFeature(DrugDealingRepIncreaseLevel, cheekBoneWidthChange);
+            SetPedFaceFeature(10, cheekBoneWidthChange);
 
             cheekWidthData = cheekBoneWidthChange;
         }
@@ -210,8 +210,7 @@ namespace ProjectIxtatra
                 Function.Call((Hash)0x9414E18B9434C2FE, Game.Player.Character, facePresetData, facePresetData, 0, facePresetData, facePresetData, 0, 0.0, 0.0, 0.0, false);
 
                 // These run after the face preset call, so the preset does not overwrite the saved
-                // feature values. Indices 0–19 match the per-feature menu handlers, and index 10's
-                // slot uses the DrugDealingRepIncreaseLevel field.
+                // feature values. Indices 0–19 match the per-feature menu handlers.
                 SetPedFaceFeature(0, noseWidthData);
                 SetPedFaceFeature(1, nosePeakData);
                 SetPedFaceFeature(2, noseLengthData);
@@ -222,7 +221,7 @@ namespace ProjectIxtatra
                 SetPedFaceFeature(7, eyebrowOutData);
                 SetPedFaceFeature(8, cheekUpData);
                 SetPedFaceFeature(9, cheekSizeData);
-                SetPedFaceFeature(DrugDealingRepIncreaseLevel, cheekWidthData);
+                SetPedFaceFeature(10, cheekWidthData);
                 SetPedFaceFeature(11, eyeSpaceData);
                 SetPedFaceFeature(12, LipThickData);
                 SetPedFaceFeature(13, jawWidthData);
@@ -329,7 +328,7 @@ namespace ProjectIxtatra
                     // The clip set must be requested and loaded before it can be applied to the
                     // ped.
                     Function.Call((Hash)0x6EA47DAE7FAD0EED, "move_f@generic");
-                    while (!Function.Call<bool>((Hash)0xC4EA073D86FB29B0, "move_f@generic")) Script.Wait(DrugDealingRepIncreaseLevel);
+                    while (!Function.Call<bool>((Hash)0xC4EA073D86FB29B0, "move_f@generic")) Script.Wait(10);
                     Function.Call((Hash)0xAF8A94EDE7712BEF, entity, "move_f@generic", 1f);
                 }
 
@@ -367,7 +366,7 @@ namespace ProjectIxtatra
                 SetPedFaceFeature(7, eyebrowOutData);
                 SetPedFaceFeature(8, cheekUpData);
                 SetPedFaceFeature(9, cheekSizeData);
-                SetPedFaceFeature(DrugDealingRepIncreaseLevel, cheekWidthData);
+                SetPedFaceFeature(10, cheekWidthData);
                 SetPedFaceFeature(11, eyeSpaceData);
                 SetPedFaceFeature(12, LipThickData);
                 SetPedFaceFeature(13, jawWidthData);
@@ -467,7 +466,7 @@ namespace ProjectIxtatra
                     // The clip set is requested and the script waits for it without a limit before
                     // applying it.
                     Function.Call((Hash)0x6EA47DAE7FAD0EED, "move_f@generic");
-                    while (!Function.Call<bool>((Hash)0xC4EA073D86FB29B0, "move_f@generic")) Script.Wait(DrugDealingRepIncreaseLevel);
+                    while (!Function.Call<bool>((Hash)0xC4EA073D86FB29B0, "move_f@generic")) Script.Wait(10);
                     Function.Call((Hash)0xAF8A94EDE7712BEF, entity, "move_f@generic", 1f);
                 }
 
@@ -510,7 +509,7 @@ namespace ProjectIxtatra
                 SetPedFaceFeature(7, 0.0f);
                 SetPedFaceFeature(8, 0.0f);
                 SetPedFaceFeature(9, 0.0f);
-                SetPedFaceFeature(DrugDealingRepIncreaseLevel, 0.0f);
+                SetPedFaceFeature(10, 0.0f);
                 SetPedFaceFeature(11, 0.0f);
                 SetPedFaceFeature(12, 0.0f);
                 SetPedFaceFeature(13, 0.0f);
@@ -596,9 +595,8 @@ namespace ProjectIxtatra
         {
             int selectedIndex = ListFacialHair.SelectedItem;
 
-            // Both -1 and a value equal to DrugDealingRepIncreaseLevel are treated as "none" and
-            // stored as 255.
-            if (selectedIndex == -1 || selectedIndex == DrugDealingRepIncreaseLevel)
+            // Both -1 and 10 are treated as "none" and stored as 255.
+            if (selectedIndex == -1 || selectedIndex == 10)
             {
                 int setFHvalue = 255;
                 Function.Call((Hash)0x48F44967FA05CC1E, Game.Player.Character, 1, setFHvalue, 1f);

@@ -163,8 +163,7 @@ namespace ProjectIxtatra
 
         /// <summary>
         /// Here the last entry, 17, means none rather than -1. The value is not kept in a data
-        /// field, so chest hair is not part of the save. The overlay slot comes from
-        /// DrugDealingRepIncreaseLevel as it stands.
+        /// field, so chest hair is not part of the save. The overlay slot is 10.
         /// </summary>
         private void SetChestHair(object sender, LemonUI.Menus.ItemChangedEventArgs<int> e)
         {
@@ -172,11 +171,11 @@ namespace ProjectIxtatra
             if (i == 17)
             {
                 i = 255;
-                Function.Call(Hash.SET_PED_HEAD_OVERLAY, Game.Player.Character, DrugDealingRepIncreaseLevel, i, 1f);
+                Function.Call(Hash.SET_PED_HEAD_OVERLAY, Game.Player.Character, 10, i, 1f);
             }
             else
             {
-                Function.Call(Hash.SET_PED_HEAD_OVERLAY, Game.Player.Character, DrugDealingRepIncreaseLevel, i, 1f);
+                Function.Call(Hash.SET_PED_HEAD_OVERLAY, Game.Player.Character, 10, i, 1f);
             }
         }
 

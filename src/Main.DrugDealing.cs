@@ -455,11 +455,10 @@ namespace ProjectIxtatra
                             TaskSequence sequence = new TaskSequence();
 
                             Function.Call(Hash.REQUEST_ANIM_DICT, "misscarsteal2peeing");
-                            // Blocks until the animation dictionary is loaded, polling at the
-                            // interval set by DrugDealingRepIncreaseLevel. This interval is 0 or
-                            // more milliseconds depending on that value.
+                            // Blocks until the animation dictionary is loaded, polling every 10
+                            // ms.
                             while (!Function.Call<bool>(Hash.HAS_ANIM_DICT_LOADED, "misscarsteal2peeing"))
-                                Script.Wait(DrugDealingRepIncreaseLevel);
+                                Script.Wait(10);
                             sequence.AddTask.SlideTo(new Vector3(256.222f, -1000.696f, -99.00985f), 351.0404f);
                             // Plays for 10000 ms, matching the 10 second peeTimer check at the end
                             // of the method.
@@ -569,7 +568,7 @@ namespace ProjectIxtatra
                     {
                         if (HeatReputation >= 1)
                         {
-                            HeatReputation -= DrugDealingRepIncreaseLevel;
+                            HeatReputation -= 10;
                         }
 
                         if (HeatReputation <= 0)
@@ -780,11 +779,10 @@ namespace ProjectIxtatra
                                     {
                                         salePed.PlayAmbientSpeech("GENERIC_THANKS");
                                         UltimateConfig.Save();
-                                        // Price per unit: weed uses DrugDealingRepIncreaseLevel,
-                                        // coke 50 and pills 8. For example, with a weed rate of
-                                        // 10, 3 g weed, 2 g coke and 5 pills give 30 + 100 + 40 =
-                                        // 170.
-                                        int weedValue = weedToSell * DrugDealingRepIncreaseLevel;
+                                        // Price per unit: weed 10, coke 50 and pills 8. For
+                                        // example, 3 g weed, 2 g coke and 5 pills give 30 + 100 +
+                                        // 40 = 170.
+                                        int weedValue = weedToSell * 10;
                                         int cokeValue = cokeToSell * 50;
                                         int pillValue = pillsToSell * 8;
                                         int TotalValue = weedValue + cokeValue + pillValue;
@@ -879,7 +877,7 @@ namespace ProjectIxtatra
                                         UltimateConfig.SetValue<int>("DRUGS", "CokeGrams", amountOfCokeGramsInventory);
                                         UltimateConfig.SetValue<int>("DRUGS", "Pills", amountOfPillsIventory);
                                         UltimateConfig.Save();
-                                        int weedValue = weedToSell * DrugDealingRepIncreaseLevel;
+                                        int weedValue = weedToSell * 10;
                                         int cokeValue = cokeToSell * 50;
                                         int pillValue = pillsToSell * 8;
                                         int TotalValue = weedValue + cokeValue + pillValue;

@@ -75,9 +75,8 @@ namespace ProjectIxtatra
 				// The cash totals are loaded before IncreaseCash so the addition starts from the
 				// stored amount rather than a stale field.
 				LoadCash();
-				// The upper bound is exclusive, so the amount runs from 1 to one less than
-				// DrugDealingRepIncreaseLevel.
-				int cashyCash = rndm.Next(1, DrugDealingRepIncreaseLevel);
+				// The upper bound is exclusive, so the amount runs from 1 to 9.
+				int cashyCash = rndm.Next(1, 10);
 
 				ShowCustomNoti2($"You found ~g~${cashyCash}", Color.Green);
 
@@ -158,9 +157,8 @@ namespace ProjectIxtatra
 				propGlassBottle.AltTitle = $"{amountOfGlassBottles}";
 			}
 
-			// This branch fires only when the roll equals DrugDealingRepIncreaseLevel. Its
-			// behaviour therefore follows that value.
-			if (dumpsterLoot == DrugDealingRepIncreaseLevel)
+			// This branch fires only when the roll is 10.
+			if (dumpsterLoot == 10)
 			{
                 LoadSettingsFile();
                 // The weed count is read straight from the DRUGS section and defaults to 0 when
@@ -181,9 +179,8 @@ namespace ProjectIxtatra
 			{
 				Random rndm = new Random();
 
-				// The lower bound is 4 and the upper bound is exclusive, so the count is 4 up to
-				// one less than DrugDealingRepIncreaseLevel.
-				int amountOfScraps = rndm.Next(4, DrugDealingRepIncreaseLevel);
+				// The lower bound is 4 and the upper bound is exclusive, so the count is 4 up to 9.
+				int amountOfScraps = rndm.Next(4, 10);
 				ShowCustomNoti2($"You found ~b~{amountOfScraps} ~s~of ~y~tin cans", Color.Green);
 
                 if (pedHandle == 0 || pedHandle == 1 || pedHandle == 2) { Game.Player.Character.PlayAmbientSpeech("GENERIC_YES"); }
@@ -267,10 +264,9 @@ namespace ProjectIxtatra
 			{
                 LoadSettingsFile();
                 // Cigarettes are read fresh from the INVENTORY section and default to 0. The
-                // amount added is DrugDealingRepIncreaseLevel, whatever the notification text
-                // says.
+                // amount added is 10.
                 AmountOfCigs = UltimateConfig.GetValue<int>("INVENTORY", "Cigs", 0);
-				AmountOfCigs = AmountOfCigs + DrugDealingRepIncreaseLevel;
+				AmountOfCigs = AmountOfCigs + 10;
                 UltimateConfig.SetValue("INVENTORY", "Cigs", AmountOfCigs);
                 UltimateConfig.Save();
 

@@ -44,7 +44,7 @@ namespace ProjectIxtatra
             if (PossibleCatch == "Tuna")
             {
                 // Random.Next excludes its upper bound, so the heaviest Tuna here is 299 lbs.
-                weight = new Random().Next(DrugDealingRepIncreaseLevel, 300);
+                weight = new Random().Next(10, 300);
             }
             else if (PossibleCatch == "Salmon")
             {
@@ -60,11 +60,11 @@ namespace ProjectIxtatra
             }
             else if (PossibleCatch == "Halibut")
             {
-                weight = new Random().Next(DrugDealingRepIncreaseLevel, 400);
+                weight = new Random().Next(10, 400);
             }
             else if (PossibleCatch == "White Seabass")
             {
-                weight = new Random().Next(DrugDealingRepIncreaseLevel, 80);
+                weight = new Random().Next(10, 80);
             }
             else if (PossibleCatch == "Rockfish")
             {
@@ -84,7 +84,7 @@ namespace ProjectIxtatra
             }
             else if (PossibleCatch == "Yellowtail")
             {
-                weight = new Random().Next(DrugDealingRepIncreaseLevel, 80);
+                weight = new Random().Next(10, 80);
             }
             else if (PossibleCatch == "Swordfish")
             {
@@ -112,7 +112,7 @@ namespace ProjectIxtatra
             }
             else if (PossibleCatch == "Sand Bass")
             {
-                weight = new Random().Next(1, DrugDealingRepIncreaseLevel);
+                weight = new Random().Next(1, 10);
             }
             else if (PossibleCatch == "Flying Fish")
             {
@@ -546,7 +546,7 @@ namespace ProjectIxtatra
         {
             // Notices fire only on equality, so a lifetime count that jumps past a threshold shows
             // no message, but the range checks below still apply the tier.
-            if (fishCaughtLifetime == DrugDealingRepIncreaseLevel)
+            if (fishCaughtLifetime == 10)
             {
                 ShowCustomNoti2("~g~Your fishing skill increased, ~n~~s~You can now carry more fish", Color.Green);
             }
@@ -585,7 +585,7 @@ namespace ProjectIxtatra
             {
                 fishStorageSize = 20;
             }
-            if (fishCaughtLifetime >= DrugDealingRepIncreaseLevel && fishCaughtLifetime <= 24)
+            if (fishCaughtLifetime >= 10 && fishCaughtLifetime <= 24)
             {
                 fishStorageSize = 25;
             }
@@ -666,7 +666,7 @@ namespace ProjectIxtatra
 
             if (BankBalance >= 25)
             {
-                if (rodsInInventory < DrugDealingRepIncreaseLevel)
+                if (rodsInInventory < 10)
                 {
                     // Money is deducted and saved before the rod count is incremented, so both
                     // values are persisted separately.
@@ -689,7 +689,7 @@ namespace ProjectIxtatra
             }
             else if (dirtyCash >= 25)
             {
-                if (rodsInInventory < DrugDealingRepIncreaseLevel)
+                if (rodsInInventory < 10)
                 {
                     DecreaseCash(25);
                     // In the wallet path the notice is built before the increment, so it shows the
@@ -730,7 +730,7 @@ namespace ProjectIxtatra
                     UltimateConfig.Save();
                     // Update Inventory
 
-                    fishingBaitInventory += DrugDealingRepIncreaseLevel;
+                    fishingBaitInventory += 10;
 
                     // Clamps the result to 100, so buying near the cap tops up partially for the
                     // full price.
@@ -770,7 +770,7 @@ namespace ProjectIxtatra
 
         private void SellBarracuda(object sender, EventArgs e)
         {
-            SellFish("Barracuda", amountOfBarracuda, sellBarracuda, DrugDealingRepIncreaseLevel);
+            SellFish("Barracuda", amountOfBarracuda, sellBarracuda, 10);
         }
 
         private void SellMarlin(object sender, EventArgs e)
@@ -805,7 +805,7 @@ namespace ProjectIxtatra
 
         private void SellSheepshead(object sender, EventArgs e)
         {
-            SellFish("Sheepshead", amountOfSheepshead, sellSheepshead, DrugDealingRepIncreaseLevel);
+            SellFish("Sheepshead", amountOfSheepshead, sellSheepshead, 10);
         }
 
         private void SellYellowtail(object sender, EventArgs e)

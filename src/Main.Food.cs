@@ -340,9 +340,8 @@ namespace ProjectIxtatra
                 RequestModel(theModel, "sf_prop_sf_apple_01a");
                 theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, -0.05f), Vector3.Zero);
 
-                // The hunger gain here is whatever DrugDealingRepIncreaseLevel holds at the time,
-                // not a fixed amount.
-                FoodAmount += DrugDealingRepIncreaseLevel;
+                // The hunger gain here is 10.
+                FoodAmount += 10;
 
                 if (FoodAmount > 100) FoodAmount = 100;
 
@@ -627,9 +626,8 @@ namespace ProjectIxtatra
                 RequestModel(theModel, "p_ing_bagel_01");
                 theModel.AttachTo(Game.Player.Character.Bones[Bone.PH_L_Hand], new Vector3(0.0f, 0.0f, 0.0f), Vector3.Zero);
 
-                // Like the apple, the bagel adds DrugDealingRepIncreaseLevel rather than a fixed
-                // amount.
-                FoodAmount += DrugDealingRepIncreaseLevel;
+                // Like the apple, the bagel adds 10.
+                FoodAmount += 10;
 
                 if (FoodAmount > 100) FoodAmount = 100;
 

@@ -706,15 +706,14 @@ namespace ProjectIxtatra
             if (rentTruck1 == null)
             {
                 rentTruck1 = World.CreateVehicle((VehicleHash)1518533038, new Vector3(502.6989f, -2140.948f, 6.15414f), 215.2f);
-                // The lock status is taken from DrugDealingRepIncreaseLevel cast to
-                // VehicleLockStatus, so the trucks' starting lock depends on that field's value.
-                // Renting sets them to Unlocked.
-                rentTruck1.LockStatus = (VehicleLockStatus)DrugDealingRepIncreaseLevel;
+                // The trucks start with lock status 10 (CannotBeTriedToEnter). Renting sets
+                // them to Unlocked.
+                rentTruck1.LockStatus = (VehicleLockStatus)10;
             }
             if (rentTruck2 == null)
             {
                 rentTruck2 = World.CreateVehicle((VehicleHash)(-2137348917), new Vector3(507.3929f, -2136.643f, 6.154084f), 218.2f);
-                rentTruck2.LockStatus = (VehicleLockStatus)DrugDealingRepIncreaseLevel;
+                rentTruck2.LockStatus = (VehicleLockStatus)10;
             }
 
             if (trailer == null)

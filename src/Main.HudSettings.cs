@@ -592,7 +592,7 @@ namespace ProjectIxtatra
             UltimateConfig.Save();
             // Wait pauses this script for the given time in milliseconds, so no other tick work
             // runs until it ends.
-            Wait(DrugDealingRepIncreaseLevel);
+            Wait(10);
             MenuPool.HideAll();
 
             ShowScratchcard = true;

@@ -447,10 +447,9 @@ namespace ProjectIxtatra
 
 
         /// <summary>
-        /// Perfect-grade handlers, using the same pattern with the PeltsPerfect key. The first one
-        /// takes its price from DrugDealingRepIncreaseLevel rather than a literal.
+        /// Perfect-grade handlers, using the same pattern with the PeltsPerfect key.
         /// </summary>
-        private void SellPeltPerfectBoar(object sender, EventArgs e) => SellPelt("BOAR", ref amountOfBoarPeltsPerfect, DrugDealingRepIncreaseLevel, "perfect boar pelt", sellPeltBoarPerfect, PeltsPerfect);
+        private void SellPeltPerfectBoar(object sender, EventArgs e) => SellPelt("BOAR", ref amountOfBoarPeltsPerfect, 10, "perfect boar pelt", sellPeltBoarPerfect, PeltsPerfect);
         private void SellPeltPerfectChickenHawk(object sender, EventArgs e) => SellPelt("CHICKENHAWK", ref amountOfchickenHawkPeltsPerfect, 7, "perfect chicken hawk pelt", sellPeltChickenHawkPerfect, PeltsPerfect);
         private void SellPeltPerfectCormorant(object sender, EventArgs e) => SellPelt("CORMORANT", ref amountOfcormorantPeltsPerfect, 9, "perfect cormorant pelt", sellPeltCormorantPerfect, PeltsPerfect);
         private void SellPeltPerfectCow(object sender, EventArgs e) => SellPelt("COW", ref amountOfcowPeltsPerfect, 17, "perfect cow pelt", sellPeltCowPerfect, PeltsPerfect);

@@ -279,9 +279,8 @@ namespace ProjectIxtatra
 
         private void BuySpliffEFS(object sender, EventArgs e)
         {
-            // The price for this item is DrugDealingRepIncreaseLevel, so it follows that value
-            // instead of a fixed number.
-            IncreaseInventoryAmountShopSmokes(propSpliffExocticFruits, 1, DrugDealingRepIncreaseLevel, AmountOfSpliffExocticFruits, "SPLIFFEF");
+            // The price for this item is 10.
+            IncreaseInventoryAmountShopSmokes(propSpliffExocticFruits, 1, 10, AmountOfSpliffExocticFruits, "SPLIFFEF");
         }
 
         private void BuySpliffLTGC(object sender, EventArgs e)

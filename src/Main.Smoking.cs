@@ -547,9 +547,8 @@ namespace ProjectIxtatra
                 {
                     DrinkAmount = 5;
                 }
-                // The food cost for this strain is the current value of
-                // DrugDealingRepIncreaseLevel, not a fixed number, so it can change over play.
-                FoodAmount -= DrugDealingRepIncreaseLevel;
+                // The food cost for this strain is 10.
+                FoodAmount -= 10;
                 if (FoodAmount <= 4)
                 {
                     FoodAmount = 5;
@@ -802,7 +801,7 @@ namespace ProjectIxtatra
                 // clipset before it is loaded would fail. This blocks the script until the load
                 // finishes.
                 while (!Function.Call<bool>(Hash.HAS_ANIM_SET_LOADED, "move_f@generic"))
-                    Script.Wait(DrugDealingRepIncreaseLevel);
+                    Script.Wait(10);
                 Function.Call(Hash.SET_PED_MOVEMENT_CLIPSET, Game.Player.Character, "move_f@generic", 1f);
             }
         }

@@ -620,11 +620,10 @@ namespace ProjectIxtatra
                         else if (movementStyleNumber == 1)
                         {
                             Function.Call(Hash.REQUEST_ANIM_SET, "move_f@generic");
-                            // This loop blocks onTick until the animation set has loaded. Its wait
-                            // interval comes from DrugDealingRepIncreaseLevel, so it depends on
-                            // whatever value that field holds.
+                            // This loop blocks onTick until the animation set has loaded, polling
+                            // every 10 ms.
                             while (!Function.Call<bool>(Hash.HAS_ANIM_SET_LOADED, "move_f@generic"))
-                                Script.Wait(DrugDealingRepIncreaseLevel);
+                                Script.Wait(10);
                             Function.Call(Hash.SET_PED_MOVEMENT_CLIPSET, Game.Player.Character, "move_f@generic", 1.0f);
                         }
                     }

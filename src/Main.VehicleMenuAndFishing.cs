@@ -338,7 +338,7 @@ namespace ProjectIxtatra
             {
                 fishStorageSize = 20;
             }
-            if (fishCaughtLifetime >= DrugDealingRepIncreaseLevel && fishCaughtLifetime <= 24)
+            if (fishCaughtLifetime >= 10 && fishCaughtLifetime <= 24)
             {
                 fishStorageSize = 25;
             }
