@@ -805,10 +805,8 @@ namespace ProjectIxtatra
 
             OpenDriverDoor.Activated += OpenFrontLeftDoor;
             OpenPassengerDoor.Activated += OpenFrontRightDoor;
-            // The rear passenger item calls OpenRearLeftDoor and the rear driver item calls
-            // OpenRearRightDoor, so the pairing is swapped compared with the front doors.
-            OpenRearPassengerDoor.Activated += OpenRearLeftDoor;
-            OpenRearDriverDoor.Activated += OpenRearRightDoor;
+            OpenRearPassengerDoor.Activated += OpenRearRightDoor;
+            OpenRearDriverDoor.Activated += OpenRearLeftDoor;
             OpenHoodDoor.Activated += OpenHoodDoors;
             OpenTrunkDoor.Activated += OpenTrunkDoors;
             

@@ -90,7 +90,7 @@ namespace ProjectIxtatra
                 }
             }
         }
-        private void OpenRearLeftDoor(object sender, EventArgs e)
+        private void OpenRearRightDoor(object sender, EventArgs e)
         {
             if (Game.Player.Character.IsInVehicle())
             {
@@ -105,7 +105,7 @@ namespace ProjectIxtatra
                 }
             }
         }
-        private void OpenRearRightDoor(object sender, EventArgs e)
+        private void OpenRearLeftDoor(object sender, EventArgs e)
         {
             if (Game.Player.Character.IsInVehicle())
             {
