@@ -415,16 +415,16 @@ namespace ProjectIxtatra
             }
             if (!justLoadedClothing)
             {
-                Ped plm = Game.Player.Character;
-                clothingLoadedModelHash = plm.Model.Hash;
+                Ped playerPed = Game.Player.Character;
+                clothingLoadedModelHash = playerPed.Model.Hash;
                 // Prop slot 0 is read with the PROP natives; masks, shoes, pants, bags, vests,
                 // undershirts, tops and jewelry below use component slots with the non-prop
                 // natives, which take different set/clear calls.
-                int Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, plm, 0);
+                int drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, playerPed, 0);
                 // Entry -1 comes first and means "nothing worn"; real drawables follow as
                 // 0..count-1, so a count of 5 gives a list of -1,0,1,2,3,4.
                 ListHatsShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListHatsShop.Add(i);
                     // Inside the loop, so the handler is attached once per drawable; with 5
@@ -432,96 +432,96 @@ namespace ProjectIxtatra
                     // adding side effects such as charging money to a Set...OnPed handler.
                     ListHatsShop.ItemChanged += SetHatOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 1);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 1);
                 ListMasksShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListMasksShop.Add(i);
                     ListMasksShop.ItemChanged += SetMaskOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, plm, 1);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, playerPed, 1);
                 ListGlassesShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListGlassesShop.Add(i);
                     ListGlassesShop.ItemChanged += SetGlassesOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, plm, 2);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, playerPed, 2);
                 ListEarsShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListEarsShop.Add(i);
                     ListEarsShop.ItemChanged += SetEarsOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, plm, 6);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, playerPed, 6);
                 ListWatchesShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListWatchesShop.Add(i);
                     ListWatchesShop.ItemChanged += SetWatchesOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, plm, 7);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS, playerPed, 7);
                 ListBanglesShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListBanglesShop.Add(i);
                     ListBanglesShop.ItemChanged += SetBanglesOnPed;
                 }
                 // Component slot 6, not the prop slot 6 used for watches above; the two numbering
                 // schemes overlap.
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 6);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 6);
                 ListShoesShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListShoesShop.Add(i);
                     ListShoesShop.ItemChanged += SetShoesOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 4);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 4);
                 ListPantsShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListPantsShop.Add(i);
                     ListPantsShop.ItemChanged += SetPantsOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 5);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 5);
                 ListBagsShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListBagsShop.Add(i);
                     ListBagsShop.ItemChanged += SetBagOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 9);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 9);
                 ListVestShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListVestShop.Add(i);
                     ListVestShop.ItemChanged += SetVestOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 8);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 8);
                 listUndeshirtShops.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     listUndeshirtShops.Add(i);
                     listUndeshirtShops.ItemChanged += SetUndershirtOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 11);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 11);
                 ListTopsShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListTopsShop.Add(i);
                     ListTopsShop.ItemChanged += SetTopOnPed;
                 }
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 3);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 3);
                 ListTops2Shop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListTops2Shop.Add(i);
                     ListTops2Shop.ItemChanged += SetTopOnPed2;
                 }
                 // Component 7, distinct from prop 7 used for bangles.
-                Hats = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, plm, 7);
+                drawableCount = Function.Call<int>(Hash.GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS, playerPed, 7);
                 ListJewelryShop.Add(-1);
-                for (int i = 0; i < Hats; i++)
+                for (int i = 0; i < drawableCount; i++)
                 {
                     ListJewelryShop.Add(i);
                     ListJewelryShop.ItemChanged += SetJewelryOnPed;

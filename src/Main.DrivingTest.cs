@@ -5024,12 +5024,12 @@ namespace ProjectIxtatra
                             break;
                         case TruckPracticalTheoryStates.Drive:
 
-                            float checkBobPodCargo =(float)carTestVehicle.Health;
-                            float uniqueBodyHealth2 = (float)bikeTestVehcile.BodyHealth;
+                            float truckHealth =(float)carTestVehicle.Health;
+                            float trailerBodyHealth = (float)bikeTestVehcile.BodyHealth;
                             // The subtitle shows the average of truck health and trailer body
                             // health. Example: 900 and 700 give 800. The failure check below tests
                             // each value on its own.
-                            float averageHealth = (checkBobPodCargo + uniqueBodyHealth2) / 2f;
+                            float averageHealth = (truckHealth + trailerBodyHealth) / 2f;
                             if (Function.Call<bool>(Hash.IS_ENTITY_ATTACHED_TO_ENTITY, carTestVehicle, bikeTestVehcile) == true)
                             {
 
@@ -5158,7 +5158,7 @@ namespace ProjectIxtatra
                             }
                             // If either the truck or the trailer falls to 550 or below, the test
                             // fails, whatever the average shown on screen.
-                            if (checkBobPodCargo <= 550 || uniqueBodyHealth2 <= 550)
+                            if (truckHealth <= 550 || trailerBodyHealth <= 550)
                             {
                                 if (carTestVehicle != null)
                                 {

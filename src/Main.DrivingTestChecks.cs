@@ -170,14 +170,14 @@ namespace ProjectIxtatra
             // Only vehicles within 10 units of the player are checked for being stopped at traffic
             // lights.
             var vehicles = World.GetNearbyVehicles(Game.Player.Character, 10.0f);
-            foreach (var viwhcklie in vehicles)
+            foreach (var nearbyVehicle in vehicles)
             {
-                if (viwhcklie.IsStoppedAtTrafficLights)
+                if (nearbyVehicle.IsStoppedAtTrafficLights)
                 {
                     // The headings are compared as raw degrees with no wrap-around. For example, a
                     // stopped car at heading 100 gives a window of 85 to 115.
-                    float areaMin = viwhcklie.Heading - 15.0f;
-                    float areaMax = viwhcklie.Heading + 15.0f;
+                    float areaMin = nearbyVehicle.Heading - 15.0f;
+                    float areaMax = nearbyVehicle.Heading + 15.0f;
 
                     if (Game.Player.Character.CurrentVehicle != null && Game.Player.Character.CurrentVehicle.Heading >= areaMin && Game.Player.Character.CurrentVehicle.Heading <= areaMax)
                     {

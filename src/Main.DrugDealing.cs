@@ -684,13 +684,13 @@ namespace ProjectIxtatra
                                 salePed.Task.PerformSequence(sequence);
                             }
 
-                            Random rando = new Random();
-                            int currentcammy = HeatReputation;
+                            Random random = new Random();
+                            int heat = HeatReputation;
                             // Bust chance equals heat. For example, heat 30 means rolls 1..30 out
                             // of 1..100 trigger police, a 30% chance. Heat 100 or more always
                             // triggers it.
-                            int busthem = rando.Next(1, 101);
-                            if (busthem <= currentcammy)
+                            int bustRoll = random.Next(1, 101);
+                            if (bustRoll <= heat)
                             {
                                 // When busted, heat is set to the maximum and a wanted level of 2
                                 // is applied. Only cops already in vehicles are sent toward the

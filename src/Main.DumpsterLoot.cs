@@ -76,14 +76,14 @@ namespace ProjectIxtatra
 				// stored amount rather than a stale field.
 				LoadCash();
 				// The upper bound is exclusive, so the amount runs from 1 to 9.
-				int cashyCash = rndm.Next(1, 10);
+				int foundCash = rndm.Next(1, 10);
 
-				ShowCustomNoti2($"You found ~g~${cashyCash}", Color.Green);
+				ShowCustomNoti2($"You found ~g~${foundCash}", Color.Green);
 
                 if (pedHandle == 0 || pedHandle == 1 || pedHandle == 2) { Game.Player.Character.PlayAmbientSpeech("GENERIC_YES"); }
                 else { PlayAmbientSpeech(0, "GENERIC_YES"); }
 
-                IncreaseCash(cashyCash);
+                IncreaseCash(foundCash);
 			}
 
 			if (dumpsterLoot == 6)

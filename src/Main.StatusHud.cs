@@ -446,22 +446,22 @@ namespace ProjectIxtatra
         /// </summary>
         private void CalculateHealthBar()
         {
-            const float whiteSpace = 200f;
-            const float thresholdPoint = 90f;
-            float valueTrackedHud = Game.Player.Character.Health;
+            const float maxValue = 200f;
+            const float minValue = 90f;
+            float trackedValue = Game.Player.Character.Health;
             const float heightBar = 38f;
             const float minHeightBar = 0f;
-            valueTrackedHud = Math.Max(valueTrackedHud, thresholdPoint);
-            float pixieDustStrength = heightBar - ((valueTrackedHud - thresholdPoint) / (whiteSpace - thresholdPoint)) * heightBar;
-            float finalHeightPoint = Math.Max(minHeightBar, Math.Min(heightBar, pixieDustStrength));
+            trackedValue = Math.Max(trackedValue, minValue);
+            float unclampedHeight = heightBar - ((trackedValue - minValue) / (maxValue - minValue)) * heightBar;
+            float targetHeight = Math.Max(minHeightBar, Math.Min(heightBar, unclampedHeight));
             // The height moves only 0.1 per frame toward the target, so a jump of 38 takes about
             // 380 frames. Because the steps are 0.1 and the target is not on that grid, the height
             // can keep stepping back and forth around the target.
-            if (HealthProgressBar.Size.Height < finalHeightPoint)
+            if (HealthProgressBar.Size.Height < targetHeight)
             {
                 HealthProgressBar.Size += new SizeF(0f, 0.1f);
             }
-            if (HealthProgressBar.Size.Height > finalHeightPoint)
+            if (HealthProgressBar.Size.Height > targetHeight)
             {
                 HealthProgressBar.Size += new SizeF(0f, -0.1f);
             }
@@ -474,19 +474,19 @@ namespace ProjectIxtatra
         /// </summary>
         private void CalculateArmorBar()
         {
-            const float whiteSpace = 100f;
-            const float thresholdPoint = 0f;
-            float valueTrackedHud = Game.Player.Character.Armor;
+            const float maxValue = 100f;
+            const float minValue = 0f;
+            float trackedValue = Game.Player.Character.Armor;
             const float heightBar = 38f;
             const float minHeightBar = 0f;
-            valueTrackedHud = Math.Max(valueTrackedHud, thresholdPoint);
-            float pixieDustStrength = heightBar - ((valueTrackedHud - thresholdPoint) / (whiteSpace - thresholdPoint)) * heightBar;
-            float finalHeightPoint = Math.Max(minHeightBar, Math.Min(heightBar, pixieDustStrength));
-            if (ArmorProgressBar.Size.Height < finalHeightPoint)
+            trackedValue = Math.Max(trackedValue, minValue);
+            float unclampedHeight = heightBar - ((trackedValue - minValue) / (maxValue - minValue)) * heightBar;
+            float targetHeight = Math.Max(minHeightBar, Math.Min(heightBar, unclampedHeight));
+            if (ArmorProgressBar.Size.Height < targetHeight)
             {
                 ArmorProgressBar.Size += new SizeF(0f, 0.1f);
             }
-            if (ArmorProgressBar.Size.Height > finalHeightPoint)
+            if (ArmorProgressBar.Size.Height > targetHeight)
             {
                 ArmorProgressBar.Size += new SizeF(0f, -0.1f);
             }
@@ -495,19 +495,19 @@ namespace ProjectIxtatra
         
         private void CalculateWaterBar()
         {
-            const float whiteSpace = 100f;
-            const float thresholdPoint = 0f;
-            float valueTrackedHud = DrinkAmount;
+            const float maxValue = 100f;
+            const float minValue = 0f;
+            float trackedValue = DrinkAmount;
             const float heightBar = 38f;
             const float minHeightBar = 0f;
-            valueTrackedHud = Math.Max(valueTrackedHud, thresholdPoint);
-            float pixieDustStrength = heightBar - ((valueTrackedHud - thresholdPoint) / (whiteSpace - thresholdPoint)) * heightBar;
-            float finalHeightPoint = Math.Max(minHeightBar, Math.Min(heightBar, pixieDustStrength));
-            if (HydrationProgressBar.Size.Height < finalHeightPoint)
+            trackedValue = Math.Max(trackedValue, minValue);
+            float unclampedHeight = heightBar - ((trackedValue - minValue) / (maxValue - minValue)) * heightBar;
+            float targetHeight = Math.Max(minHeightBar, Math.Min(heightBar, unclampedHeight));
+            if (HydrationProgressBar.Size.Height < targetHeight)
             {
                 HydrationProgressBar.Size += new SizeF(0f, 0.1f);
             }
-            if (HydrationProgressBar.Size.Height > finalHeightPoint)
+            if (HydrationProgressBar.Size.Height > targetHeight)
             {
                 HydrationProgressBar.Size += new SizeF(0f, -0.1f);
             }
@@ -516,19 +516,19 @@ namespace ProjectIxtatra
        
         private void CalculateFoodBar()
         {
-            const float whiteSpace = 100f;
-            const float thresholdPoint = 0f;
-            float valueTrackedHud = FoodAmount;
+            const float maxValue = 100f;
+            const float minValue = 0f;
+            float trackedValue = FoodAmount;
             const float heightBar = 38f;
             const float minHeightBar = 0f;
-            valueTrackedHud = Math.Max(valueTrackedHud, thresholdPoint);
-            float pixieDustStrength = heightBar - ((valueTrackedHud - thresholdPoint) / (whiteSpace - thresholdPoint)) * heightBar;
-            float finalHeightPoint = Math.Max(minHeightBar, Math.Min(heightBar, pixieDustStrength));
-            if (HungerProgressBar.Size.Height < finalHeightPoint) 
+            trackedValue = Math.Max(trackedValue, minValue);
+            float unclampedHeight = heightBar - ((trackedValue - minValue) / (maxValue - minValue)) * heightBar;
+            float targetHeight = Math.Max(minHeightBar, Math.Min(heightBar, unclampedHeight));
+            if (HungerProgressBar.Size.Height < targetHeight) 
             {
                 HungerProgressBar.Size += new SizeF(0f, 0.1f);
             }
-            if (HungerProgressBar.Size.Height > finalHeightPoint)
+            if (HungerProgressBar.Size.Height > targetHeight)
             {
                 HungerProgressBar.Size += new SizeF(0f, -0.1f);
             }
