@@ -153,7 +153,7 @@ namespace ProjectIxtatra
 									// player 5 seconds (5 * 1000 ms) after this.
 									divingtimer = Game.GameTime;
 									justDived = true;
-									dive1 = false;
+									diveFinished = false;
 								}
 							}
 						}
@@ -166,7 +166,7 @@ namespace ProjectIxtatra
 			}
 			if (justDived)
 			{
-				if (dive1 == false)
+				if (diveFinished == false)
 				{
 					// Controls are turned off again on every tick until the 5 seconds pass, so the
 					// player cannot move during the search.
@@ -175,7 +175,7 @@ namespace ProjectIxtatra
 					{
 						// Both flags are reset at the end, so the next dumpster starts from a
 						// clean state.
-						dive1 = true;
+						diveFinished = true;
 						Game.Player.Character.Task.ClearAll();
 						Screen.FadeIn(1000);
 						Script.Wait(2000);
@@ -183,7 +183,7 @@ namespace ProjectIxtatra
 						// Loot is handed out only after the fade-in and after controls return.
 						DumpsterLoot();
 						justDived = false;
-						dive1 = false;
+						diveFinished = false;
 					}
 				}
 			}

@@ -217,7 +217,7 @@ namespace ProjectIxtatra
         /// </summary>
         List<string> dumpsters = new List<string>();
         int divingtimer = 0;
-        bool dive1 = false;
+        bool diveFinished = false;
         Vector3 scrapspot = Vector3.Zero;
         int amountOfTinCans = 0;
         int amountOfGlassBottles = 0;
