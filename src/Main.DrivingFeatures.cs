@@ -46,7 +46,7 @@ namespace ProjectIxtatra
             SeatbeltImage = new ScaledTexture(new PointF(1740f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "SeatbeltOff");
             LightImage = new ScaledTexture(new PointF(1780f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "LightImage");
             cruiseControlImage = new ScaledTexture(new PointF(1820f, 940f), new SizeF(24f, 24f), "ProjectIxtatra", "CruiseOff");
-            test = new InstructionalButtons(SeatBelt, Engine, CruiseControl)
+            vehicleHelpButtons = new InstructionalButtons(SeatBelt, Engine, CruiseControl)
             {
                 Visible = true,
             };
@@ -175,7 +175,7 @@ namespace ProjectIxtatra
 
                         if (usingInButtons)
                         {
-                            test.Draw();
+                            vehicleHelpButtons.Draw();
                         }
                         // Automatic indicators react only at 25 or below. Above that, the next
                         // block switches both off, so indicators never stay on at speed.

@@ -50,12 +50,12 @@ namespace ProjectIxtatra
             if (ToggleHelperCarMenu.Checked)
             {
                 usingInButtons = true;
-                test.Visible = true;
+                vehicleHelpButtons.Visible = true;
             }
             else
             {
                 usingInButtons = false;
-                test.Visible = false;
+                vehicleHelpButtons.Visible = false;
             }
         }
         private void OpenFrontLeftDoor(object sender, EventArgs e)

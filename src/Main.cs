@@ -30,7 +30,7 @@ namespace ProjectIxtatra
         #region Defining Variables (more (or all of them) to come)
 
         //stuff to do with seatbelts
-        private InstructionalButtons test = new InstructionalButtons();
+        private InstructionalButtons vehicleHelpButtons = new InstructionalButtons();
         private InstructionalButton SeatBelt;
         private InstructionalButton SeatBeltAzerty;
         private InstructionalButton Engine;
