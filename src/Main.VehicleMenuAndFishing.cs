@@ -50,12 +50,12 @@ namespace ProjectIxtatra
             if (ToggleHelperCarMenu.Checked)
             {
                 usingInButtons = true;
-                test.Visible = true;
+                vehicleHelpButtons.Visible = true;
             }
             else
             {
                 usingInButtons = false;
-                test.Visible = false;
+                vehicleHelpButtons.Visible = false;
             }
         }
         private void OpenFrontLeftDoor(object sender, EventArgs e)
@@ -90,7 +90,7 @@ namespace ProjectIxtatra
                 }
             }
         }
-        private void OpenRearLeftDoor(object sender, EventArgs e)
+        private void OpenRearRightDoor(object sender, EventArgs e)
         {
             if (Game.Player.Character.IsInVehicle())
             {
@@ -105,7 +105,7 @@ namespace ProjectIxtatra
                 }
             }
         }
-        private void OpenRearRightDoor(object sender, EventArgs e)
+        private void OpenRearLeftDoor(object sender, EventArgs e)
         {
             if (Game.Player.Character.IsInVehicle())
             {
@@ -338,7 +338,7 @@ namespace ProjectIxtatra
             {
                 fishStorageSize = 20;
             }
-            if (fishCaughtLifetime >= DrugDealingRepIncreaseLevel && fishCaughtLifetime <= 24)
+            if (fishCaughtLifetime >= 10 && fishCaughtLifetime <= 24)
             {
                 fishStorageSize = 25;
             }

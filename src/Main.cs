@@ -30,7 +30,7 @@ namespace ProjectIxtatra
         #region Defining Variables (more (or all of them) to come)
 
         //stuff to do with seatbelts
-        private InstructionalButtons test = new InstructionalButtons();
+        private InstructionalButtons vehicleHelpButtons = new InstructionalButtons();
         private InstructionalButton SeatBelt;
         private InstructionalButton SeatBeltAzerty;
         private InstructionalButton Engine;
@@ -217,7 +217,7 @@ namespace ProjectIxtatra
         /// </summary>
         List<string> dumpsters = new List<string>();
         int divingtimer = 0;
-        bool dive1 = false;
+        bool diveFinished = false;
         Vector3 scrapspot = Vector3.Zero;
         int amountOfTinCans = 0;
         int amountOfGlassBottles = 0;
