@@ -966,27 +966,13 @@ namespace ProjectIxtatra
                         // deletion happen immediately.
                         if (Game.GameTime >= deleteSalePedTimer + 15000)
                         {
-                            if (salePed != null)
+                            // The sale ends here whether or not the buyer still exists.
+                            if (salePed != null && salePed.Exists())
                             {
-                                // If the reference is non-null but the ped no longer exists,
-                                // the sale still ends here.
-                                if (salePed.Exists())
-                                {
-                                    salePed.Delete();
-                                    doingDrugSale = false;
-                                    hasProductToSell = false;
-                                }
-                                else
-                                {
-                                    doingDrugSale = false;
-                                    hasProductToSell = false;
-                                }
+                                salePed.Delete();
                             }
-                            else
-                            {
-                                doingDrugSale = false;
-                                hasProductToSell = false;
-                            }
+                            doingDrugSale = false;
+                            hasProductToSell = false;
                             // Resets the order timer so the next order waits a full interval after
                             // this sale ends.
                             timeBeforeDrugOrder = Game.GameTime;
