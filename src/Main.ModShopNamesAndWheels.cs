@@ -41,13 +41,13 @@ namespace ProjectIxtatra
         {
             switch (index)
             {
-                // The names are keyed by the game's suspension values, so case 3 is stock and -1
-                // is sport. They are not in menu order.
-                case 3: return "Stock Suspension";
-                case 0: return "Competition Suspension";
-                case 1: return "Lowered Suspension";
-                case 2: return "Street Suspension";
-                case -1: return "Sport Suspension";
+                // The names are keyed by the game's suspension values: -1 is stock, 3 is
+                // competition.
+                case -1: return "Stock Suspension";
+                case 0: return "Lowered Suspension";
+                case 1: return "Street Suspension";
+                case 2: return "Sport Suspension";
+                case 3: return "Competition Suspension";
                 // Unlisted values keep their number in the text so a gap in the table shows up in
                 // the menu.
                 default: return $"Unknown ({index})";

@@ -24,8 +24,8 @@ namespace ProjectIxtatra
             var modCount = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, car, 15);
             if (modCount > 0)
             {
-                // Base price. Each listed item adds 105 first, so the entry for x = -1 shows $305,
-                // x = 0 shows $410, x = 1 shows $515, and so on.
+                // Base price. Each listed item adds 105 first, and the stock entry (x = -1) is
+                // reset to $200, so x = 0 shows $305, x = 1 shows $410, and so on.
                 int price = 200;
                 if (PartNames.ContainsKey(modname))
                 {
@@ -68,27 +68,27 @@ namespace ProjectIxtatra
                 {
                     if (ModSlotMenu15.SelectedIndex == 0)
                     {
-                        price = 305;
+                        price = 200;
                     }
                     else if (ModSlotMenu15.SelectedIndex == 1)
                     {
-                        price = 410;
+                        price = 305;
                     }
                     else if (ModSlotMenu15.SelectedIndex == 2)
                     {
-                        price = 515;
+                        price = 410;
                     }
                     else if (ModSlotMenu15.SelectedIndex == 3)
                     {
-                        price = 620;
+                        price = 515;
                     }
-                    else if (ModSlotMenu15.SelectedIndex == 5)
+                    else if (ModSlotMenu15.SelectedIndex == 4)
                     {
-                        price = 200;
+                        price = 620;
                     }
                     else
                     {
-                        price = 200;
+                        price = 725;
                     }
                     // The balance is read from the config on every purchase, so spending elsewhere
                     // is taken into account. A missing value counts as 0, which allows no
@@ -103,13 +103,14 @@ namespace ProjectIxtatra
                         UltimateConfig.Save();
                         ClearBadges(ModSlotMenu15);
                         // Rewrites every price label with the same 200 + 105 steps as the build
-                        // loop, because the item that was bought earlier had its price cleared.
+                        // loop (stock row $200), because the item that was bought earlier had its
+                        // price cleared.
                         int labelPrice = 200;
                         foreach (NativeItem c in ModSlotMenu15)
                         {
-                            labelPrice += 105;
                             c.RightBadgeSet = null;
                             c.AltTitle = string.Format("${0}", labelPrice);
+                            labelPrice += 105;
                         }
                         ModSlotMenu15.SelectedItem.RightBadgeSet = newbadge;
                         ModSlotMenu15.SelectedItem.AltTitle = "";
@@ -218,7 +219,7 @@ namespace ProjectIxtatra
                     {
                         price = 2500;
                     }
-                    else if (ModSlotMenu16.SelectedIndex == 5)
+                    else if (ModSlotMenu16.SelectedIndex == 4)
                     {
                         price = 3000;
                     }
@@ -337,7 +338,7 @@ namespace ProjectIxtatra
                     {
                         price = 1500;
                     }
-                    else if (ModSlotMenu17.SelectedIndex == 5)
+                    else if (ModSlotMenu17.SelectedIndex == 4)
                     {
                         price = 1750;
                     }
@@ -420,7 +421,9 @@ namespace ProjectIxtatra
                     if (!PerformanceMenu.Contains(turboUpgrade))
                     {
                         PerformanceMenu.Add(turboUpgrade);
-                        turboUpgrade.CheckboxChanged += SetSlot18;
+                        // The handler is off while the box is synced, so the sync charges nothing
+                        // and each open leaves one handler.
+                        turboUpgrade.CheckboxChanged -= SetSlot18;
                         // Syncs the checkbox with the car before it is shown. The native returns 1
                         // when the toggle mod is on.
                         int turboOn = Function.Call<int>(Hash.IS_TOGGLE_MOD_ON, Game.Player.Character.CurrentVehicle.Handle, 18);
@@ -432,6 +435,7 @@ namespace ProjectIxtatra
                         {
                             turboUpgrade.Checked = false;
                         }
+                        turboUpgrade.CheckboxChanged += SetSlot18;
                     }
                 }
             }

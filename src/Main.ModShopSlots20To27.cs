@@ -229,7 +229,9 @@ namespace ProjectIxtatra
                     {
                         LightsMenu.Add(zenonUpgrade);
 
-                        zenonUpgrade.CheckboxChanged += SetSlot22;
+                        // The handler is taken off while the box is synced with the car and put
+                        // back after, so the sync charges nothing and each open leaves one handler.
+                        zenonUpgrade.CheckboxChanged -= SetSlot22;
 
                         int xenonColor = Function.Call<int>(Hash.GET_VEHICLE_XENON_LIGHTS_COLOUR, Game.Player.Character.CurrentVehicle);
                         // A xenon colour of 255 is taken to mean no xenon lights, so the box
@@ -242,6 +244,7 @@ namespace ProjectIxtatra
                         {
                             zenonUpgrade.Checked = true;
                         }
+                        zenonUpgrade.CheckboxChanged += SetSlot22;
                     }
                 }
             }

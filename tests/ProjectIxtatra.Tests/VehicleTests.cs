@@ -240,6 +240,25 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void SuspensionRowsAreNamedByTheGameValueAndChargeThePriceShown()
+        {
+            string output = AtShop(5000).Play(InShop("U3", "A", "D3", "A", "D4", "A", "frames 2", "state"));
+
+            Assert.Contains(" > Stock Suspension  [$200]", output);
+            Assert.Contains("[text] Purchased for $620", output);
+            Assert.Equal(820, Spent(output));
+        }
+
+        [Fact]
+        public void XenonBoxSyncedWithTheCarOnReopenChargesNothing()
+        {
+            // Xenon ticked and unticked leaves its colour on the car, so the reopened shop shows the box ticked.
+            string output = AtShop(5000).Play(InShop("U2", "A", "D", "A", "A", "frames 2", "C4", "W3", "control Context", "frames 2", "state"));
+
+            Assert.Equal(600, Spent(output));
+        }
+
+        [Fact]
         public void XenonAndNeonAreFitted()
         {
             string output = AtShop(5000).Play(InShop("U2", "A", "D", "A", "D", "A", "A", "frames 2", "state"));
