@@ -595,9 +595,8 @@ namespace ProjectIxtatra
             for (int i = 0; i < 63; i++)
             {
                 HairTintList.Add(i);
-                HairTintList.ItemChanged += ChangeHairTint;
-
             }
+            HairTintList.ItemChanged += ChangeHairTint;
             // The tint list is added after the cuts list, so it appears below it in the barber
             // menu.
             BarbersMenu.Add(HairTintList);
