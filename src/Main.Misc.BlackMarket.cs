@@ -694,7 +694,7 @@ namespace ProjectIxtatra
                 return;
             }
 
-            int price = weaponPrices[weapon];
+            int price = GetWeaponPrice(weapon);
 
             // When the weapon is in the weapons collection, a purchase adds 1 unit. Otherwise it
             // adds 50.
