@@ -9,6 +9,7 @@ using LemonUI.Menus;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -226,7 +227,7 @@ namespace ProjectIxtatra
                                      int.Parse(v.Element("Model")?.Value ?? "0") == modelHash);
             if (vehEntry != null && vehEntry.Element("FuelLevel") != null)
             {
-                vehicle.FuelLevel = float.Parse(vehEntry.Element("FuelLevel").Value);
+                vehicle.FuelLevel = float.Parse(vehEntry.Element("FuelLevel").Value, CultureInfo.InvariantCulture);
             }
             // A vehicle with no saved fuel that differs from lastEnteredVehicle gets a random
             // level between 90 and 199, since Next's upper bound is exclusive. The field is then

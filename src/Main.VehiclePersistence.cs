@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -181,13 +182,12 @@ namespace ProjectIxtatra
                             if (!(modelHash == 0))
                             {
                                 XElement positionElement = vehicleElement.Element("Position");
-                                // Coordinates are parsed with the current culture, while XElement
-                                // writes floats invariantly. A comma-decimal culture can misread
-                                // them.
-                                float x = float.Parse(positionElement.Element("X")?.Value ?? "0");
-                                float y = float.Parse(positionElement.Element("Y")?.Value ?? "0");
-                                float z = float.Parse(positionElement.Element("Z")?.Value ?? "0");
-                                float heading = float.Parse(vehicleElement.Element("Heading")?.Value ?? "0");
+                                // Floats are parsed invariantly, the way XElement writes them, so
+                                // a comma-decimal culture reads them the same.
+                                float x = float.Parse(positionElement.Element("X")?.Value ?? "0", CultureInfo.InvariantCulture);
+                                float y = float.Parse(positionElement.Element("Y")?.Value ?? "0", CultureInfo.InvariantCulture);
+                                float z = float.Parse(positionElement.Element("Z")?.Value ?? "0", CultureInfo.InvariantCulture);
+                                float heading = float.Parse(vehicleElement.Element("Heading")?.Value ?? "0", CultureInfo.InvariantCulture);
                                 string displayName = vehicleElement.Element("DisplayName")?.Value ?? "UNKNOWN";
                                 string plate = vehicleElement.Element("Registration")?.Value.Trim() ?? "UNKNOWN";
                                 // A saved car already present with the same model and plate is
@@ -214,11 +214,11 @@ namespace ProjectIxtatra
                                         vehicle.Mods.SecondaryColor = (VehicleColor)int.Parse(vehicleElement.Element("SecondaryColor")?.Value ?? "0");
                                         vehicle.Mods.PearlescentColor = (VehicleColor)int.Parse(vehicleElement.Element("PearlescentColor")?.Value ?? "0");
                                         vehicle.Mods.RimColor = (VehicleColor)int.Parse(vehicleElement.Element("WheelColor")?.Value ?? "0");
-                                        vehicle.EngineHealth = float.Parse(vehicleElement.Element("EngineHealth")?.Value ?? "1000");
-                                        vehicle.BodyHealth = float.Parse(vehicleElement.Element("BodyHealth")?.Value ?? "1000");
-                                        vehicle.FuelLevel = float.Parse(vehicleElement.Element("FuelLevel")?.Value ?? "100");
-                                        vehicle.OilLevel = float.Parse(vehicleElement.Element("OilLevel")?.Value ?? "100");
-                                        vehicle.DirtLevel = float.Parse(vehicleElement.Element("DirtLevel")?.Value ?? "0");
+                                        vehicle.EngineHealth = float.Parse(vehicleElement.Element("EngineHealth")?.Value ?? "1000", CultureInfo.InvariantCulture);
+                                        vehicle.BodyHealth = float.Parse(vehicleElement.Element("BodyHealth")?.Value ?? "1000", CultureInfo.InvariantCulture);
+                                        vehicle.FuelLevel = float.Parse(vehicleElement.Element("FuelLevel")?.Value ?? "100", CultureInfo.InvariantCulture);
+                                        vehicle.OilLevel = float.Parse(vehicleElement.Element("OilLevel")?.Value ?? "100", CultureInfo.InvariantCulture);
+                                        vehicle.DirtLevel = float.Parse(vehicleElement.Element("DirtLevel")?.Value ?? "0", CultureInfo.InvariantCulture);
                                         if (vehicleElement.Element("Livery") != null)
                                         {
                                             vehicle.Mods.Livery = int.Parse(vehicleElement.Element("Livery").Value);

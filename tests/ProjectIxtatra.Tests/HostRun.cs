@@ -16,6 +16,9 @@ namespace ProjectIxtatra.Tests
 
         public string Settings => Path.Combine(GameFolder, "scripts", "ProjectIxtatra", "Settings");
 
+        /// <summary>The locale the host runs under (LC_ALL, e.g. de_DE.UTF-8); null keeps the test's own.</summary>
+        public string Locale { get; set; }
+
         public HostRun()
         {
             Directory.CreateDirectory(Settings);
@@ -84,6 +87,10 @@ namespace ProjectIxtatra.Tests
                 RedirectStandardError = true,
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (Locale != null)
+            {
+                start.EnvironmentVariables["LC_ALL"] = Locale;
+            }
             using (Process process = Process.Start(start))
             {
                 var error = process.StandardError.ReadToEndAsync();

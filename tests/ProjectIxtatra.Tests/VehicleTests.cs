@@ -178,6 +178,19 @@ namespace ProjectIxtatra.Tests
         }
 
         [Fact]
+        public void SavedVehicleComesBackWhereItWasUnderACommaDecimalLocale()
+        {
+            var run = HostRun.Started();
+            run.Play("frames 5", "vehicle taxi", "frames 1");
+            File.WriteAllText(Path.Combine(run.Settings, "SavedVehicles.xml"), "<Vehicles><Vehicle><Model>-956048545</Model><Registration>W</Registration>"
+                + "<FuelLevel>42.5</FuelLevel><Position><X>10.5</X><Y>20.25</Y><Z>30</Z></Position></Vehicle></Vehicles>");
+            run.Locale = "de_DE.UTF-8";
+            string output = run.Play("frames 200", "goto 10 20 30", "enter", "frames 2", "state");
+
+            Assert.Contains("car plate 'W' fuel 43 ", output);
+        }
+
+        [Fact]
         public void SaveTuningSpotThenContextInAVehicleOpensTheShop()
         {
             var run = HostRun.Started();
