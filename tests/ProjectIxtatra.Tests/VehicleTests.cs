@@ -181,7 +181,6 @@ namespace ProjectIxtatra.Tests
         public void SavedVehicleComesBackWhereItWasUnderACommaDecimalLocale()
         {
             var run = HostRun.Started();
-            run.Play("frames 5", "vehicle taxi", "frames 1");
             File.WriteAllText(Path.Combine(run.Settings, "SavedVehicles.xml"), "<Vehicles><Vehicle><Model>-956048545</Model><Registration>W</Registration>"
                 + "<FuelLevel>42.5</FuelLevel><Position><X>10.5</X><Y>20.25</Y><Z>30</Z></Position></Vehicle></Vehicles>");
             run.Locale = "de_DE.UTF-8";
